@@ -1,0 +1,13 @@
+namespace Albeno.Systems
+{
+    /// <summary>
+    /// Notified when the logged-in state changes.
+    /// </summary>
+    public interface IAktivanKorisnikObserver
+    {
+        
+        
+        void OsveziPrikaz(bool jeLogovan);
+
+    }
+}
