@@ -313,19 +313,18 @@ namespace RacunQRScraper
         private string mrc;
         public string Mrc { get => mrc; }
 
-        public Racun(Uri RacunQR)
+        public Racun(Uri RacunQR) : this(RacunQR, false)
         {
+        }
+
+        public Racun(Uri RacunQR, bool NoExcpetions)
+        {
+            noExcpetions = NoExcpetions;
             this.RacunQR = RacunQR;
             // The page is entity-decoded once up front, so every XPath and regex below sees plain
             // characters.
             html = HttpUtility.HtmlDecode(GetHTML());
             ScrapeQR();
-
-        }
-
-        public Racun(Uri RacunQR, bool NoExcpetions) : this(RacunQR)
-        {
-            noExcpetions = NoExcpetions;
         }
 
         private void ScrapeQR()
@@ -405,8 +404,8 @@ namespace RacunQRScraper
                     transactionTypeCounter = -1;
 
                 // Here "." is removed as a thousands separator and "," becomes the decimal point,
-                // e.g. "1.234,50" to "1234.50"; parsing still uses the current culture.
-                if (!decimal.TryParse(totalAmountS.Replace(".", "").Replace(",", "."), out totalAmount))
+                // e.g. "1.234,50" to "1234.50", parsed in the invariant culture.
+                if (!decimal.TryParse(totalAmountS.Replace(".", "").Replace(",", "."), NumberStyles.Number, CultureInfo.InvariantCulture, out totalAmount))
                     totalAmount = -1;
 
                 importOk = true;
@@ -516,11 +515,11 @@ namespace RacunQRScraper
                     if (!Regex.IsMatch(money2S, @"^-?\d{1,3}(\,\d{3})*(.\d+)?$")) { money2S = "0"; }
                     if (!Regex.IsMatch(money3S, @"^-?\d{1,3}(\,\d{3})*(.\d+)?$")) { money3S = "0"; }
 
-                    // decimal.Parse uses the current culture, so these strings only parse as
-                    // intended where "," is the group separator and "." the decimal point.
-                    decimal money1 = decimal.Parse(money1S);
-                    decimal money2 = decimal.Parse(money2S);
-                    decimal money3 = decimal.Parse(money3S);
+                    // Parsed in the invariant culture, where "," is the group separator and "." the
+                    // decimal point.
+                    decimal money1 = decimal.Parse(money1S, CultureInfo.InvariantCulture);
+                    decimal money2 = decimal.Parse(money2S, CultureInfo.InvariantCulture);
+                    decimal money3 = decimal.Parse(money3S, CultureInfo.InvariantCulture);
 
                     string labeleS = match.Groups[2].Value.Trim().Trim('(', ')');
                     List<string> labele;
@@ -575,8 +574,8 @@ namespace RacunQRScraper
                     // money2S the tax amount from group 4, so money2 ends up as the rate and
                     // money1 as the amount, matching the TaxItem constructor's (amount, rate)
                     // order.
-                    money2 = decimal.Parse(money1S);
-                    money1 = decimal.Parse(money2S);
+                    money2 = decimal.Parse(money1S, CultureInfo.InvariantCulture);
+                    money1 = decimal.Parse(money2S, CultureInfo.InvariantCulture);
 
                     TaxItem taxItem = new TaxItem(null, match.Groups[1].Value.Trim(), money1, money2, match.Groups[2].Value.Trim());
                     taxItems.Add(taxItem);
@@ -610,7 +609,7 @@ namespace RacunQRScraper
 
                     decimal money = 0;
 
-                    money = decimal.Parse(moneyS);
+                    money = decimal.Parse(moneyS, CultureInfo.InvariantCulture);
 
                     Payment payment = new Payment(paymentMatch.Groups[1].Value.Trim(), money);
                     payments.Add(payment);
