@@ -11,6 +11,7 @@ using Albeno.Systems;
 using Albeno.Init;
 using Albeno.Systems.ErrorHandling;
 using Albeno.Systems.Sifarnici;
+using Albeno.DomenskiModel.Systems;
 using Albeno.Systems.Brokeri.Interfejsi;
 
 namespace Albeno.Brokeri
@@ -709,7 +710,7 @@ namespace Albeno.Brokeri
                 }
                 else artikal.ProdajnaCena = pc;
                 UcitajPopuste(artikal);
-                artikal.ProdajnaCena = this.UcitajProdajnuCenu(artikal);
+                artikal.ProdajnaCena = UcitajProdajnuCenu(artikal);
 
 
                 UcitajJeZaVagu(artikal);

@@ -504,7 +504,7 @@ namespace Albeno.Brokeri
         {
             // Server informational messages are logged as InfoMsg entries, not thrown.
             foreach (SqlError err in e.Errors)
-                ErrorHandling.LastError.UbaciNoviLog(err.Number, err.Message, TipLogEventa.InfoMsg);
+                Systems.ErrorHandling.LastError.UbaciNoviLog(err.Number, err.Message, TipLogEventa.InfoMsg);
         }
 
         private static void ObavestiObservere()

@@ -133,7 +133,7 @@ namespace Albeno.Brokeri
                 if (dokument.Radnici.Count > 0)
                     if (dokument.Radnici[0] == null)
                         throw new Exception("Radnik nije učitan za dokument");
-                prms[12].Value = dokument.Radnici[0].Sifra;
+                prms[12].Value = ((IOsoba)dokument.Radnici[0]).Sifra;
                 prms[13].Value = null;
                 prms[14].Value = null;
                 prms[15].Value = null;
@@ -208,7 +208,7 @@ namespace Albeno.Brokeri
                 if (dokument.Radnici.Count > 0)
                     if (dokument.Radnici[0] == null)
                         throw new Exception("Radnik nije učitan za dokument");
-                prms[12].Value = dokument.Radnici[0].Sifra;
+                prms[12].Value = ((IOsoba)dokument.Radnici[0]).Sifra;
                 prms[13].Value = null;
                 prms[14].Value = null;
                 prms[15].Value = null;

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using Albeno.PoslovneKlase;
+using Albeno.DomenskiModel;
 using Albeno.DomenskiModel.Interfejsi;
 using Albeno.Systems.Brokeri.Interfejsi;
 using Albeno.Init;

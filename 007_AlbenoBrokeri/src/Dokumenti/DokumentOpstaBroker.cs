@@ -346,7 +346,7 @@ namespace Albeno.Brokeri.Dokumenti
 
             try
             {
-                SqlParameter[] prms = ParametarFactory.KreirajPrmRtDokument2(domenskiObjekat, this) as SqlParameter[];
+                SqlParameter[] prms = ParametarFactory.KreirajPrmRtDokument2((IDocument)domenskiObjekat, this) as SqlParameter[];
                 if (((IVrednosniObjekat)domenskiObjekat).Id == -1)
                 {
                     // For a new document the procedure returns the new Id as a scalar, which is

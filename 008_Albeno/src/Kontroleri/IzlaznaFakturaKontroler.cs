@@ -128,11 +128,11 @@ namespace Albeno.Kontroleri
             // The logged-in user must be linked to an employee, because the document records that
             // employee. Otherwise a configuration exception is thrown after the document has
             // already been replaced.
-            if (Init.AktivanKorisnik.GetAktivniKorisnik.Radnik == null)
+            if (global::Albeno.Init.AktivanKorisnik.GetAktivniKorisnik.Radnik == null)
             {
                 throw new GalromexKonfiguracijaException("Logovani korisnik nije povezan sa radnikom preduzeća");
             }
-            tekucaIzlaznaFaktura.UbaciRadnika(Init.AktivanKorisnik.GetAktivniKorisnik.Radnik);
+            tekucaIzlaznaFaktura.UbaciRadnika(global::Albeno.Init.AktivanKorisnik.GetAktivniKorisnik.Radnik);
             OnIzlaznaFakturaChanged();
             tekuciArtikal = null;
             // Clears the current article so that an article picked for the previous document
@@ -156,11 +156,11 @@ namespace Albeno.Kontroleri
             AktivnaVrstaDokumenta.Instance(((porudzbenica as VrstaDokumenta)));
 
 
-            if (Init.AktivanKorisnik.GetAktivniKorisnik.Radnik == null)
+            if (global::Albeno.Init.AktivanKorisnik.GetAktivniKorisnik.Radnik == null)
             {
                 throw new GalromexKonfiguracijaException("Logovani korisnik nije povezan sa radnikom preduzeća");
             }
-            tekucaIzlaznaFaktura.UbaciRadnika(Init.AktivanKorisnik.GetAktivniKorisnik.Radnik);
+            tekucaIzlaznaFaktura.UbaciRadnika(global::Albeno.Init.AktivanKorisnik.GetAktivniKorisnik.Radnik);
             OnIzlaznaFakturaChanged();
             tekuciArtikal = null;
             OnArtikalChanged(null);
@@ -588,13 +588,13 @@ namespace Albeno.Kontroleri
 
         public bool NadjiGotovProizvodPoSifri(long SifraUnetogArtkla)
         {
-            int rez = NadjiGotovProizvodPoSifri(SifraUnetogArtkla, Init.AktivnoPreduzece.Sifra, Init.AktivnoPreduzece.IDOrgJed, Init.AktivnaGodina.ID, DateTime.Now);
+            int rez = NadjiGotovProizvodPoSifri(SifraUnetogArtkla, global::Albeno.Init.AktivnoPreduzece.Sifra, global::Albeno.Init.AktivnoPreduzece.IDOrgJed, global::Albeno.Init.AktivnaGodina.ID, DateTime.Now);
             return (rez == 0);
         }
 
         public bool NadjiGotovProizvodPoStarojSifri(string staraSifra)
         {
-            int rez = NadjiGotovProizvodPoStarojSifri(staraSifra, Init.AktivnoPreduzece.Sifra, Init.AktivnoPreduzece.IDOrgJed, Init.AktivnaGodina.ID, DateTime.Now);
+            int rez = NadjiGotovProizvodPoStarojSifri(staraSifra, global::Albeno.Init.AktivnoPreduzece.Sifra, global::Albeno.Init.AktivnoPreduzece.IDOrgJed, global::Albeno.Init.AktivnaGodina.ID, DateTime.Now);
             return (rez == 0);
         }
 
@@ -813,7 +813,7 @@ namespace Albeno.Kontroleri
             {
                 // Loads the document fresh by ID in the active organisational unit and cancels it
                 // without changing the current invoice.
-                var dok = KontrolerNadji.NadjiDokumentPoID(dokumentID, Init.AktivnoPreduzece.IDOrgJed) as IzlaznaFaktura;
+                var dok = KontrolerNadji.NadjiDokumentPoID(dokumentID, global::Albeno.Init.AktivnoPreduzece.IDOrgJed) as IzlaznaFaktura;
                 return Albeno.Finansije.FinansijeKontroler.StornirajDokument(dok);
             }
             catch (Exception) { throw; }
@@ -838,7 +838,7 @@ namespace Albeno.Kontroleri
                 // argument is not used.
                 BrokerPomocnaSO.IzvrsiStoredProceduruEx("GALROMEX", "sp_InsertStatusStavkeByDokumetnIDShowRoom", new object[] 
                 {
-                    Init.AktivnoPreduzece.Sifra, Init.AktivanJezik.ID,Init.AktivanKorisnik.ID, Init.AktivanKorisnik.GetAktivniKorisnik.Radnik.OrgJedinica.Id, param,Init.AktivanKorisnik.GetAktivniKorisnik.ShowRoomUloga
+                    global::Albeno.Init.AktivnoPreduzece.Sifra, global::Albeno.Init.AktivanJezik.ID,global::Albeno.Init.AktivanKorisnik.ID, global::Albeno.Init.AktivanKorisnik.GetAktivniKorisnik.Radnik.OrgJedinica.Id, param,global::Albeno.Init.AktivanKorisnik.GetAktivniKorisnik.ShowRoomUloga
                 });
                 ret= 0;
             }
@@ -861,7 +861,7 @@ namespace Albeno.Kontroleri
                 param = ParamHelper.KreirajGalromexParametarStringZaVrstu(idStavkeOdvojenZarezima);
                 BrokerPomocnaSO.IzvrsiStoredProceduruEx("GALROMEX", "sp_InsertStatusStavkeByStavkaIDShowRoom", new object[] 
                 {
-                    Init.AktivnoPreduzece.Sifra, Init.AktivanJezik.ID,Init.AktivanKorisnik.ID, Init.AktivanKorisnik.GetAktivniKorisnik.Radnik.OrgJedinica.Id, param,Init.AktivanKorisnik.GetAktivniKorisnik.ShowRoomUloga
+                    global::Albeno.Init.AktivnoPreduzece.Sifra, global::Albeno.Init.AktivanJezik.ID,global::Albeno.Init.AktivanKorisnik.ID, global::Albeno.Init.AktivanKorisnik.GetAktivniKorisnik.Radnik.OrgJedinica.Id, param,global::Albeno.Init.AktivanKorisnik.GetAktivniKorisnik.ShowRoomUloga
                 });
                 ret= 0;
             }
@@ -890,7 +890,7 @@ namespace Albeno.Kontroleri
 
                 ds = BrokerPomocnaSO.IzvrsiStoredProceduruQuery("GALROMEX", "sp_GetDokumentaZaStampuShowRoom", new object[] 
                 {  
-                   Init.AktivnoPreduzece.Sifra, Init.AktivanJezik.ID,(porudzbenica as VrstaDokumenta).DopunskaSifra.SifraAlfa,Init.AktivnaGodina.ID,Init.AktivanKorisnik.GetAktivniKorisnik.Radnik.OrgJedinica.Id
+                   global::Albeno.Init.AktivnoPreduzece.Sifra, global::Albeno.Init.AktivanJezik.ID,(porudzbenica as VrstaDokumenta).DopunskaSifra.SifraAlfa,global::Albeno.Init.AktivnaGodina.ID,global::Albeno.Init.AktivanKorisnik.GetAktivniKorisnik.Radnik.OrgJedinica.Id
                 });
                 // The added "stampaj" column marks rows chosen for printing, and every row starts
                 // as not selected. When no table is returned, Tables[0] throws below.
@@ -925,7 +925,7 @@ namespace Albeno.Kontroleri
                 // and lokacijaID limits the order to one print location.
                 ds = BrokerPomocnaSO.IzvrsiStoredProceduruQuery("GALROMEX", "sp_RptNalogZaOtremuByDokumentID", new object[] 
                 {  
-                    Init.AktivnoPreduzece.Sifra, Init.AktivanJezik.ID,Init.AktivanKorisnik.GetAktivniKorisnik.Radnik.OrgJedinica.Id,param,lokacijaID
+                    global::Albeno.Init.AktivnoPreduzece.Sifra, global::Albeno.Init.AktivanJezik.ID,global::Albeno.Init.AktivanKorisnik.GetAktivniKorisnik.Radnik.OrgJedinica.Id,param,lokacijaID
                 });
                 return ds;
             }
@@ -956,7 +956,7 @@ namespace Albeno.Kontroleri
                 {
                     throw new Exception("Tekuća faktura nije kreirana ili učitana ");
                 }
-                return SistemskeOperacije.Finansije.SnimiProsecneValutacijeSO.Execute(tekucaIzlaznaFaktura);
+                return global::Albeno.SistemskeOperacije.Finansije.SnimiProsecneValutacijeSO.Execute(tekucaIzlaznaFaktura);
 
 
             }
@@ -978,7 +978,7 @@ namespace Albeno.Kontroleri
                 }
                 else
                 {
-                    ret = SistemskeOperacije.Finansije.SnimiProsecneValutacijeSO.Execute(tekucaIzlaznaFaktura);
+                    ret = global::Albeno.SistemskeOperacije.Finansije.SnimiProsecneValutacijeSO.Execute(tekucaIzlaznaFaktura);
                 }
 
             }

@@ -330,7 +330,7 @@ namespace Albeno.Kontroleri
         {
             try
             {
-                return SistemskeOperacije.Pretraga.GetSveStampaceNaSvimLokacijamaSO.Execute();
+                return global::Albeno.SistemskeOperacije.Pretraga.GetSveStampaceNaSvimLokacijamaSO.Execute();
             }
             catch
             {

@@ -176,7 +176,7 @@ namespace Albeno.Kontroleri
         {
             try
             {
-                return SistemskeOperacije.PorukaSO.NadjiTekstPoruke(porukaID, jezikID);
+                return global::Albeno.SistemskeOperacije.PorukaSO.NadjiTekstPoruke(porukaID, jezikID);
             }
             catch
             {
@@ -191,7 +191,7 @@ namespace Albeno.Kontroleri
         {
             try
             {
-                return NadjiPorukuPoID(porukaID, Init.AktivanJezik.ID);
+                return NadjiPorukuPoID(porukaID, global::Albeno.Init.AktivanJezik.ID);
             }
             catch
             {

@@ -67,7 +67,7 @@ namespace Albeno.Kontroleri
         {
             try
             {
-                return LogujOdobrenjeKorisnikaSO.Izvrsi(idKorisnikAutorizovao, pravoID, Init.AktivanKorisnik.ID, SystemInformation.ComputerName);
+                return LogujOdobrenjeKorisnikaSO.Izvrsi(idKorisnikAutorizovao, pravoID, global::Albeno.Init.AktivanKorisnik.ID, SystemInformation.ComputerName);
             }
             catch
             {

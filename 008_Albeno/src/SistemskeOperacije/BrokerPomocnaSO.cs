@@ -17,7 +17,7 @@ namespace Albeno.SistemskeOperacije
         /// <summary>
         /// Instance entry point that forwards to the static variant.
         /// </summary>
-        public DataSet IzvrsiStoredProceduru(string nazivBazePodataka, string nazivStoredProcedure,object[] vrednostiParametara)
+        public DataSet IzvrsiStoredProceduru(string nazivBazePodataka, string nazivStoredProcedure,params object[] vrednostiParametara)
         {
             try
             {
@@ -34,7 +34,7 @@ namespace Albeno.SistemskeOperacije
         /// executor takes them as the first two positions. For example, values {5, 7} become {db,
         /// proc, 5, 7}. A null parameter array throws at Length.
         /// </summary>
-        public static DataSet IzvrsiStoredProceduruEx(string nazivBazePodataka, string nazivStoredProcedure, object[] vrednostiParametara)
+        public static DataSet IzvrsiStoredProceduruEx(string nazivBazePodataka, string nazivStoredProcedure, params object[] vrednostiParametara)
         {
             try
             {
@@ -53,7 +53,7 @@ namespace Albeno.SistemskeOperacije
                     parametri[i] = vrednostiParametara[j++];
                 }
 
-                Broker broker = new BrokerOpsta();
+                IBroker broker = new BrokerOpsta();
 
                 // Runs through the general execution path, not the lookup path used by
                 // IzvrsiStoredProceduruQuery. ObrisiDokumentSO uses this one for its delete.
@@ -71,7 +71,7 @@ namespace Albeno.SistemskeOperacije
         /// Same parameter layout as IzvrsiStoredProceduruEx, but runs through the lookup execution
         /// path and is meant for read-only queries.
         /// </summary>
-        public static DataSet IzvrsiStoredProceduruQuery(string nazivBazePodataka, string nazivStoredProcedure, object[] vrednostiParametara)
+        public static DataSet IzvrsiStoredProceduruQuery(string nazivBazePodataka, string nazivStoredProcedure, params object[] vrednostiParametara)
         {
             try
             {
@@ -91,7 +91,7 @@ namespace Albeno.SistemskeOperacije
                     parametri[i] = vrednostiParametara[j++];
                 }
 
-                Broker broker = new BrokerOpsta();
+                IBroker broker = new BrokerOpsta();
 
                 return (DataSet)brkrPomocna.OpsteIzvrsenjeNadjiSO(broker, brkrPomocna.IzvrsiStoredProceduru, parametri);
 
@@ -107,7 +107,7 @@ namespace Albeno.SistemskeOperacije
         /// <summary>
         /// Same layout again, but returns the procedure's single scalar value instead of a DataSet.
         /// </summary>
-        public static object UpisiPodatakUBazu(string nazivBazePodataka, string nazivStoredProcedure, object[] vrednostiParametara)
+        public static object UpisiPodatakUBazu(string nazivBazePodataka, string nazivStoredProcedure, params object[] vrednostiParametara)
         {
             try
             {

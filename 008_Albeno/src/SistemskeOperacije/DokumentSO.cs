@@ -19,6 +19,7 @@ using Albeno.Systems.Brokeri.Interfejsi;
 using Albeno.Systems.ErrorHandling;
 using Albeno.Systems.Exceptions;
 using Albeno.Windows.Controls;
+using GalromexDialogs = Albeno.Windows.Controls.GalromexDialogs;
 
 namespace Albeno.SistemskeOperacije {
     

@@ -19,7 +19,7 @@ namespace Albeno.SistemskeOperacije
         public int SnimiIzlaznuFakturu(IzlaznaFaktura fakturaZaSnimanje)
         {
             OtpremnicaRacunKupcuBroker broker = OtpremnicaRacunKupcuBroker.Instance();
-            return (int)OpsteIzvrsenjeSO(broker,new Operacija(broker.AzurirajPodatak), fakturaZaSnimanje);
+            return (int)OpsteIzvrsenjeSO(broker,new Operacija(this.AzurirajPodatak), fakturaZaSnimanje);
         }
     }
 }

@@ -64,7 +64,7 @@ namespace Albeno.Kontroleri.Init
 
                     // The code must match an existing document type. Otherwise startup fails with
                     // a configuration message.
-                    vrstaDok = SistemskeOperacije.NadjiSO.NadjiVrstuDokumentaPoAlfaSifri(misSifraDok);
+                    vrstaDok = global::Albeno.SistemskeOperacije.NadjiSO.NadjiVrstuDokumentaPoAlfaSifri(misSifraDok);
                     if (vrstaDok == null) 
                     {
                         throw new GalromexException("Podrazumevajuci dokument nije dobro konfigurisan");

@@ -7,6 +7,10 @@ namespace Albeno.Systems.Enums
     {
         Info,
         Upozorenje,
-        Greska
+        Greska,
+        InfoMsg = Info,
+        Error = Greska,
+        GreskaPriKonfiguracijiJezika = Upozorenje,
+        GreskaPriLogovanjuKorisnika = Greska
     }
 }

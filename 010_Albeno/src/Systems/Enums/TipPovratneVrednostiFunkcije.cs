@@ -6,6 +6,12 @@ namespace Albeno.Systems.Enums
     public enum TipPovratneVrednostiFunkcije
     {
         Tabela = 1,
-        KonkretnaVrednost
+        KonkretnaVrednost,
+        // Every scalar kind is the one value that returns a scalar.
+        Dataset = Tabela,
+        String = KonkretnaVrednost,
+        Int = KonkretnaVrednost,
+        Skalarno = KonkretnaVrednost,
+        VrednostDecimal = KonkretnaVrednost
     }
 }

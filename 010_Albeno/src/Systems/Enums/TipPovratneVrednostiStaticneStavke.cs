@@ -8,6 +8,17 @@ namespace Albeno.Systems.Enums
         StringTip = 1,
         IntegerTip,
         DecimalTip,
-        DateTimeTip
+        DateTimeTip,
+        // Codes 1-4 the procedure expects, and the names callers pass for them.
+        BF = StringTip,
+        EP = IntegerTip,
+        KS = DecimalTip,
+        BV = DateTimeTip,
+        String = StringTip,
+        StringVrednost = StringTip,
+        CHARACTER = StringTip,
+        AlfaSifra = StringTip,
+        Sifra = StringTip,
+        INTEGER = IntegerTip
     }
 }

@@ -1,0 +1,9 @@
+namespace Albeno.DomenskiModel.Interfejsi
+{
+    /// <summary>
+    /// A domain object with a name.
+    /// </summary>
+    public interface IDomenskiObjekatNaziv : IDomenskiObjekat, INaziv
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Albeno.DomenskiModel.Interfejsi
+{
+    /// <summary>
+    /// A currency.
+    /// </summary>
+    public interface INovcanaValuta : IDomenskiObjekatNaziv
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Albeno.DomenskiModel.Interfejsi
+{
+    /// <summary>
+    /// A static (code list) table that holds static items.
+    /// </summary>
+    public interface IStaticnaTabela : IDomenskiObjekatNaziv
+    {
+    }
+}
