@@ -65,8 +65,8 @@ namespace Albeno.SistemskeOperacije
             KorisnikAplikacijeBroker brk = KorisnikAplikacijeBroker.Instance();
             NadjiMetoda nadji = new NadjiMetoda(brk.NadjiPoKorisnickojSifriIKorisnickomImenu);
             object[] prms = new object[2];
-            prms[0] = korisnickoIme;
-            prms[1] = korisnickaSifra;
+            prms[0] = korisnickaSifra;
+            prms[1] = korisnickoIme;
 
             return (KorisnikAplikacije)OpsteIzvrsenjeNadjiSO(brk, nadji, prms);
         }

@@ -24,14 +24,13 @@ namespace Albeno.Kontroleri.Init
         }
 
        /// <summary>
-       /// The field is never assigned here. While it stays null, every call returns a new object,
-       /// so two calls are not guaranteed to give the same instance.
+       /// The first call creates the instance and keeps it; later calls return the same one.
        /// </summary>
        public static IdeaInit Instance()
        {
            if (instance == null)
            {
-               return new IdeaInit();
+               return (IdeaInit)(instance = new IdeaInit());
            }
            else
            {
