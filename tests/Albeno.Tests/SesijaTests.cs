@@ -64,9 +64,12 @@ namespace Albeno.Tests
             Assert.Equal(400, AktivnaGodina.SetAktivnaGodina(32));
             Assert.Throws<GalromexException>(() => AktivanKorisnik.SetAktivnoPreduzece(99));
 
+            // Signed out (as during the logon check) the configured company and language apply.
             AktivanKorisnik.Dispose();
             Assert.Null(AktivanKorisnik.GetAktivniKorisnik);
-            Assert.Throws<GalromexException>(() => AktivnoPreduzece.Sifra);
+            Assert.Equal(101, AktivnoPreduzece.Sifra);
+            Assert.Equal(1, AktivanJezik.ID);
+            Assert.Throws<GalromexException>(() => AktivnoPreduzece.ID);
         }
 
         [Fact]

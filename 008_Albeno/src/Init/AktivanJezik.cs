@@ -1,5 +1,6 @@
 using Albeno.PoslovneKlase;
 using Albeno.Systems.ErrorHandling;
+using Albeno.Systems.Configurations;
 using Albeno.Systems.Exceptions;
 
 namespace Albeno.Init
@@ -23,9 +24,18 @@ namespace Albeno.Init
                 return j;
             }
         }
+        /// <summary>
+        /// Id of the language. Before a user is signed in (the logon check), the language set in
+        /// the configuration (ID_Trenutni_Jezik).
+        /// </summary>
         public static long ID
         {
-            get { return Jezik.Id; }
+            get
+            {
+                if (AktivanKorisnik.AktivanJezik == null && AppSettingsHelper.JezikID != -1)
+                    return AppSettingsHelper.JezikID;
+                return Jezik.Id;
+            }
         }
     }
 }

@@ -1,4 +1,5 @@
 using Albeno.PoslovneKlase;
+using Albeno.Systems.Configurations;
 using Albeno.Systems.Exceptions;
 
 namespace Albeno.Init
@@ -25,11 +26,17 @@ namespace Albeno.Init
             }
         }
         /// <summary>
-        /// Code of the company (the procedures take it as the company parameter).
+        /// Code of the company (the procedures take it as the company parameter). Before a user
+        /// is signed in (the logon check), the company set in the configuration (SifraPreduzeca).
         /// </summary>
         public static long Sifra
         {
-            get { return Preduzece.Sifra; }
+            get
+            {
+                if (AktivanKorisnik.GetAktivnoPreduzece() == null && AppSettingsHelper.SifraPreduzeca != -1)
+                    return AppSettingsHelper.SifraPreduzeca;
+                return Preduzece.Sifra;
+            }
         }
         public static long ID
         {
