@@ -19,6 +19,8 @@ namespace Albeno.DomenskiModel
             this.artikal = artikal;
             this.dokument = dokument;
             KalkulativniElementi = new KalkulativniElement();
+            // The line starts at the article's wholesale price with excise and tax.
+            ProdajnaCena = new Cena(artikal == null || artikal.ProdajnaCena == null ? 0 : artikal.ProdajnaCena.VPCenaSaPorezomIAkcizom);
         }
         public int RedniBroj { get; set; }
         public Artikal Artikal

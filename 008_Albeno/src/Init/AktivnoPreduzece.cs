@@ -42,9 +42,12 @@ namespace Albeno.Init
         {
             get { return Preduzece.Id; }
         }
-        public static PoslovniPartner Partner
+        /// <summary>
+        /// The active company itself (with its ASP data).
+        /// </summary>
+        public static Preduzece Partner
         {
-            get { return AktivanKorisnik.PoslovniPartner; }
+            get { return Preduzece; }
         }
         /// <summary>
         /// The unit set for the program, else the user's default unit; null when neither is there.
