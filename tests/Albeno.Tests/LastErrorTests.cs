@@ -21,6 +21,9 @@ namespace Albeno.Tests
             Assert.Equal(400, kod);
             Assert.Equal(400, LastError.GetLastError());
             Assert.Equal("Korisnik nema prava pristupa poslovnoj godini\ngodina 2020", LastError.GetOpisPoslednjeGreske());
+            // A refused logon shows the code's message.
+            LastError.SetLastError(BrojeviGresaka.POGRESAN_REZULTAT_VALIDACIJE_KORISNIKA);
+            Assert.Equal("Kombinacija korisničkog imena i korisničke šifre \nnisu validni", LastError.GetOpisPoslednjeGreske());
             // A name the callers use for an existing code gives that code's description.
             Assert.Equal(LastError.GetOpisGreske(BrojeviGresaka.KORISNIK_NIJE_DEFINISAN),
                 LastError.GetOpisGreske(BrojeviGresaka.NijePostavljenAktivanKorisnikAplikacije));

@@ -91,16 +91,12 @@ namespace Albeno.Systems.ErrorHandling
         SEC_AKTIVNO_PREDUZECE,
         SEC_PODSISTEM_KORISNIK,
         /// <summary>
-        /// Return values of the card-holder lookup procedure.
+        /// ZAHTEV_NIJE_OBRADJEN and PRAZNA_TABELA (below) are also return values of the
+        /// card-holder lookup procedure.
         /// </summary>
-        PRAZNA_TABELA = 501,
-        ZAHTEV_NIJE_OBRADJEN,
-        GRESKA_POSTOJI,
-        GRESKA_NEMAARTIKALAEAN,
-        InvetarskaLista_ZalihaNegativna,
-        NeuspesnoEvidentiranjeKrajaWizela,
-        POGRESAN_REZULTAT_VALIDACIJE_KORISNIKA,
-        PreduzimanjeNalogaBezBonitetaShowRoom,
+        ZAHTEV_NIJE_OBRADJEN = 501,
+        NeuspesnoEvidentiranjeKrajaWizela = 502,
+        PreduzimanjeNalogaBezBonitetaShowRoom = 503,
         ERR_150 = 150,
         ERR_188 = 188,
         ERR_228 = 228,
@@ -124,8 +120,13 @@ namespace Albeno.Systems.ErrorHandling
         VPCenaNijeDefinisana = VP_CENA_NIJE_DEFINISANA,
         KomitentJeBlokiran = KOMITENT_BLOKIRAN,
         KomitentNemaDefinisanUslovOdobravanjaRobe = KOMITENT_NEMA_DEF_USLOVE_PRODAJE,
-        NemaLimitaZaDaljuProdaju = PREMASEN_KREDITNI_LIMIT,
-        PartnerJePrekoracioBonitet = PREKORACEN_BONITET_KUPOVINE,
+        NemaLimitaZaDaljuProdaju = KOMITENT_NEMA_DEF_KREDITNI_LIMIT,
+        PartnerJePrekoracioBonitet = PREMASEN_KREDITNI_LIMIT,
+        PRAZNA_TABELA = PODATAK_NIJE_NADJEN,
+        GRESKA_POSTOJI = GENERALNA_GRESKA,
+        GRESKA_NEMAARTIKALAEAN = ARTIKAL_NIJE_PRONADJEN,
+        InvetarskaLista_ZalihaNegativna = STAVKA_KOLICINA_ZALIHE,
+        POGRESAN_REZULTAT_VALIDACIJE_KORISNIKA = KORISNIK_APLIKACIJE_NIJE_VALIDAN,
         DumentNemaStavki = DOK_NE_SADRZI_STAVKE,
         StavkaNePostoji = STAVKA_NEPOSTOJI_U_DOKUMENTU,
         StavkaZaStorniranjeNePostoji = STAVKA_NEPOSTOJI_U_DOKUMENTU,
