@@ -70,11 +70,43 @@ namespace Albeno.DomenskiModel
         public IPoslovnaGodina PoslovnaGodina { get; set; }
         public KalkulativniElement KalkulativniElementi { get; set; }
         /// <summary>
-        /// The calculation elements written with the line (read by the brokers by reflection).
+        /// The calculation elements written with the line, gathered from the line and its article
+        /// (read by the brokers by reflection).
         /// </summary>
         private KalkulativniElement KalElementi
         {
-            get { return KalkulativniElementi; }
+            get
+            {
+                KalkulativniElement k = new KalkulativniElement();
+                if (artikal != null)
+                {
+                    if (artikal.FakturnaCena != null)
+                        k.FakturnaCena = artikal.FakturnaCena.Vrednost;
+                    if (artikal.ProdajnaCena != null)
+                        k.VPCenaBezAkcizaIPoreza = artikal.ProdajnaCena.VPCena;
+                    k.NabavnaCena = artikal.NabavnaCena;
+                }
+                if (RabatKupcu != null)
+                    k.ProcenatRabatKupca = RabatKupcu.Procenat;
+                if (ZavisniTrosak != null)
+                {
+                    k.IznosZavisnogTroska = ZavisniTrosak.Iznos.Vrednost;
+                    k.ProcenatZavisnogTroska = ZavisniTrosak.Procenat;
+                }
+                if (RazlikaUCeniVp != null)
+                {
+                    k.IznosRazlikaUCeniVP = RazlikaUCeniVp.Iznos.Vrednost;
+                    k.ProcenatRazlikaUCeniVP = RazlikaUCeniVp.Procenat;
+                }
+                k.NetoFakturnaCena = NetoFakturnaCena;
+                k.NetoFakturnaSaPorezom = NetoFakturnaSaPorezom;
+                k.TarifniBrojProdaje = TarifniBrojProdaje;
+                k.TarifniBrojNabavke = TarifniBrojNabavke;
+                k.ProcenatPorezaUNabavci = ProcenatPorezaUNabavci;
+                k.PreracunataStopaPorezaUNabavci = PreracunataStopaPorezaUNabavci;
+                k.IznosPorezaUNabavci = IznosPorezaUNabavci;
+                return k;
+            }
         }
         public IRabat RabatKupcu { get; set; }
         public ZavistanTrosak ZavisniTrosak { get; set; }
