@@ -1,0 +1,50 @@
+#!/bin/bash
+# Starts the SQL Server stand-in: MariaDB (Debian mariadb-server) from a fresh data folder under .run/,
+# loads database/*.sql, creates the database user, then builds and starts the TDS stand-in
+# (stubs/SqlServer) in the background and waits until it accepts connections.
+# Idempotent: if the stand-in already answers, nothing is done; if MariaDB already runs, it is kept.
+# Ports come from stubs/SqlServer/settings.json. Run by .ci/run and the program start commands.
+set -e
+HERE=$(cd "$(dirname "$0")" && pwd)
+ROOT=$(cd "$HERE/../.." && pwd)
+RUN=$ROOT/.run
+PORT=$(grep -o '"Port": *[0-9]*' "$HERE/settings.json" | grep -o '[0-9]*$')
+MYPORT=$(grep -o '"MariaDbPort": *[0-9]*' "$HERE/settings.json" | grep -o '[0-9]*$')
+SOCK=$RUN/mariadb.sock
+DB_USER=albeno
+DB_PASSWORD=albeno
+
+listening() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
+
+if listening "$PORT"; then exit 0; fi
+mkdir -p "$RUN"
+
+if ! listening "$MYPORT"; then
+    rm -rf "$RUN/mariadb"
+    mariadb-install-db --user=root --datadir="$RUN/mariadb" --auth-root-authentication-method=socket \
+        --skip-test-db > "$RUN/mariadb-install.log" 2>&1
+    nohup /usr/sbin/mariadbd --no-defaults --user=root --datadir="$RUN/mariadb" --socket="$SOCK" \
+        --port="$MYPORT" --bind-address=127.0.0.1 --lower-case-table-names=1 --sql-mode=MSSQL \
+        --character-set-server=utf8mb4 --collation-server=utf8mb4_general_ci \
+        --pid-file="$RUN/mariadb.pid" --log-error="$RUN/mariadb.err" > /dev/null 2>&1 &
+    for i in $(seq 1 60); do listening "$MYPORT" && break; sleep 0.5; done
+    listening "$MYPORT" || { echo "MariaDB did not start, see $RUN/mariadb.err" >&2; exit 1; }
+    for f in "$ROOT"/database/*.sql; do
+        mariadb --socket="$SOCK" -u root --default-character-set=utf8mb4 < "$f" \
+            || { echo "loading $f failed" >&2; exit 1; }
+    done
+    mariadb --socket="$SOCK" -u root <<SQL
+CREATE USER IF NOT EXISTS '$DB_USER'@'127.0.0.1' IDENTIFIED BY '$DB_PASSWORD';
+CREATE USER IF NOT EXISTS '$DB_USER'@'localhost' IDENTIFIED BY '$DB_PASSWORD';
+GRANT ALL PRIVILEGES ON *.* TO '$DB_USER'@'127.0.0.1';
+GRANT ALL PRIVILEGES ON *.* TO '$DB_USER'@'localhost';
+SQL
+fi
+
+dotnet build "$HERE/SqlServer.csproj" -c Release -o "$RUN/sqlserver" -nologo -v q > "$RUN/sqlserver-build.log" 2>&1 \
+    || { cat "$RUN/sqlserver-build.log" >&2; exit 1; }
+nohup dotnet "$RUN/sqlserver/SqlServerStandIn.dll" "$HERE/settings.json" > "$RUN/sqlserver.log" 2>&1 &
+echo $! > "$RUN/sqlserver.pid"
+for i in $(seq 1 60); do listening "$PORT" && exit 0; sleep 0.5; done
+echo "SQL Server stand-in did not start, see $RUN/sqlserver.log" >&2
+exit 1
