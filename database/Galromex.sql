@@ -1,1 +1,440 @@
-CREATE DATABASE IF NOT EXISTS Galromex;
+-- Galromex: the product's main database in MariaDB's dialect, for the SQL Server stand-in
+-- (stubs/SqlServer): what log-on and session start read (users, rights, companies, business years,
+-- org units, workers, partners) with the procedures and "table functions" the code calls, and a seed.
+-- Loaded by stubs/SqlServer/start.sh into a fresh MariaDB (lower_case_table_names=1, sql_mode=MSSQL).
+-- MariaDB has no table-valued functions: fn_logon and fn_aspGetRights are procedures, and the stand-in
+-- turns the code's "select * from fn_x(...)" into "CALL fn_x(...)".
+CREATE DATABASE IF NOT EXISTS Galromex CHARACTER SET utf8mb4;
+USE Galromex;
+
+-- ---------- tables ----------
+
+CREATE TABLE m_Opstina (
+    pk_id INT NOT NULL PRIMARY KEY,
+    sifra INT NOT NULL,
+    naziv VARCHAR(100) NOT NULL,
+    s_neaktivan SMALLINT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE m_Mesto (
+    pk_id INT NOT NULL PRIMARY KEY,
+    sifra INT NOT NULL,
+    ptt_Broj INT NULL,
+    stari_pk_id INT NULL,
+    fk_opstina INT NULL,
+    s_neaktivan SMALLINT NOT NULL DEFAULT 0,
+    K_Ins INT NOT NULL DEFAULT 1, K_Upd INT NOT NULL DEFAULT 1,
+    D_Ins DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, D_Upd DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- Names by language of the places (fk_ID = m_Mesto.pk_id).
+CREATE TABLE m_Naziv_U (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_ID INT NOT NULL,
+    jezik_id INT NOT NULL,
+    naziv VARCHAR(200) NOT NULL,
+    Naziv_Skr VARCHAR(50) NULL,
+    Stari_Pk_Id INT NULL
+);
+
+CREATE TABLE m_Partner (
+    pk_id INT NOT NULL PRIMARY KEY,
+    sifra INT NOT NULL,
+    fk_st_8 INT NOT NULL,                -- kind of partner (static item)
+    fk_mesto INT NULL,
+    Ulica_i_Broj VARCHAR(200) NULL,
+    Maticni_Broj VARCHAR(20) NULL,
+    Poreski_Broj VARCHAR(20) NULL,
+    Registarski_Broj VARCHAR(20) NULL,
+    Sifra_Delatnosti VARCHAR(10) NULL,
+    s_neaktivan SMALLINT NOT NULL DEFAULT 0,
+    K_Ins INT NOT NULL DEFAULT 1, K_Upd INT NOT NULL DEFAULT 1,
+    D_Ins DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, D_Upd DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE m_Partner_u (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_Partner INT NOT NULL,
+    jezik_id INT NOT NULL,
+    naziv VARCHAR(200) NOT NULL,
+    naziv_skr VARCHAR(50) NULL,
+    opis VARCHAR(500) NULL
+);
+
+-- Contact data: FK_ST_6 23 phone, 24 fax, 25 e-mail, 26 web page.
+CREATE TABLE m_PartnerPodatak (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_partner INT NOT NULL,
+    FK_ST_6 INT NOT NULL,
+    podatak VARCHAR(200) NOT NULL
+);
+
+CREATE TABLE m_PartnerZiroRacun (
+    pk_id INT NOT NULL PRIMARY KEY,
+    Fk_Partner INT NOT NULL,
+    ziro_racun VARCHAR(30) NOT NULL,
+    alfaRacun VARCHAR(30) NULL,
+    swiftCode VARCHAR(20) NULL,
+    partija VARCHAR(30) NULL,
+    s_neaktivan SMALLINT NOT NULL DEFAULT 0
+);
+
+-- A partner's sales conditions in a company, valid from datum_od.
+CREATE TABLE pcp_PartnerProdajaUslov (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_partner INT NOT NULL,
+    fk_preduzece INT NOT NULL,
+    datum_od DATETIME NOT NULL,
+    DaniDodatneValutacije INT NOT NULL DEFAULT 0,
+    DaniFiksneValutacije SMALLINT NOT NULL DEFAULT 0,
+    ProcenatPopustaDokument DECIMAL(9,2) NOT NULL DEFAULT 0,
+    zabranaProdaje SMALLINT NOT NULL DEFAULT 0,
+    procenattolerancijeKL DECIMAL(9,2) NOT NULL DEFAULT 0,
+    kreditnilimit DECIMAL(18,2) NOT NULL DEFAULT 0,
+    DaLiProsecnaValutacija SMALLINT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE s_Preduzece (
+    pk_id INT NOT NULL PRIMARY KEY,
+    sifra INT NOT NULL,
+    ASP_Customer INT NOT NULL DEFAULT 0,
+    ASP_Sifra_Customer INT NOT NULL DEFAULT 0,
+    NazivAlbevikBaze VARCHAR(128) NULL,
+    ZabranaInsUpdDel SMALLINT NOT NULL DEFAULT 0,
+    s_neaktivan SMALLINT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE s_PreduzeceParam (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_preduzece INT NOT NULL,
+    fk_Partner INT NULL,
+    def_orgjed_za_cene INT NULL,         -- the company's org unit for prices
+    datumKrajObracunPerioda DATETIME NULL,
+    daliRetroaktivniUnosDokumenata SMALLINT NOT NULL DEFAULT 0
+);
+
+-- Business years; dates as yyyyMMdd text.
+CREATE TABLE s_PreduzeceGodina (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_preduzece INT NOT NULL,
+    poslovna_Godina INT NOT NULL,
+    datum_od CHAR(8) NOT NULL,
+    datum_do CHAR(8) NOT NULL,
+    s_neaktivan SMALLINT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE m_OrgJedinica (
+    pk_id INT NOT NULL PRIMARY KEY,
+    sifra INT NOT NULL,
+    fk_preduzece INT NOT NULL,
+    fk_mesto INT NULL,
+    s_neaktivan SMALLINT NOT NULL DEFAULT 0,
+    K_Ins INT NOT NULL DEFAULT 1, K_Upd INT NOT NULL DEFAULT 1,
+    D_Ins DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, D_Upd DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE m_OrgJedinica_u (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_orgJed INT NOT NULL,
+    jezik_id INT NOT NULL,
+    naziv VARCHAR(200) NOT NULL,
+    Naziv_Skr VARCHAR(50) NULL,
+    Stari_Pk_Id INT NULL
+);
+
+CREATE TABLE m_Radnik (
+    pk_id INT NOT NULL PRIMARY KEY,
+    sifra INT NOT NULL,
+    ime VARCHAR(50) NOT NULL,
+    prezime VARCHAR(50) NOT NULL,
+    srednjeIme VARCHAR(50) NULL,
+    fk_preduzece INT NOT NULL,
+    s_neaktivan SMALLINT NOT NULL DEFAULT 0
+);
+
+-- Where a worker works (the newest active row counts).
+CREATE TABLE kad_RadnikRaspored (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_Radnik INT NOT NULL,
+    fk_orgJedinica INT NOT NULL,
+    S_NEAKTIVAN SMALLINT NOT NULL DEFAULT 0,
+    d_upd DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- Application users; User_pasw holds the password's bytes.
+CREATE TABLE s_KorisnikApl (
+    pk_id INT NOT NULL PRIMARY KEY,
+    sifra INT NOT NULL,
+    User_Name VARCHAR(50) NOT NULL,
+    User_pasw VARBINARY(128) NULL,
+    CertificateSerial VARCHAR(100) NULL,
+    WindowsUser VARCHAR(100) NULL,
+    Nivo SMALLINT NOT NULL DEFAULT 1,
+    fk_radnik INT NULL,
+    fk_jezik INT NOT NULL DEFAULT 1,     -- the user's default language
+    ime VARCHAR(50) NULL,
+    prezime VARCHAR(50) NULL,
+    srednjeIme VARCHAR(50) NULL,
+    s_neaktivan SMALLINT NOT NULL DEFAULT 0,
+    K_Ins INT NOT NULL DEFAULT 1, K_Upd INT NOT NULL DEFAULT 1,
+    D_Ins DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, D_Upd DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- A user's groups (Galromex_Sys.GrupaKorisnik).
+CREATE TABLE s_KorisnikGrupa (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_KorisnikApl INT NOT NULL,
+    fk_grupaKorisnik INT NOT NULL
+);
+
+-- A user's rights.
+CREATE TABLE s_KorisnikPravo (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_KorisnikApl INT NOT NULL,
+    fk_pravo INT NOT NULL
+);
+
+-- The companies a user works in, with the default company, org unit and invoicing partner.
+CREATE TABLE s_KorisnikPreduzece (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_KorisnikApl INT NOT NULL,
+    fk_preduzece INT NOT NULL,
+    def SMALLINT NOT NULL DEFAULT 0,
+    fk_orgJed INT NULL,
+    fk_partnerFakturisanje INT NULL
+);
+
+-- A user's subsystems (Galromex_Sys.Podsistem) per business year.
+CREATE TABLE s_KorisnikPodsistem (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_KorisnikApl INT NOT NULL,
+    fk_podsistem INT NOT NULL,
+    fk_predGodina INT NOT NULL,
+    def SMALLINT NOT NULL DEFAULT 0
+);
+
+-- ---------- procedures ----------
+DELIMITER //
+
+-- "Table function": the id of the active user with this name and password.
+CREATE PROCEDURE fn_logon(IN KorisnickoIme VARCHAR(50), IN KorisnickaSifra VARCHAR(128))
+BEGIN
+    SELECT pk_id FROM s_KorisnikApl
+    WHERE User_Name = KorisnickoIme AND User_pasw = CAST(KorisnickaSifra AS BINARY) AND s_neaktivan = 0;
+END//
+
+-- "Table function": the user's rights.
+CREATE PROCEDURE fn_aspGetRights(IN KorisnikID INT)
+BEGIN
+    SELECT fk_pravo AS id FROM s_KorisnikPravo WHERE fk_KorisnikApl = KorisnikID ORDER BY fk_pravo;
+END//
+
+-- Everything a session starts from, in nine result sets: languages, business years, companies,
+-- subsystems, menu, lexemes, company languages, rights, the companies' org-unit settings.
+CREATE PROCEDURE sp_inicijalniPodaciLogon(IN KorisnickoIme VARCHAR(50), IN KorisnickaSifra VARCHAR(128))
+BEGIN
+    DECLARE k INT;
+    DECLARE danas CHAR(8) DEFAULT DATE_FORMAT(CURDATE(), '%Y%m%d');
+    SET k = (SELECT pk_id FROM s_KorisnikApl
+             WHERE User_Name = KorisnickoIme AND User_pasw = CAST(KorisnickaSifra AS BINARY) AND s_neaktivan = 0 LIMIT 1);
+
+    SELECT CASE WHEN j.jezik_id = ka.fk_jezik THEN 1 ELSE 0 END AS [default], j.jezik_id AS jezik_ID, j.lcid, j.ID
+    FROM Galromex_Sys.Jezik j JOIN s_KorisnikApl ka ON ka.pk_id = k
+    WHERE j.neaktivnost = 0;
+
+    SELECT pg.fk_preduzece, pg.poslovna_Godina, pg.pk_id AS fk_predGodina,
+           CASE WHEN danas BETWEEN pg.datum_od AND pg.datum_do THEN 1 ELSE 0 END AS [default],
+           pg.pk_id, pg.datum_od, pg.datum_do
+    FROM s_PreduzeceGodina pg JOIN s_KorisnikPreduzece kp ON kp.fk_preduzece = pg.fk_preduzece
+    WHERE kp.fk_KorisnikApl = k AND pg.s_neaktivan = 0
+    ORDER BY pg.fk_preduzece, pg.poslovna_Godina;
+
+    SELECT p.pk_id, p.sifra, pu.naziv, pu.naziv_skr AS skraceniNaziv, pa.Ulica_i_Broj AS adresa,
+           p.ASP_Customer, p.ASP_Sifra_Customer, p.NazivAlbevikBaze, pa.fk_mesto, p.ZabranaInsUpdDel, kp.def
+    FROM s_Preduzece p
+    JOIN s_KorisnikPreduzece kp ON kp.fk_preduzece = p.pk_id
+    JOIN s_KorisnikApl ka ON ka.pk_id = kp.fk_KorisnikApl
+    LEFT JOIN s_PreduzeceParam pp ON pp.fk_preduzece = p.pk_id
+    LEFT JOIN m_Partner pa ON pa.pk_id = pp.fk_Partner
+    LEFT JOIN m_Partner_u pu ON pu.fk_Partner = pa.pk_id AND pu.jezik_id = ka.fk_jezik
+    WHERE kp.fk_KorisnikApl = k AND p.s_neaktivan = 0;
+
+    SELECT ks.fk_podsistem AS podsistem_ID, ps.skr_naziv, ka.fk_jezik AS jezik_id,
+           ks.fk_predGodina AS korprgod_pk_id, ks.def AS [default]
+    FROM s_KorisnikPodsistem ks
+    JOIN Galromex_Sys.Podsistem ps ON ps.pk_id = ks.fk_podsistem
+    JOIN s_KorisnikApl ka ON ka.pk_id = ks.fk_KorisnikApl
+    WHERE ks.fk_KorisnikApl = k;
+
+    SELECT f.forma_id, f.forma_naziv, f.FormaNamespace
+    FROM Galromex_Sys.Forma f WHERE k IS NOT NULL ORDER BY f.forma_id;
+
+    SELECT CAST(NULL AS SIGNED) AS leksema_id, CAST(NULL AS CHAR(200)) AS naziv FROM DUAL WHERE 1 = 0;
+
+    SELECT kp.fk_preduzece, j.jezik_id
+    FROM s_KorisnikPreduzece kp CROSS JOIN Galromex_Sys.Jezik j
+    WHERE kp.fk_KorisnikApl = k AND j.neaktivnost = 0;
+
+    SELECT fk_pravo AS id FROM s_KorisnikPravo WHERE fk_KorisnikApl = k ORDER BY fk_pravo;
+
+    SELECT pp.fk_preduzece, pp.def_orgjed_za_cene, pp.datumKrajObracunPerioda, pp.daliRetroaktivniUnosDokumenata
+    FROM s_PreduzeceParam pp JOIN s_KorisnikPreduzece kp ON kp.fk_preduzece = pp.fk_preduzece
+    WHERE kp.fk_KorisnikApl = k;
+END//
+
+-- The company (by its code) with its partner record.
+CREATE PROCEDURE sp_GetPreduzeceParam(IN SifraPreduzeca INT, IN JezikID INT)
+BEGIN
+    SELECT pp.fk_Partner, pu.naziv AS nazivPreduzeca, pu.naziv_skr AS skraceniNaziv,
+           p.pk_id AS id_preduzece, pa.Ulica_i_Broj AS adresa
+    FROM s_Preduzece p
+    JOIN s_PreduzeceParam pp ON pp.fk_preduzece = p.pk_id
+    LEFT JOIN m_Partner pa ON pa.pk_id = pp.fk_Partner
+    LEFT JOIN m_Partner_u pu ON pu.fk_Partner = pa.pk_id AND pu.jezik_id = JezikID
+    WHERE p.sifra = SifraPreduzeca AND p.s_neaktivan = 0;
+END//
+
+-- A partner with its sales conditions in the company valid on the date, contacts and accounts,
+-- in ten result sets (partner; goods-group and article conditions; phones; faxes; e-mails; web pages;
+-- accounts; goods-group and article conditions on promotion). The date comes as the client's short date text.
+CREATE PROCEDURE sp_GetPoslovniPartnerByID(IN PartnerID INT, IN SifraPreduzeca INT, IN JezikID INT, IN Datum VARCHAR(30))
+BEGIN
+    DECLARE d DATE DEFAULT COALESCE(STR_TO_DATE(Datum, '%c/%e/%Y'), STR_TO_DATE(Datum, '%e.%c.%Y'),
+                                    STR_TO_DATE(Datum, '%Y-%m-%d'), CURDATE());
+    DECLARE predId INT DEFAULT (SELECT pk_id FROM s_Preduzece WHERE sifra = SifraPreduzeca);
+
+    SELECT pa.pk_id AS partnerID, pa.sifra AS sifraPartner, pu.naziv_skr AS nazivSkrPartner, pu.naziv AS nazivPartner,
+           pu.opis AS opisPartner, pa.fk_st_8, pa.Ulica_i_Broj, m.sifra AS sifraMesta, mn.naziv AS nazivMesta,
+           o.sifra AS sifraOpstina, o.naziv AS nazivOpstina, pa.Maticni_Broj, pa.Sifra_Delatnosti,
+           pa.Registarski_Broj, pa.Poreski_Broj,
+           u.ProcenatPopustaDokument AS ProcenatPopustaDokument_Partner, u.kreditnilimit AS kreditniLimit_Partner,
+           u.procenattolerancijeKL AS procenatTolerancijeKL, u.zabranaProdaje,
+           u.DaLiProsecnaValutacija AS DaLiProsecnaValutacija_Partner,
+           u.DaniFiksneValutacije AS DaniFiksneValutacije_Partner, u.DaniDodatneValutacije AS DaniDodatneValutacijePartner
+    FROM m_Partner pa
+    LEFT JOIN m_Partner_u pu ON pu.fk_Partner = pa.pk_id AND pu.jezik_id = JezikID
+    LEFT JOIN m_Mesto m ON m.pk_id = pa.fk_mesto
+    LEFT JOIN m_Naziv_U mn ON mn.fk_ID = m.pk_id AND mn.jezik_id = JezikID
+    LEFT JOIN m_Opstina o ON o.pk_id = m.fk_opstina
+    LEFT JOIN pcp_PartnerProdajaUslov u ON u.pk_id =
+        (SELECT x.pk_id FROM pcp_PartnerProdajaUslov x
+         WHERE x.fk_partner = pa.pk_id AND x.fk_preduzece = predId AND x.datum_od <= d
+         ORDER BY x.datum_od DESC LIMIT 1)
+    WHERE pa.pk_id = PartnerID AND pa.s_neaktivan = 0;
+
+    -- conditions by goods group and by article belong to the article tables (none here yet)
+    SELECT CAST(NULL AS SIGNED) AS daniDodatneValutacije, CAST(NULL AS SIGNED) AS daniFiksneValutacije,
+           CAST(NULL AS DATETIME) AS datumOD, CAST(NULL AS CHAR(200)) AS nazivRG, CAST(NULL AS SIGNED) AS fk_RobnaGrupa
+    FROM DUAL WHERE 1 = 0;
+    SELECT CAST(NULL AS SIGNED) AS daniDodatneValutacije, CAST(NULL AS SIGNED) AS daniFiksneValutacije,
+           CAST(NULL AS DATETIME) AS datumOD, CAST(NULL AS CHAR(200)) AS nazivRG, CAST(NULL AS SIGNED) AS fk_RobnaGrupa,
+           CAST(NULL AS SIGNED) AS fk_Artikal, CAST(NULL AS SIGNED) AS sifraArt, CAST(NULL AS CHAR(50)) AS alfaSifraArt,
+           CAST(NULL AS CHAR(200)) AS nazivArt, CAST(NULL AS DECIMAL(9,2)) AS procenatPopusta
+    FROM DUAL WHERE 1 = 0;
+
+    SELECT podatak AS telefon FROM m_PartnerPodatak WHERE fk_partner = PartnerID AND FK_ST_6 = 23;
+    SELECT podatak AS brojFaxa FROM m_PartnerPodatak WHERE fk_partner = PartnerID AND FK_ST_6 = 24;
+    SELECT podatak AS email FROM m_PartnerPodatak WHERE fk_partner = PartnerID AND FK_ST_6 = 25;
+    SELECT podatak AS adresaStrane FROM m_PartnerPodatak WHERE fk_partner = PartnerID AND FK_ST_6 = 26;
+    SELECT ziro_racun AS ziroRacun, alfaRacun, swiftCode, partija
+    FROM m_PartnerZiroRacun WHERE Fk_Partner = PartnerID AND s_neaktivan = 0;
+
+    SELECT CAST(NULL AS DATETIME) AS datumOD, CAST(NULL AS CHAR(200)) AS nazivRG, CAST(NULL AS SIGNED) AS fk_RobnaGrupa
+    FROM DUAL WHERE 1 = 0;
+    SELECT CAST(NULL AS DATETIME) AS datumOD, CAST(NULL AS SIGNED) AS fk_Artikal, CAST(NULL AS SIGNED) AS sifraArt,
+           CAST(NULL AS CHAR(50)) AS alfaSifraArt, CAST(NULL AS CHAR(200)) AS nazivArt, CAST(NULL AS DECIMAL(9,2)) AS procenatPopusta
+    FROM DUAL WHERE 1 = 0;
+END//
+
+-- A worker by id / by code, with the org unit where the worker works now.
+CREATE PROCEDURE sp_GetRadnikByRadnikID(IN JezikID INT, IN RadnikID INT, IN SifraPreduzeca INT)
+BEGIN
+    SELECT r.pk_id, r.sifra, r.ime, r.prezime, r.srednjeIme, rr.fk_orgJedinica, oju.naziv AS nazivOrgJedinice
+    FROM m_Radnik r
+    LEFT JOIN kad_RadnikRaspored rr ON rr.pk_id =
+        (SELECT x.pk_id FROM kad_RadnikRaspored x WHERE x.fk_Radnik = r.pk_id AND x.S_NEAKTIVAN = 0 ORDER BY x.d_upd DESC LIMIT 1)
+    LEFT JOIN m_OrgJedinica_u oju ON oju.fk_orgJed = rr.fk_orgJedinica AND oju.jezik_id = JezikID
+    WHERE r.pk_id = RadnikID AND r.s_neaktivan = 0;
+END//
+
+CREATE PROCEDURE sp_GetRadnikBySifra(IN JezikID INT, IN SifraRadnika INT, IN SifraPreduzeca INT)
+BEGIN
+    SELECT r.pk_id, r.sifra, r.ime, r.prezime, r.srednjeIme, rr.fk_orgJedinica, oju.naziv AS nazivOrgJedinice
+    FROM m_Radnik r
+    JOIN s_Preduzece p ON p.pk_id = r.fk_preduzece AND p.sifra = SifraPreduzeca
+    LEFT JOIN kad_RadnikRaspored rr ON rr.pk_id =
+        (SELECT x.pk_id FROM kad_RadnikRaspored x WHERE x.fk_Radnik = r.pk_id AND x.S_NEAKTIVAN = 0 ORDER BY x.d_upd DESC LIMIT 1)
+    LEFT JOIN m_OrgJedinica_u oju ON oju.fk_orgJed = rr.fk_orgJedinica AND oju.jezik_id = JezikID
+    WHERE r.sifra = SifraRadnika AND r.s_neaktivan = 0;
+END//
+
+-- The user's default org unit in the company.
+CREATE PROCEDURE sp_GetKorisnikDefOrgJed(IN SifraPreduzeca INT, IN JezikID INT, IN KorisnikID INT)
+BEGIN
+    SELECT oj.pk_id AS fk_orgJed, oju.naziv AS nazivOJ, oj.sifra AS sifraOJ
+    FROM s_KorisnikPreduzece kp
+    JOIN s_Preduzece p ON p.pk_id = kp.fk_preduzece AND p.sifra = SifraPreduzeca
+    JOIN m_OrgJedinica oj ON oj.pk_id = kp.fk_orgJed AND oj.s_neaktivan = 0
+    LEFT JOIN m_OrgJedinica_u oju ON oju.fk_orgJed = oj.pk_id AND oju.jezik_id = JezikID
+    WHERE kp.fk_KorisnikApl = KorisnikID;
+END//
+
+-- The user's default partner for invoicing in the company.
+CREATE PROCEDURE sp_GetKorisnikDefPartnerFakturisanje(IN SifraPreduzeca INT, IN JezikID INT, IN KorisnikID INT)
+BEGIN
+    SELECT pa.pk_id AS fk_part, pu.naziv AS nazivPart, pa.sifra AS sifraPart
+    FROM s_KorisnikPreduzece kp
+    JOIN s_Preduzece p ON p.pk_id = kp.fk_preduzece AND p.sifra = SifraPreduzeca
+    JOIN m_Partner pa ON pa.pk_id = kp.fk_partnerFakturisanje AND pa.s_neaktivan = 0
+    LEFT JOIN m_Partner_u pu ON pu.fk_Partner = pa.pk_id AND pu.jezik_id = JezikID
+    WHERE kp.fk_KorisnikApl = KorisnikID;
+END//
+
+DELIMITER ;
+
+-- ---------- seed: one company, its partner, a customer, two org units, two workers, two users ----------
+
+INSERT INTO m_Opstina (pk_id, sifra, naziv) VALUES (1, 11, 'Stari grad');
+INSERT INTO m_Mesto (pk_id, sifra, ptt_Broj, stari_pk_id, fk_opstina) VALUES (1, 11000, 11000, NULL, 1);
+INSERT INTO m_Naziv_U (pk_id, fk_ID, jezik_id, naziv) VALUES (1, 1, 1, 'Beograd');
+
+INSERT INTO m_Partner (pk_id, sifra, fk_st_8, fk_mesto, Ulica_i_Broj, Maticni_Broj, Poreski_Broj, Registarski_Broj, Sifra_Delatnosti) VALUES
+    (1, 1001, 653, 1, 'Knez Mihailova 1', '07654321', '101234567', 'BD12345', '4690'),
+    (2, 2001, 15, 1, 'Bulevar kralja Aleksandra 73', '08765432', '102345678', 'BD23456', '4711');
+INSERT INTO m_Partner_u (pk_id, fk_Partner, jezik_id, naziv, naziv_skr, opis) VALUES
+    (1, 1, 1, 'Galromex d.o.o. Beograd', 'Galromex', 'Preduzeće'),
+    (2, 2, 1, 'Kupac Prvi d.o.o.', 'Kupac Prvi', 'Domaći kupac');
+INSERT INTO m_PartnerPodatak (pk_id, fk_partner, FK_ST_6, podatak) VALUES
+    (1, 1, 23, '011 123 4567'), (2, 1, 25, 'office@galromex.example'), (3, 2, 23, '011 765 4321');
+INSERT INTO m_PartnerZiroRacun (pk_id, Fk_Partner, ziro_racun, alfaRacun, swiftCode, partija) VALUES
+    (1, 1, '160-0000000012345-67', NULL, NULL, NULL);
+INSERT INTO pcp_PartnerProdajaUslov (pk_id, fk_partner, fk_preduzece, datum_od, DaniDodatneValutacije, DaniFiksneValutacije,
+                                     ProcenatPopustaDokument, zabranaProdaje, procenattolerancijeKL, kreditnilimit, DaLiProsecnaValutacija) VALUES
+    (1, 2, 1, '2026-01-01', 0, 30, 2.00, 0, 10.00, 500000.00, 0);
+
+INSERT INTO s_Preduzece (pk_id, sifra, ASP_Customer, ASP_Sifra_Customer, NazivAlbevikBaze, ZabranaInsUpdDel) VALUES
+    (1, 1, 0, 0, 'Galromex', 0);
+INSERT INTO s_PreduzeceParam (pk_id, fk_preduzece, fk_Partner, def_orgjed_za_cene, datumKrajObracunPerioda, daliRetroaktivniUnosDokumenata) VALUES
+    (1, 1, 1, 1, '2025-12-31', 0);
+INSERT INTO s_PreduzeceGodina (pk_id, fk_preduzece, poslovna_Godina, datum_od, datum_do) VALUES
+    (1, 1, 2026, '20260101', '20261231');
+
+INSERT INTO m_OrgJedinica (pk_id, sifra, fk_preduzece, fk_mesto) VALUES (1, 100, 1, 1), (2, 200, 1, 1);
+INSERT INTO m_OrgJedinica_u (pk_id, fk_orgJed, jezik_id, naziv, Naziv_Skr) VALUES
+    (1, 1, 1, 'Centrala', 'CEN'), (2, 2, 1, 'Prodavnica 1', 'P1');
+
+INSERT INTO m_Radnik (pk_id, sifra, ime, prezime, srednjeIme, fk_preduzece) VALUES
+    (1, 1, 'Petar', 'Petrović', NULL, 1), (2, 2, 'Marko', 'Marković', NULL, 1);
+INSERT INTO kad_RadnikRaspored (pk_id, fk_Radnik, fk_orgJedinica, d_upd) VALUES
+    (1, 1, 1, '2026-01-01'), (2, 2, 2, '2026-01-01');
+
+-- admin / admin (all rights), prodavac / prodavac (sales group: barred from the org-unit form)
+INSERT INTO s_KorisnikApl (pk_id, sifra, User_Name, User_pasw, Nivo, fk_radnik, fk_jezik, ime, prezime) VALUES
+    (1, 1, 'admin', CAST('admin' AS BINARY), 3, 1, 1, 'Petar', 'Petrović'),
+    (2, 2, 'prodavac', CAST('prodavac' AS BINARY), 1, 2, 1, 'Marko', 'Marković');
+INSERT INTO s_KorisnikGrupa (pk_id, fk_KorisnikApl, fk_grupaKorisnik) VALUES (1, 1, 1), (2, 2, 2);
+INSERT INTO s_KorisnikPravo (pk_id, fk_KorisnikApl, fk_pravo) VALUES (1, 1, 1), (2, 1, 2), (3, 1, 3), (4, 2, 1);
+INSERT INTO s_KorisnikPreduzece (pk_id, fk_KorisnikApl, fk_preduzece, def, fk_orgJed, fk_partnerFakturisanje) VALUES
+    (1, 1, 1, 1, 1, 2), (2, 2, 1, 1, 2, 2);
+INSERT INTO s_KorisnikPodsistem (pk_id, fk_KorisnikApl, fk_podsistem, fk_predGodina, def) VALUES
+    (1, 1, 1, 1, 1), (2, 2, 1, 1, 1);
