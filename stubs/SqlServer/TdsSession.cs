@@ -34,6 +34,10 @@ namespace SqlServerStandIn
         MemoryStream outBuf = new MemoryStream();
         BinaryWriter w;
         readonly List<MySqlError> warnings = new List<MySqlError>();
+        // Requests are read on their own thread, so an attention (cancel) can stop the running MariaDB command.
+        readonly System.Collections.Concurrent.BlockingCollection<Tuple<byte, byte, byte[]>> requests =
+            new System.Collections.Concurrent.BlockingCollection<Tuple<byte, byte, byte[]>>();
+        volatile MySqlCommand running;
         static readonly Dictionary<string, List<ProcParam>> procCache = new Dictionary<string, List<ProcParam>>(StringComparer.OrdinalIgnoreCase);
 
         sealed class ProcParam { public string Name, Mode, DataType; public int? CharLen; public int Precision, Scale; }
@@ -48,13 +52,14 @@ namespace SqlServerStandIn
 
         public void Run()
         {
+            System.Threading.Thread reader = new System.Threading.Thread(ReadRequests) { IsBackground = true };
+            reader.Start();
             try
             {
-                while (true)
+                foreach (Tuple<byte, byte, byte[]> request in requests.GetConsumingEnumerable())
                 {
-                    byte type, status;
-                    byte[] msg = ReadMessage(out type, out status);
-                    if (msg == null) return;
+                    byte type = request.Item1, status = request.Item2;
+                    byte[] msg = request.Item3;
                     if ((status & 0x18) != 0 && db != null) ResetConnection();
                     switch (type)
                     {
@@ -75,6 +80,27 @@ namespace SqlServerStandIn
         }
 
         // ---------- packets ----------
+
+        void ReadRequests()
+        {
+            try
+            {
+                while (true)
+                {
+                    byte type, status;
+                    byte[] msg = ReadMessage(out type, out status);
+                    if (msg == null) break;
+                    if (type == PKT_ATTENTION)
+                    {
+                        MySqlCommand c = running;
+                        if (c != null) try { c.Cancel(); } catch (Exception) { }
+                    }
+                    requests.Add(Tuple.Create(type, status, msg));
+                }
+            }
+            catch (Exception) { }
+            requests.CompleteAdding();
+        }
 
         byte[] ReadMessage(out byte type, out byte status)
         {
@@ -303,6 +329,21 @@ namespace SqlServerStandIn
         void WriteResults(MySqlCommand c, byte doneToken)
         {
             warnings.Clear();
+            running = c;
+            try
+            {
+                WriteResultSets(c, doneToken);
+            }
+            finally
+            {
+                running = null;
+            }
+            foreach (MySqlError e in warnings) Message(false, e.Code, 0, e.Message, "");
+            warnings.Clear();
+        }
+
+        void WriteResultSets(MySqlCommand c, byte doneToken)
+        {
             using (MySqlDataReader r = c.ExecuteReader())
             {
                 do
@@ -334,8 +375,6 @@ namespace SqlServerStandIn
                 } while (r.NextResult());
                 if (r.RecordsAffected > 0) Done(doneToken, (ushort)(DONE_MORE | DONE_COUNT), 0, r.RecordsAffected);
             }
-            foreach (MySqlError e in warnings) Message(false, e.Code, 0, e.Message, "");
-            warnings.Clear();
         }
 
         void SendError(MySqlException e, string proc)

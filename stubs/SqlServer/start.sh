@@ -18,15 +18,18 @@ listening() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
 
 if listening "$PORT"; then exit 0; fi
 mkdir -p "$RUN"
+exec 9> "$RUN/start.lock"
+flock 9
+if listening "$PORT"; then exit 0; fi
 
 if ! listening "$MYPORT"; then
     rm -rf "$RUN/mariadb"
-    mariadb-install-db --user=root --datadir="$RUN/mariadb" --auth-root-authentication-method=socket \
+    mariadb-install-db --no-defaults --user=root --datadir="$RUN/mariadb" --auth-root-authentication-method=socket \
         --skip-test-db > "$RUN/mariadb-install.log" 2>&1
     nohup /usr/sbin/mariadbd --no-defaults --user=root --datadir="$RUN/mariadb" --socket="$SOCK" \
         --port="$MYPORT" --bind-address=127.0.0.1 --lower-case-table-names=1 --sql-mode=MSSQL \
         --character-set-server=utf8mb4 --collation-server=utf8mb4_general_ci \
-        --pid-file="$RUN/mariadb.pid" --log-error="$RUN/mariadb.err" > /dev/null 2>&1 &
+        --pid-file="$RUN/mariadb.pid" --log-error="$RUN/mariadb.err" > /dev/null 2>&1 9>&- &
     for i in $(seq 1 60); do listening "$MYPORT" && break; sleep 0.5; done
     listening "$MYPORT" || { echo "MariaDB did not start, see $RUN/mariadb.err" >&2; exit 1; }
     for f in "$ROOT"/database/*.sql; do
@@ -43,7 +46,7 @@ fi
 
 dotnet build "$HERE/SqlServer.csproj" -c Release -o "$RUN/sqlserver" -nologo -v q > "$RUN/sqlserver-build.log" 2>&1 \
     || { cat "$RUN/sqlserver-build.log" >&2; exit 1; }
-nohup dotnet "$RUN/sqlserver/SqlServerStandIn.dll" "$HERE/settings.json" > "$RUN/sqlserver.log" 2>&1 &
+nohup dotnet "$RUN/sqlserver/SqlServerStandIn.dll" "$HERE/settings.json" > "$RUN/sqlserver.log" 2>&1 9>&- &
 echo $! > "$RUN/sqlserver.pid"
 for i in $(seq 1 60); do listening "$PORT" && exit 0; sleep 0.5; done
 echo "SQL Server stand-in did not start, see $RUN/sqlserver.log" >&2
