@@ -38,7 +38,6 @@ namespace SqlServerStandIn
         readonly System.Collections.Concurrent.BlockingCollection<Tuple<byte, byte, byte[]>> requests =
             new System.Collections.Concurrent.BlockingCollection<Tuple<byte, byte, byte[]>>();
         volatile MySqlCommand running;
-        static readonly Dictionary<string, List<ProcParam>> procCache = new Dictionary<string, List<ProcParam>>(StringComparer.OrdinalIgnoreCase);
 
         sealed class ProcParam { public string Name, Mode, DataType; public int? CharLen; public int Precision, Scale; }
         sealed class RpcParam { public string Name; public byte Status; public TdsType Type; public object Value; public string Variable; }
@@ -300,6 +299,7 @@ namespace SqlServerStandIn
             int start = SkipAllHeaders(m);
             string sql = Encoding.Unicode.GetString(m, start, m.Length - start);
             Match use = Regex.Match(sql, @"^\s*use\s+\[?(\w+)\]?\s*;?\s*$", RegexOptions.IgnoreCase);
+            long mark = Mark();
             try
             {
                 if (use.Success)
@@ -317,9 +317,9 @@ namespace SqlServerStandIn
                 }
                 Done(TOK_DONE, 0, 0, 0);
             }
-            catch (MySqlException e)
+            catch (Exception e)
             {
-                SendError(e, "");
+                SendError(e, mark, "");
                 Done(TOK_DONE, DONE_ERROR, 0, 0);
             }
             Send();
@@ -356,7 +356,9 @@ namespace SqlServerStandIn
                     for (int i = 0; i < r.FieldCount; i++)
                     {
                         DbColumn col = schema[i];
-                        types[i] = TdsType.ForClr(r.GetFieldType(i), col.ColumnSize ?? 0, col.NumericPrecision ?? 18, col.NumericScale ?? 0);
+                        types[i] = "BIT".Equals(col.DataTypeName, StringComparison.OrdinalIgnoreCase) && col.ColumnSize == 1
+                            ? TdsType.ForClr(typeof(bool), 1, 0, 0)
+                            : TdsType.ForClr(r.GetFieldType(i), col.ColumnSize ?? 0, col.NumericPrecision ?? 18, col.NumericScale ?? 0);
                         w.Write(0u);                // user type
                         w.Write((ushort)0x0009);    // nullable, updateable unknown
                         types[i].WriteInfo(w);
@@ -375,6 +377,19 @@ namespace SqlServerStandIn
                 } while (r.NextResult());
                 if (r.RecordsAffected > 0) Done(doneToken, (ushort)(DONE_MORE | DONE_COUNT), 0, r.RecordsAffected);
             }
+        }
+
+        long Mark() { w.Flush(); return outBuf.Length; }
+
+        void Unwind(long mark) { w.Flush(); outBuf.SetLength(mark); outBuf.Position = mark; }
+
+        /// <summary>Any failure of a request goes back as an error (class 16); what it had written is dropped.</summary>
+        void SendError(Exception e, long mark, string proc)
+        {
+            Unwind(mark);
+            if (e is MySqlException me) SendError(me, proc);
+            else if (e is KeyNotFoundException) Message(true, 2812, 16, e.Message, proc);
+            else Message(true, 50000, 16, "SQL Server stand-in: " + e.Message, proc);
         }
 
         void SendError(MySqlException e, string proc)
@@ -435,25 +450,35 @@ namespace SqlServerStandIn
             r.BaseStream.Position = SkipAllHeaders(m);
             while (r.BaseStream.Position < m.Length)
             {
-                string name;
-                ushort nameLen = r.ReadUInt16();
-                if (nameLen == 0xFFFF)
-                {
-                    ushort procId = r.ReadUInt16();
-                    name = procId == 10 ? "sp_executesql" : "proc#" + procId;
-                }
-                else name = Encoding.Unicode.GetString(r.ReadBytes(nameLen * 2));
-                r.ReadUInt16(); // option flags
+                string name = "";
                 List<RpcParam> prms = new List<RpcParam>();
-                while (r.BaseStream.Position < m.Length)
+                long mark = Mark();
+                try
                 {
-                    byte next = m[r.BaseStream.Position];
-                    if (next == 0x80 || next == 0xFF) { r.ReadByte(); break; }
-                    RpcParam p = new RpcParam { Name = Encoding.Unicode.GetString(r.ReadBytes(r.ReadByte() * 2)) };
-                    p.Status = r.ReadByte();
-                    p.Type = TdsType.Read(r);
-                    p.Value = p.Type.ReadValue(r);
-                    prms.Add(p);
+                    ushort nameLen = r.ReadUInt16();
+                    if (nameLen == 0xFFFF)
+                    {
+                        ushort procId = r.ReadUInt16();
+                        name = procId == 10 ? "sp_executesql" : "proc#" + procId;
+                    }
+                    else name = Encoding.Unicode.GetString(r.ReadBytes(nameLen * 2));
+                    r.ReadUInt16(); // option flags
+                    while (r.BaseStream.Position < m.Length)
+                    {
+                        byte next = m[r.BaseStream.Position];
+                        if (next == 0x80 || next == 0xFF) { r.ReadByte(); break; }
+                        RpcParam p = new RpcParam { Name = Encoding.Unicode.GetString(r.ReadBytes(r.ReadByte() * 2)) };
+                        p.Status = r.ReadByte();
+                        p.Type = TdsType.Read(r);
+                        p.Value = p.Type.ReadValue(r);
+                        prms.Add(p);
+                    }
+                }
+                catch (Exception e)
+                {
+                    SendError(e, mark, name);
+                    Done(TOK_DONEPROC, DONE_ERROR, 0, 0);
+                    break;
                 }
                 bool last = r.BaseStream.Position >= m.Length;
                 RunRpc(name, prms, last);
@@ -467,6 +492,7 @@ namespace SqlServerStandIn
             TsqlRewriter.SplitName(name, currentDb, out dbName, out proc);
             ushort final = last ? (ushort)0 : DONE_MORE;
             int returnStatus = 0;
+            long mark = Mark();
             try
             {
                 if (proc.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase))
@@ -477,9 +503,9 @@ namespace SqlServerStandIn
                 else
                     returnStatus = CallProcedure(dbName, proc, prms);
             }
-            catch (Exception e) when (e is MySqlException || e is ArgumentException)
+            catch (Exception e)
             {
-                if (e is MySqlException me) SendError(me, proc); else Message(true, 201, 16, e.Message, proc);
+                SendError(e, mark, proc);
                 Done(TOK_DONEPROC, (ushort)(final | DONE_ERROR), 0, 0);
                 return;
             }
@@ -514,8 +540,7 @@ namespace SqlServerStandIn
 
         List<ProcParam> ProcedureParameters(string dbName, string proc, out bool isFunction)
         {
-            string key = dbName + "." + proc;
-            List<ProcParam> list;
+            List<ProcParam> list = new List<ProcParam>();
             using (MySqlCommand c = new MySqlCommand(
                 "SELECT ROUTINE_TYPE FROM information_schema.ROUTINES WHERE ROUTINE_SCHEMA = @db AND ROUTINE_NAME = @name", db))
             {
@@ -523,12 +548,9 @@ namespace SqlServerStandIn
                 c.Parameters.AddWithValue("@name", proc);
                 object type = c.ExecuteScalar();
                 if (type == null)
-                    throw new ArgumentException("Could not find stored procedure '" + dbName + ".dbo." + proc + "'.");
+                    throw new KeyNotFoundException("Could not find stored procedure '" + dbName + ".dbo." + proc + "'.");
                 isFunction = "FUNCTION".Equals(type);
             }
-            lock (procCache)
-                if (procCache.TryGetValue(key, out list)) return list;
-            list = new List<ProcParam>();
             using (MySqlCommand c = new MySqlCommand(
                 "SELECT PARAMETER_NAME, PARAMETER_MODE, DATA_TYPE, CHARACTER_MAXIMUM_LENGTH, NUMERIC_PRECISION, NUMERIC_SCALE " +
                 "FROM information_schema.PARAMETERS WHERE SPECIFIC_SCHEMA = @db AND SPECIFIC_NAME = @name ORDER BY ORDINAL_POSITION", db))
@@ -547,7 +569,6 @@ namespace SqlServerStandIn
                             Scale = r.IsDBNull(5) ? 0 : Convert.ToInt32(r.GetValue(5))
                         });
             }
-            lock (procCache) procCache[key] = list;
             return list;
         }
 
@@ -555,7 +576,7 @@ namespace SqlServerStandIn
         {
             bool isFunction;
             List<ProcParam> formal = ProcedureParameters(dbName, proc, out isFunction);
-            if (isFunction) throw new ArgumentException("'" + proc + "' is a function, not a procedure.");
+            if (isFunction) throw new InvalidOperationException("'" + proc + "' is a function, not a procedure.");
             MySqlCommand c = new MySqlCommand { Connection = db };
             StringBuilder pre = new StringBuilder(), call = new StringBuilder(), post = new StringBuilder();
             List<Tuple<RpcParam, string>> outputs = new List<Tuple<RpcParam, string>>();
@@ -631,8 +652,10 @@ namespace SqlServerStandIn
             string procName = Convert.ToString(prms.First(p => p.Name.Equals("@procedure_name", StringComparison.OrdinalIgnoreCase)).Value);
             string d, proc;
             TsqlRewriter.SplitName(procName, dbName, out d, out proc);
-            bool isFunction;
-            List<ProcParam> formal = ProcedureParameters(dbName, proc, out isFunction);
+            bool isFunction = true;
+            List<ProcParam> formal;
+            try { formal = ProcedureParameters(dbName, proc, out isFunction); }
+            catch (KeyNotFoundException) { formal = new List<ProcParam>(); }
 
             string[] names = { "PARAMETER_NAME", "ORDINAL_POSITION", "PARAMETER_TYPE", "MANAGED_DATA_TYPE", "CHARACTER_MAXIMUM_LENGTH",
                                "NUMERIC_PRECISION", "NUMERIC_SCALE", "TYPE_NAME", "SS_DATETIME_PRECISION" };
