@@ -26,7 +26,6 @@ namespace SqlServerStandIn
 
         public bool IsPlp { get { return MaxLength == 0xFFFF && (IsUShortLen || Code == XML); } }
         bool IsUShortLen { get { return Code == BIGVARCHAR || Code == BIGCHAR || Code == NVARCHAR || Code == NCHAR || Code == BIGVARBINARY || Code == BIGBINARY; } }
-        bool IsCharType { get { return Code == BIGVARCHAR || Code == BIGCHAR || Code == NVARCHAR || Code == NCHAR || Code == TEXT || Code == NTEXT; } }
 
         static int FixedLength(byte code)
         {
@@ -239,7 +238,7 @@ namespace SqlServerStandIn
             }
             if (isNull) { w.Write((ushort)0xFFFF); return; }
             byte[] sb = Encode(v, 0);
-            if (sb.Length > MaxLength) Array.Resize(ref sb, MaxLength - (IsCharType && Code != BIGVARCHAR && Code != BIGCHAR ? MaxLength % 2 : 0));
+            if (sb.Length > MaxLength) Array.Resize(ref sb, (Code == NVARCHAR || Code == NCHAR) ? MaxLength & ~1 : MaxLength);
             w.Write((ushort)sb.Length); w.Write(sb);
         }
 
