@@ -3,9 +3,12 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Albeno.Fiscal.Srb;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
 using ESIR_API.Configurator;
 using RControls.UI.Controls;
 using static Albeno.Fiscal.Srb.InvoiceFiscalizationRequest;
@@ -210,8 +213,39 @@ namespace ZaldaNor
             }
         }
 
+        /// <summary>
+        /// Puts the payments entered into the request once they cover the total, then hands the
+        /// request to the fiscal host (fiscalize) or writes it as JSON to a file.
+        /// </summary>
         private void Fiscalizacija(bool fiscalize)
         {
+            if (total - TotalsItems() != 0)
+            {
+                MessageBox.Show("iznos plaćanja mora biti jednak iznosu računa");
+                return;
+            }
+            req.payment = new List<Payment>();
+            foreach (DataRowView row in DT_PAYMENT.DefaultView)
+                req.payment.Add(new Payment
+                {
+                    paymentType = (PaymentTypeEnum)Enum.Parse(typeof(PaymentTypeEnum), row["PaymentType"].ToString()),
+                    amount = Convert.ToDecimal(row["total"])
+                });
+            string json = JsonConvert.SerializeObject(req, Formatting.Indented, new StringEnumConverter());
+
+            if (!fiscalize)
+            {
+                using (SaveFileDialog sf = new SaveFileDialog())
+                {
+                    sf.FileName = "Racun.json";
+                    sf.Filter = "JSON files (*.json)|*.json";
+                    if (sf.ShowDialog() == DialogResult.OK)
+                        File.WriteAllText(sf.FileName, json);
+                }
+                return;
+            }
+            MessageBox.Show("Račun fiskalizovan, broj: " + ESIR_API.Fiscalization.Fiscalize(configuration, json));
+            DialogResult = DialogResult.OK;
         }
 
         private void btnFiscalize_Click(object sender, EventArgs e)

@@ -1,0 +1,32 @@
+/* Plain stand-in for Windows' user32 (Mono has none): the window-style calls the programs declare.
+   A window's long values are kept per (window, index); Set returns the previous value as user32 does.
+   Built by user32.targets with gcc into libuser32.so and mapped by a <dllmap> in the program's config. */
+#include <stdint.h>
+
+#define SLOTS 256
+static struct { intptr_t hwnd; int index; int value; } slots[SLOTS];
+
+static int find(intptr_t hwnd, int index, int create)
+{
+    for (int i = 0; i < SLOTS; i++)
+        if (slots[i].hwnd == hwnd && slots[i].index == index) return i;
+    if (!create) return -1;
+    for (int i = 0; i < SLOTS; i++)
+        if (slots[i].hwnd == 0) { slots[i].hwnd = hwnd; slots[i].index = index; slots[i].value = 0; return i; }
+    return -1;
+}
+
+int GetWindowLong(intptr_t hwnd, int index)
+{
+    int i = find(hwnd, index, 0);
+    return i < 0 ? 0 : slots[i].value;
+}
+
+int SetWindowLong(intptr_t hwnd, int index, int value)
+{
+    int i = find(hwnd, index, 1);
+    if (i < 0) return 0;
+    int old = slots[i].value;
+    slots[i].value = value;
+    return old;
+}
