@@ -407,7 +407,6 @@ namespace ZaldaNor
 
         private void btnImport_Click(object sender, EventArgs e)
         {
-            dtAll.Clear();
             OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.Title = "Open txt File";
             openFileDialog.Filter = "Text files (*.txt)|*.txt";
@@ -430,6 +429,7 @@ namespace ZaldaNor
             string[] rec = { Environment.NewLine.ToString() };
             if (!string.IsNullOrEmpty(content))
             {
+                dtAll.Clear();
                 // Records are split on the platform line break, and blank lines are dropped.
                 string[] records = content.Split(rec, StringSplitOptions.RemoveEmptyEntries);
                 bool first = true;
