@@ -16,8 +16,13 @@ namespace ZaldaNor
         {
             connectionString = new SQLiteConnectionStringBuilder { DataSource = databasePath }.ConnectionString;
             // gtin is the key a user knows an item by, so it stays unique.
-            Execute("create table if not exists Items (Pk_id integer primary key autoincrement, name text not null, " +
-                "measureUnit text not null, gtin text not null unique, price decimal not null, Label text not null)");
+            using (SQLiteConnection conn = new SQLiteConnection(connectionString))
+            using (SQLiteCommand cmd = new SQLiteCommand("create table if not exists Items (Pk_id integer primary key autoincrement, " +
+                "name text not null, measureUnit text not null, gtin text not null unique, price decimal not null, Label text not null)", conn))
+            {
+                conn.Open();
+                cmd.ExecuteNonQuery();
+            }
         }
 
         /// <summary>Fills dt with all items, or with the one of this gtin when gtin is given.</summary>
@@ -70,7 +75,7 @@ namespace ZaldaNor
                         cmd.Parameters.AddWithValue((string)parameters[i], parameters[i + 1]);
                     conn.Open();
                     // An update or delete that finds no row has nothing done.
-                    if (cmd.ExecuteNonQuery() == 0 && !sql.StartsWith("create"))
+                    if (cmd.ExecuteNonQuery() == 0)
                         return new Errors("Stavka ne postoji");
                 }
                 return null;

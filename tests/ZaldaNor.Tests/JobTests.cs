@@ -145,6 +145,37 @@ namespace ZaldaNor.Tests
             Assert.Contains("\"totalAmount\": 240", recorded);
         }
 
+        [Fact]
+        public void Z4_PaymentOverWhatIsLeftIsRefusedAndNothingFiscalizedUntilPaid()
+        {
+            int rows = -1;
+            string offered = null;
+            DialogResult result = DialogResult.None;
+            using (Esir2Client client = new Esir2Client(HostWithItems(TempFolder())))
+            {
+                client.Show();
+                client.InsertReceiptItem(new ReceiptItem("Hleb beli", "kom", "8600001", "Ђ", 89.90m, 2) { Count = 1 });
+                Answer(("ItemPayment", f =>
+                {
+                    Find<Control>(f, "tbTotal").Text = "100";
+                    Click(f, "btnAdd");
+                    rows = Find<DataGridView>(f, "dataGridViewPayment").Rows.Count;
+                    offered = Find<Control>(f, "tbTotal").Text;
+                    Click(f, "btnFiscalize");
+                    result = f.DialogResult;
+                    f.Close();
+                }),
+                ("MessageBoxForm", f => f.Close()),
+                ("MessageBoxForm", f => f.Close()));
+                Click(client, "btnPayment");
+
+                Assert.Equal(0, rows);
+                Assert.Equal(89.90m.ToString("N2"), offered);
+                Assert.NotEqual(DialogResult.OK, result);
+                Assert.Equal(89.90m, client.Total);
+            }
+        }
+
         /// <summary>Runs the setup hooks as the installer host (InstallUtil) does.</summary>
         class Setup : ESIRInstaller
         {
