@@ -438,3 +438,105 @@ INSERT INTO s_KorisnikPreduzece (pk_id, fk_KorisnikApl, fk_preduzece, def, fk_or
     (1, 1, 1, 1, 1, 2), (2, 2, 1, 1, 2, 2);
 INSERT INTO s_KorisnikPodsistem (pk_id, fk_KorisnikApl, fk_podsistem, fk_predGodina, def) VALUES
     (1, 1, 1, 1, 1), (2, 2, 1, 1, 1);
+
+-- ---------- static items and their configuration, document kinds ----------
+
+-- Static items (code lists) of the static tables (fk_stat_tab).
+CREATE TABLE s_StaticneStavke (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_stat_tab INT NOT NULL,
+    Naziv_stavke VARCHAR(200) NOT NULL,
+    Opis_stavke VARCHAR(500) NULL,
+    Parametar_Stavke VARCHAR(200) NULL,
+    Parametar_Stavke1 VARCHAR(200) NULL,
+    Parametar_Stavke2 VARCHAR(200) NULL,
+    Parametar_Stavke3 VARCHAR(200) NULL,
+    Parametar_Stavke4 VARCHAR(200) NULL,
+    ObavezanPodatak SMALLINT NOT NULL DEFAULT 0,
+    Zabrana_Menjanja SMALLINT NOT NULL DEFAULT 0
+);
+
+-- The configured value of a configuration item (a static item).
+CREATE TABLE s_StaticneStavkeKonfiguracija (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_staticneStavke INT NOT NULL,
+    parametar1 VARCHAR(200) NULL,
+    neaktivnost SMALLINT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE s_VrstaDokument (
+    pk_id INT NOT NULL PRIMARY KEY,
+    sifra INT NOT NULL,
+    sifra_alfa VARCHAR(20) NOT NULL,
+    naziv VARCHAR(200) NOT NULL,
+    fk_preduzece INT NOT NULL,
+    kontrolaZaliha SMALLINT NOT NULL DEFAULT 0,
+    s_neaktivan SMALLINT NOT NULL DEFAULT 0
+);
+
+-- A document kind's configuration values (VCL items are static items).
+CREATE TABLE s_VrstaDokumentKonfiguracija (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_VrstaDokument INT NOT NULL,
+    fk_KonfiguracijaVCL INT NOT NULL,
+    vrednost VARCHAR(200) NULL
+);
+
+DELIMITER //
+
+-- The value of a configuration item as the asked type: 1 text, 2 integer, 3 decimal, 4 date.
+CREATE PROCEDURE sp_GetStaticneStavkeKonfiguracija(IN StaticnaStavkaID INT, IN TipVrednosti INT)
+BEGIN
+    IF TipVrednosti = 2 THEN
+        SELECT CAST(parametar1 AS SIGNED) AS vrednost FROM s_StaticneStavkeKonfiguracija
+        WHERE fk_staticneStavke = StaticnaStavkaID AND neaktivnost = 0;
+    ELSEIF TipVrednosti = 3 THEN
+        SELECT CAST(parametar1 AS DECIMAL(18,4)) AS vrednost FROM s_StaticneStavkeKonfiguracija
+        WHERE fk_staticneStavke = StaticnaStavkaID AND neaktivnost = 0;
+    ELSEIF TipVrednosti = 4 THEN
+        SELECT CAST(parametar1 AS DATETIME) AS vrednost FROM s_StaticneStavkeKonfiguracija
+        WHERE fk_staticneStavke = StaticnaStavkaID AND neaktivnost = 0;
+    ELSE
+        SELECT parametar1 AS vrednost FROM s_StaticneStavkeKonfiguracija
+        WHERE fk_staticneStavke = StaticnaStavkaID AND neaktivnost = 0;
+    END IF;
+END//
+
+-- A document kind of the company by its alpha code.
+CREATE PROCEDURE sp_GetKonfiguracijuVrsteDokumentaPoAlfaSifri(IN SifraPreduzeca INT, IN AlfaSifra VARCHAR(20))
+BEGIN
+    SELECT vd.pk_id, vd.sifra, vd.sifra_alfa, vd.naziv, vd.kontrolaZaliha
+    FROM s_VrstaDokument vd JOIN s_Preduzece p ON p.pk_id = vd.fk_preduzece AND p.sifra = SifraPreduzeca
+    WHERE vd.sifra_alfa = AlfaSifra AND vd.s_neaktivan = 0;
+END//
+
+-- A document kind's configuration values.
+CREATE PROCEDURE sp_GetKonfiguracijuVrsteDokumenta(IN VrstaDokumentaID INT)
+BEGIN
+    SELECT k.fk_KonfiguracijaVCL, ss.Naziv_stavke AS naziv, k.vrednost
+    FROM s_VrstaDokumentKonfiguracija k LEFT JOIN s_StaticneStavke ss ON ss.pk_id = k.fk_KonfiguracijaVCL
+    WHERE k.fk_VrstaDokument = VrstaDokumentaID ORDER BY k.pk_id;
+END//
+
+DELIMITER ;
+
+-- Configuration items: 772 domestic customers' account, 823 scale EAN expression, 864 kind of master-data
+-- search, 923 default wholesale document, 1125 default ShowRoom document, 1175 credit-limit check,
+-- 1230 reversal document kind of a document kind.
+INSERT INTO s_StaticneStavke (pk_id, fk_stat_tab, Naziv_stavke, Opis_stavke) VALUES
+    (772, 50, 'KontoDomacegKupca', 'Konto domaćih kupaca'),
+    (823, 50, 'IzrazZaEanVage', 'Izraz za EAN kod sa vage'),
+    (864, 50, 'PretragaMaticnihPodataka', 'Vrsta pretrage matičnih podataka'),
+    (923, 50, 'PodrazumevajuciDokumentVP', 'Podrazumevajući dokument VP'),
+    (1125, 50, 'PodrazumevajuciDokumentShowRoom', 'Podrazumevajući dokument ShowRoom'),
+    (1175, 50, 'ProveraBonitetaKupca', 'Provera boniteta kupca'),
+    (1230, 51, 'StornoDokumentVrsteDokumenta', 'Vrsta dokumenta za storno');
+INSERT INTO s_StaticneStavkeKonfiguracija (pk_id, fk_staticneStavke, parametar1) VALUES
+    (1, 772, '2020'), (2, 823, '^27(\\d{5})(\\d{5})\\d$'), (3, 864, '1'), (4, 923, 'VP'), (5, 1125, 'SR'), (6, 1175, '1');
+
+INSERT INTO s_VrstaDokument (pk_id, sifra, sifra_alfa, naziv, fk_preduzece, kontrolaZaliha) VALUES
+    (1, 215, 'VP', 'Otpremnica - račun kupcu', 1, 1),
+    (2, 216, 'SR', 'ShowRoom porudžbenica', 1, 0),
+    (3, 217, 'VPS', 'Storno otpremnice', 1, 0);
+INSERT INTO s_VrstaDokumentKonfiguracija (pk_id, fk_VrstaDokument, fk_KonfiguracijaVCL, vrednost) VALUES
+    (1, 1, 1230, 'VPS');

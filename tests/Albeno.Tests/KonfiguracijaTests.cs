@@ -12,19 +12,19 @@ namespace Albeno.Tests
         [Fact]
         public void KonekcioniStringSeFormiraIzKonfiguracije()
         {
-            Assert.Equal("Data Source=127.0.0.1,14330;Initial Catalog=Galromex;User ID=galromex_app;Password=tajna",
+            Assert.Equal("Data Source=127.0.0.1,11433;Initial Catalog=Galromex;User ID=albeno;Password=albeno",
                 AppSettingsHelper.KonekcioniStringSaUserIDIPassword);
-            Assert.Equal("Data Source=127.0.0.1,14330;Initial Catalog=Galromex_Sys;User ID=galromex_app;Password=tajna",
+            Assert.Equal("Data Source=127.0.0.1,11433;Initial Catalog=Galromex_Sys;User ID=albeno;Password=albeno",
                 AppSettingsHelper.FormirajKonekcioniStringZaBazu("Galromex_Sys"));
             Assert.Equal("Galromex", AppSettingsHelper.NazivBaze);
-            Assert.Equal("127.0.0.1,14330", AppSettingsHelper.NazivServera);
+            Assert.Equal("127.0.0.1,11433", AppSettingsHelper.NazivServera);
         }
 
         [Fact]
         public void KorisnikBazeDolaziIzKonfiguracijeDokNijePostavljen()
         {
-            Assert.Equal("galromex_app", AktivanKorisnikBaze.KorisnickoIme);
-            Assert.Equal("tajna", AktivanKorisnikBaze.KorisnickaSifra);
+            Assert.Equal("albeno", AktivanKorisnikBaze.KorisnickoIme);
+            Assert.Equal("albeno", AktivanKorisnikBaze.KorisnickaSifra);
         }
     }
 }

@@ -67,7 +67,7 @@ namespace Albeno.Tests
             // Signed out (as during the logon check) the configured company and language apply.
             AktivanKorisnik.Dispose();
             Assert.Null(AktivanKorisnik.GetAktivniKorisnik);
-            Assert.Equal(101, AktivnoPreduzece.Sifra);
+            Assert.Equal(1, AktivnoPreduzece.Sifra);
             Assert.Equal(1, AktivanJezik.ID);
             Assert.Throws<GalromexException>(() => AktivnoPreduzece.ID);
         }

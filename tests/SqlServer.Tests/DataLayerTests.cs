@@ -1,16 +1,12 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using System.Diagnostics;
-using System.IO;
-using System.Net.Sockets;
-using System.Text.RegularExpressions;
 using Xunit;
 
 namespace SqlServer.Tests
 {
     /// <summary>
-    /// Starts the database (stubs/SqlServer/start.sh) when it is not up and gives the connection string
+    /// Starts the database when it is not up (PokretanjeBaze) and gives the connection string
     /// the programs' config uses. Adds a test database with one procedure shaped like the product's
     /// procedures that report through output parameters, a return value and errors.
     /// </summary>
@@ -20,16 +16,7 @@ namespace SqlServer.Tests
 
         public Baza()
         {
-            string koren = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(koren, "Albeno.slnx"))) koren = Path.GetDirectoryName(koren);
-            string podesavanja = File.ReadAllText(Path.Combine(koren, "stubs", "SqlServer", "settings.json"));
-            int port = int.Parse(Regex.Match(podesavanja, "\"Port\"\\s*:\\s*(\\d+)").Groups[1].Value);
-            if (!Slusa(port))
-            {
-                Process p = Process.Start(new ProcessStartInfo("bash", "stubs/SqlServer/start.sh") { WorkingDirectory = koren, UseShellExecute = false });
-                p.WaitForExit();
-                Assert.Equal(0, p.ExitCode);
-            }
+            int port = Tests.Zajednicko.PokretanjeBaze.Pokreni();
             KonekcioniString = string.Format("Data Source=127.0.0.1,{0};Initial Catalog=Galromex;User ID={1};Password={2}", port, "albeno", "albeno");
             using (SqlConnection k = new SqlConnection(KonekcioniString))
             {
@@ -45,12 +32,6 @@ namespace SqlServer.Tests
                     "  SET Brojac = Brojac + 1, Poruka = CONCAT('Obračunata stavka ', Naziv), RETURN_VALUE = 2; " +
                     "END", k).ExecuteNonQuery();
             }
-        }
-
-        static bool Slusa(int port)
-        {
-            try { using (new TcpClient("127.0.0.1", port)) return true; }
-            catch (SocketException) { return false; }
         }
     }
 
