@@ -392,7 +392,7 @@ END//
 
 DELIMITER ;
 
--- ---------- seed: one company, its partner, a customer, two org units, two workers, two users ----------
+-- ---------- seed: two companies with their partners, a customer, two org units, two workers, two users ----------
 
 INSERT INTO m_Opstina (pk_id, sifra, naziv) VALUES (1, 11, 'Stari grad');
 INSERT INTO m_Mesto (pk_id, sifra, ptt_Broj, stari_pk_id, fk_opstina) VALUES (1, 11000, 11000, NULL, 1);
@@ -400,10 +400,12 @@ INSERT INTO m_Naziv_U (pk_id, fk_ID, jezik_id, naziv) VALUES (1, 1, 1, 'Beograd'
 
 INSERT INTO m_Partner (pk_id, sifra, fk_st_8, fk_mesto, Ulica_i_Broj, Maticni_Broj, Poreski_Broj, Registarski_Broj, Sifra_Delatnosti) VALUES
     (1, 1001, 653, 1, 'Knez Mihailova 1', '07654321', '101234567', 'BD12345', '4690'),
-    (2, 2001, 15, 1, 'Bulevar kralja Aleksandra 73', '08765432', '102345678', 'BD23456', '4711');
+    (2, 2001, 15, 1, 'Bulevar kralja Aleksandra 73', '08765432', '102345678', 'BD23456', '4711'),
+    (3, 1002, 653, 1, 'Terazije 5', '07654322', '101234568', 'BD12346', '4690');
 INSERT INTO m_Partner_u (pk_id, fk_Partner, jezik_id, naziv, naziv_skr, opis) VALUES
     (1, 1, 1, 'Galromex d.o.o. Beograd', 'Galromex', 'Preduzeće'),
-    (2, 2, 1, 'Kupac Prvi d.o.o.', 'Kupac Prvi', 'Domaći kupac');
+    (2, 2, 1, 'Kupac Prvi d.o.o.', 'Kupac Prvi', 'Domaći kupac'),
+    (3, 3, 1, 'Galromex Export d.o.o. Beograd', 'Galromex Export', 'Preduzeće');
 INSERT INTO m_PartnerPodatak (pk_id, fk_partner, FK_ST_6, podatak) VALUES
     (1, 1, 23, '011 123 4567'), (2, 1, 25, 'office@galromex.example'), (3, 2, 23, '011 765 4321');
 INSERT INTO m_PartnerZiroRacun (pk_id, Fk_Partner, ziro_racun, alfaRacun, swiftCode, partija) VALUES
@@ -413,11 +415,11 @@ INSERT INTO pcp_PartnerProdajaUslov (pk_id, fk_partner, fk_preduzece, datum_od, 
     (1, 2, 1, '2026-01-01', 0, 30, 2.00, 0, 10.00, 500000.00, 0);
 
 INSERT INTO s_Preduzece (pk_id, sifra, ASP_Customer, ASP_Sifra_Customer, NazivAlbevikBaze, ZabranaInsUpdDel) VALUES
-    (1, 1, 0, 0, 'Galromex', 0);
+    (1, 1, 0, 0, 'Galromex', 0), (2, 2, 0, 0, 'Galromex', 0);
 INSERT INTO s_PreduzeceParam (pk_id, fk_preduzece, fk_Partner, def_orgjed_za_cene, datumKrajObracunPerioda, daliRetroaktivniUnosDokumenata) VALUES
-    (1, 1, 1, 1, '2025-12-31', 0);
+    (1, 1, 1, 1, '2025-12-31', 0), (2, 2, 3, 1, '2025-12-31', 0);
 INSERT INTO s_PreduzeceGodina (pk_id, fk_preduzece, poslovna_Godina, datum_od, datum_do) VALUES
-    (1, 1, 2026, '20260101', '20261231');
+    (1, 1, 2026, '20260101', '20261231'), (2, 2, 2026, '20260101', '20261231'), (3, 1, 2025, '20250101', '20251231');
 
 INSERT INTO m_OrgJedinica (pk_id, sifra, fk_preduzece, fk_mesto) VALUES (1, 100, 1, 1), (2, 200, 1, 1);
 INSERT INTO m_OrgJedinica_u (pk_id, fk_orgJed, jezik_id, naziv, Naziv_Skr) VALUES
@@ -428,16 +430,16 @@ INSERT INTO m_Radnik (pk_id, sifra, ime, prezime, srednjeIme, fk_preduzece) VALU
 INSERT INTO kad_RadnikRaspored (pk_id, fk_Radnik, fk_orgJedinica, d_upd) VALUES
     (1, 1, 1, '2026-01-01'), (2, 2, 2, '2026-01-01');
 
--- admin / admin (all rights), prodavac / prodavac (sales group: barred from the org-unit form)
+-- admin / admin (all rights, both companies), prodavac / prodavac (sales group: barred from the org-unit form)
 INSERT INTO s_KorisnikApl (pk_id, sifra, User_Name, User_pasw, Nivo, fk_radnik, fk_jezik, ime, prezime) VALUES
     (1, 1, 'admin', CAST('admin' AS BINARY), 3, 1, 1, 'Petar', 'Petrović'),
     (2, 2, 'prodavac', CAST('prodavac' AS BINARY), 1, 2, 1, 'Marko', 'Marković');
 INSERT INTO s_KorisnikGrupa (pk_id, fk_KorisnikApl, fk_grupaKorisnik) VALUES (1, 1, 1), (2, 2, 2);
 INSERT INTO s_KorisnikPravo (pk_id, fk_KorisnikApl, fk_pravo) VALUES (1, 1, 1), (2, 1, 2), (3, 1, 3), (4, 2, 1);
 INSERT INTO s_KorisnikPreduzece (pk_id, fk_KorisnikApl, fk_preduzece, def, fk_orgJed, fk_partnerFakturisanje) VALUES
-    (1, 1, 1, 1, 1, 2), (2, 2, 1, 1, 2, 2);
+    (1, 1, 1, 1, 1, 2), (2, 2, 1, 1, 2, 2), (3, 1, 2, 0, NULL, NULL);
 INSERT INTO s_KorisnikPodsistem (pk_id, fk_KorisnikApl, fk_podsistem, fk_predGodina, def) VALUES
-    (1, 1, 1, 1, 1), (2, 2, 1, 1, 1);
+    (1, 1, 1, 1, 1), (2, 2, 1, 1, 1), (3, 1, 2, 1, 0);
 
 -- ---------- static items and their configuration, document kinds ----------
 

@@ -56,9 +56,9 @@ CREATE TABLE Verzija (
 );
 
 -- Seed
-INSERT INTO Jezik (jezik_id, naziv, lcid, ID) VALUES (1, 'Srpski (latinica)', 9242, 'sr-Latn-RS');
+INSERT INTO Jezik (jezik_id, naziv, lcid, ID) VALUES (1, 'Srpski (latinica)', 9242, 'sr-Latn-RS'), (2, 'English', 1033, 'en-US');
 
-INSERT INTO Podsistem (pk_id, naziv, skr_naziv) VALUES (1, 'Prodaja', 'PRD');
+INSERT INTO Podsistem (pk_id, naziv, skr_naziv) VALUES (1, 'Prodaja', 'PRD'), (2, 'Finansije', 'FIN');
 
 INSERT INTO Forma (forma_id, forma_naziv, FormaNamespace, FormaHelpTopic, sp_insert, sp_update, sp_delete, sp_select,
                    sp_global, sp_report, nazivglavnetabele, imebaze, nivoPristupaZaIzmenu, rptmodel) VALUES
