@@ -35,8 +35,7 @@ namespace Albeno.Kontroleri
                 _listaFormi = new NadjiSO().UcitajSveForme(); 
             }
 
-            // An empty list returns null before indexing. Whether the indexer works by position or
-            // by ID depends on FormaGalromexCollection.
+            // An empty list returns null before indexing.
             if (_listaFormi.Count == 0) return null;
 
             return _listaFormi[formaID];

@@ -11,9 +11,18 @@ namespace Albeno.PoslovneKlase.Collections
         {
             return List.Add(item);
         }
-        public FormaGalromex this[int index]
+        /// <summary>
+        /// The form with the given id (forma_id), or null.
+        /// </summary>
+        public FormaGalromex this[int formaID]
         {
-            get { return (FormaGalromex)List[index]; }
+            get
+            {
+                foreach (FormaGalromex forma in this)
+                    if (forma.Id == formaID)
+                        return forma;
+                return null;
+            }
         }
         /// <summary>
         /// The form with the given name (case ignored), or null.
