@@ -542,3 +542,43 @@ INSERT INTO s_VrstaDokument (pk_id, sifra, sifra_alfa, naziv, fk_preduzece, kont
     (3, 217, 'VPS', 'Storno otpremnice', 1, 0);
 INSERT INTO s_VrstaDokumentKonfiguracija (pk_id, fk_VrstaDokument, fk_KonfiguracijaVCL, vrednost) VALUES
     (1, 1, 1230, 'VPS');
+
+-- ---------- approvals of protected rights, document-kind configuration as a value ----------
+
+-- Who approved a protected right for which user, from which computer.
+CREATE TABLE s_KorisnikOdobravanje (
+    pk_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    fk_KorisnikOdobrio INT NOT NULL,
+    fk_pravo INT NOT NULL,
+    NazivRacunara VARCHAR(100) NULL,
+    fk_KorisnikApl INT NOT NULL,
+    D_Ins DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DELIMITER //
+
+-- Logs an approval; returns the new row's id.
+CREATE PROCEDURE sp_InsertKorisnikOdoboravanje(IN KorisnikOdobrioID INT, IN PravoID INT, IN NazivRacunara VARCHAR(100),
+                                               IN KorisnikID INT)
+BEGIN
+    INSERT INTO s_KorisnikOdobravanje (fk_KorisnikOdobrio, fk_pravo, NazivRacunara, fk_KorisnikApl)
+    VALUES (KorisnikOdobrioID, PravoID, NazivRacunara, KorisnikID);
+    SELECT LAST_INSERT_ID() AS pk_id;
+END//
+
+-- A document kind's configuration value as a number (NULL when not configured).
+CREATE FUNCTION fn_GetKonfiguracijaDokumentaInt(KonfiguracijaVCL INT, VrstaDokumentaID INT) RETURNS INT
+    READS SQL DATA
+BEGIN
+    RETURN (SELECT CAST(vrednost AS SIGNED) FROM s_VrstaDokumentKonfiguracija
+            WHERE fk_KonfiguracijaVCL = KonfiguracijaVCL AND fk_VrstaDokument = VrstaDokumentaID
+            ORDER BY pk_id DESC LIMIT 1);
+END//
+
+DELIMITER ;
+
+-- 2572: credit-rating check of a document kind.
+INSERT INTO s_StaticneStavke (pk_id, fk_stat_tab, Naziv_stavke, Opis_stavke) VALUES
+    (2572, 51, 'BonitetnaKontrola', 'Provera boniteta kupca za vrstu dokumenta');
+INSERT INTO s_VrstaDokumentKonfiguracija (pk_id, fk_VrstaDokument, fk_KonfiguracijaVCL, vrednost) VALUES
+    (2, 1, 2572, '1');
