@@ -50,8 +50,7 @@ namespace Albeno.Tests
 
             // FormFactory looks in the program's start folder; under the test runner that is the
             // runner's folder, so this library is named from there.
-            string biblioteka = Uri.UnescapeDataString(new Uri(Application.StartupPath + "/")
-                .MakeRelativeUri(new Uri(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/")).ToString()) + "Albeno.Tests";
+            string biblioteka = KonfiguracijaTests.OdStartFoldera(AppDomain.CurrentDomain.BaseDirectory) + "Albeno.Tests";
             using (Form forma = (Form)FormFactory.KreirajFormu(biblioteka, "Albeno.Tests.ProbnaForma"))
                 Assert.IsType<ProbnaForma>(forma);
             using (Form forma = (Form)FormFactory.KreirajFormu(biblioteka, "albeno.tests.probnaforma", "Izlazna faktura"))

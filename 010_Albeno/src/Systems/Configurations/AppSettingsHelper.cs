@@ -655,7 +655,7 @@ namespace Albeno.Systems.Configurations
                 try
                 {
                     short pom = Convert.ToInt16(GetVrednost("ProveriVerziju"));
-                    return (pom == 1 ? false : true);
+                    return (pom == 1 ? true : false);
                 }
                 catch
                 {
