@@ -937,15 +937,16 @@ namespace Albeno.DomenskiModel
 		{
 			get
 			{
-				// Weighted average of the per-line payment days, weighted by the absolute line
-				// value. Example: lines worth 100 at 30 days and 300 at 60 days give 21000/400 =
-				// 52.5, which rounds to 52 by banker's rounding. Partner must not be null.
+				// Weighted average of the per-line payment days, weighted by the line value, so a
+				// reversed line and its negative copy cancel out. Example: lines worth 100 at 30 days
+				// and 300 at 60 days give 21000/400 = 52.5, which rounds to 52 by banker's rounding.
+				// Partner must not be null.
 				if(partner.JeProsecnaValutacija()==false)
 					return 0;
 				decimal suma=0;
 				foreach(StavkaDokumenta stavka in this.Stavke)
 				{
-					suma+=stavka.BrojDanaValutacije*Math.Abs(stavka.ProdajnaVrednost);
+					suma+=stavka.BrojDanaValutacije*stavka.ProdajnaVrednost;
 				}
 				// A zero total returns 0 instead of dividing by zero. Cancel lines can bring the
 				// total to zero even when lines exist.

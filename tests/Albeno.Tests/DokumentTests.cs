@@ -51,6 +51,25 @@ namespace Albeno.Tests
         }
 
         [Fact]
+        public void StornoStavkeNeMenjaProsecnuValutaciju()
+        {
+            IzlaznaFaktura faktura = new IzlaznaFaktura();
+            PoslovniPartner partner = new PoslovniPartner();
+            partner.UslovProdajePartner = new UslovProdajePartner();
+            partner.UslovProdajePartner.Valutacija = new Valutacija();
+            partner.UslovProdajePartner.Valutacija.JeProsecnaValutacija = true;
+            partner.UslovProdajePartner.Valutacija.DaniDodatneValutacije = 30;
+            faktura.Partner = partner;
+            faktura.UbaciStavku(Stavka(faktura, 1, 100, 1));
+            faktura.UbaciStavku(Stavka(faktura, 2, 300, 1));
+            Assert.Equal(30, faktura.BrojDanaProsecneValutacije);
+
+            faktura.StornirajStavku(20);
+
+            Assert.Equal(30, faktura.BrojDanaProsecneValutacije);
+        }
+
+        [Fact]
         public void KalkulacijaStavkePrelaziNaStavkuIPisanjeJeCitaPoBrojuElementa()
         {
             IzlaznaFaktura faktura = new IzlaznaFaktura();
