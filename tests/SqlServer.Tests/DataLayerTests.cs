@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using Tests.Zajednicko;
 using Xunit;
 
 namespace SqlServer.Tests
@@ -16,7 +17,7 @@ namespace SqlServer.Tests
 
         public Baza()
         {
-            int port = Tests.Zajednicko.PokretanjeBaze.Pokreni();
+            int port = PokretanjeBaze.Pokreni();
             KonekcioniString = string.Format("Data Source=127.0.0.1,{0};Initial Catalog=Galromex;User ID={1};Password={2}", port, "albeno", "albeno");
             using (SqlConnection k = new SqlConnection(KonekcioniString))
             {
