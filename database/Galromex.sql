@@ -392,7 +392,7 @@ END//
 
 DELIMITER ;
 
--- ---------- seed: one company, its partner, a customer, two org units, two workers, two users ----------
+-- ---------- seed: two companies with their partners, a customer, two org units, two workers, two users ----------
 
 INSERT INTO m_Opstina (pk_id, sifra, naziv) VALUES (1, 11, 'Stari grad');
 INSERT INTO m_Mesto (pk_id, sifra, ptt_Broj, stari_pk_id, fk_opstina) VALUES (1, 11000, 11000, NULL, 1);
@@ -400,10 +400,12 @@ INSERT INTO m_Naziv_U (pk_id, fk_ID, jezik_id, naziv) VALUES (1, 1, 1, 'Beograd'
 
 INSERT INTO m_Partner (pk_id, sifra, fk_st_8, fk_mesto, Ulica_i_Broj, Maticni_Broj, Poreski_Broj, Registarski_Broj, Sifra_Delatnosti) VALUES
     (1, 1001, 653, 1, 'Knez Mihailova 1', '07654321', '101234567', 'BD12345', '4690'),
-    (2, 2001, 15, 1, 'Bulevar kralja Aleksandra 73', '08765432', '102345678', 'BD23456', '4711');
+    (2, 2001, 15, 1, 'Bulevar kralja Aleksandra 73', '08765432', '102345678', 'BD23456', '4711'),
+    (3, 1002, 653, 1, 'Terazije 5', '07654322', '101234568', 'BD12346', '4690');
 INSERT INTO m_Partner_u (pk_id, fk_Partner, jezik_id, naziv, naziv_skr, opis) VALUES
     (1, 1, 1, 'Galromex d.o.o. Beograd', 'Galromex', 'Preduzeće'),
-    (2, 2, 1, 'Kupac Prvi d.o.o.', 'Kupac Prvi', 'Domaći kupac');
+    (2, 2, 1, 'Kupac Prvi d.o.o.', 'Kupac Prvi', 'Domaći kupac'),
+    (3, 3, 1, 'Galromex Export d.o.o. Beograd', 'Galromex Export', 'Preduzeće');
 INSERT INTO m_PartnerPodatak (pk_id, fk_partner, FK_ST_6, podatak) VALUES
     (1, 1, 23, '011 123 4567'), (2, 1, 25, 'office@galromex.example'), (3, 2, 23, '011 765 4321');
 INSERT INTO m_PartnerZiroRacun (pk_id, Fk_Partner, ziro_racun, alfaRacun, swiftCode, partija) VALUES
@@ -413,11 +415,11 @@ INSERT INTO pcp_PartnerProdajaUslov (pk_id, fk_partner, fk_preduzece, datum_od, 
     (1, 2, 1, '2026-01-01', 0, 30, 2.00, 0, 10.00, 500000.00, 0);
 
 INSERT INTO s_Preduzece (pk_id, sifra, ASP_Customer, ASP_Sifra_Customer, NazivAlbevikBaze, ZabranaInsUpdDel) VALUES
-    (1, 1, 0, 0, 'Galromex', 0);
+    (1, 1, 0, 0, 'Galromex', 0), (2, 2, 0, 0, 'Galromex', 0);
 INSERT INTO s_PreduzeceParam (pk_id, fk_preduzece, fk_Partner, def_orgjed_za_cene, datumKrajObracunPerioda, daliRetroaktivniUnosDokumenata) VALUES
-    (1, 1, 1, 1, '2025-12-31', 0);
+    (1, 1, 1, 1, '2025-12-31', 0), (2, 2, 3, 1, '2025-12-31', 0);
 INSERT INTO s_PreduzeceGodina (pk_id, fk_preduzece, poslovna_Godina, datum_od, datum_do) VALUES
-    (1, 1, 2026, '20260101', '20261231');
+    (1, 1, 2026, '20260101', '20261231'), (2, 2, 2026, '20260101', '20261231'), (3, 1, 2025, '20250101', '20251231');
 
 INSERT INTO m_OrgJedinica (pk_id, sifra, fk_preduzece, fk_mesto) VALUES (1, 100, 1, 1), (2, 200, 1, 1);
 INSERT INTO m_OrgJedinica_u (pk_id, fk_orgJed, jezik_id, naziv, Naziv_Skr) VALUES
@@ -428,13 +430,155 @@ INSERT INTO m_Radnik (pk_id, sifra, ime, prezime, srednjeIme, fk_preduzece) VALU
 INSERT INTO kad_RadnikRaspored (pk_id, fk_Radnik, fk_orgJedinica, d_upd) VALUES
     (1, 1, 1, '2026-01-01'), (2, 2, 2, '2026-01-01');
 
--- admin / admin (all rights), prodavac / prodavac (sales group: barred from the org-unit form)
+-- admin / admin (all rights, both companies), prodavac / prodavac (sales group: barred from the org-unit form)
 INSERT INTO s_KorisnikApl (pk_id, sifra, User_Name, User_pasw, Nivo, fk_radnik, fk_jezik, ime, prezime) VALUES
     (1, 1, 'admin', CAST('admin' AS BINARY), 3, 1, 1, 'Petar', 'Petrović'),
     (2, 2, 'prodavac', CAST('prodavac' AS BINARY), 1, 2, 1, 'Marko', 'Marković');
 INSERT INTO s_KorisnikGrupa (pk_id, fk_KorisnikApl, fk_grupaKorisnik) VALUES (1, 1, 1), (2, 2, 2);
 INSERT INTO s_KorisnikPravo (pk_id, fk_KorisnikApl, fk_pravo) VALUES (1, 1, 1), (2, 1, 2), (3, 1, 3), (4, 2, 1);
 INSERT INTO s_KorisnikPreduzece (pk_id, fk_KorisnikApl, fk_preduzece, def, fk_orgJed, fk_partnerFakturisanje) VALUES
-    (1, 1, 1, 1, 1, 2), (2, 2, 1, 1, 2, 2);
+    (1, 1, 1, 1, 1, 2), (2, 2, 1, 1, 2, 2), (3, 1, 2, 0, NULL, NULL);
 INSERT INTO s_KorisnikPodsistem (pk_id, fk_KorisnikApl, fk_podsistem, fk_predGodina, def) VALUES
-    (1, 1, 1, 1, 1), (2, 2, 1, 1, 1);
+    (1, 1, 1, 1, 1), (2, 2, 1, 1, 1), (3, 1, 2, 1, 0);
+
+-- ---------- static items and their configuration, document kinds ----------
+
+-- Static items (code lists) of the static tables (fk_stat_tab).
+CREATE TABLE s_StaticneStavke (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_stat_tab INT NOT NULL,
+    Naziv_stavke VARCHAR(200) NOT NULL,
+    Opis_stavke VARCHAR(500) NULL,
+    Parametar_Stavke VARCHAR(200) NULL,
+    Parametar_Stavke1 VARCHAR(200) NULL,
+    Parametar_Stavke2 VARCHAR(200) NULL,
+    Parametar_Stavke3 VARCHAR(200) NULL,
+    Parametar_Stavke4 VARCHAR(200) NULL,
+    ObavezanPodatak SMALLINT NOT NULL DEFAULT 0,
+    Zabrana_Menjanja SMALLINT NOT NULL DEFAULT 0
+);
+
+-- The configured value of a configuration item (a static item).
+CREATE TABLE s_StaticneStavkeKonfiguracija (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_staticneStavke INT NOT NULL,
+    parametar1 VARCHAR(200) NULL,
+    neaktivnost SMALLINT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE s_VrstaDokument (
+    pk_id INT NOT NULL PRIMARY KEY,
+    sifra INT NOT NULL,
+    sifra_alfa VARCHAR(20) NOT NULL,
+    naziv VARCHAR(200) NOT NULL,
+    fk_preduzece INT NOT NULL,
+    kontrolaZaliha SMALLINT NOT NULL DEFAULT 0,
+    s_neaktivan SMALLINT NOT NULL DEFAULT 0
+);
+
+-- A document kind's configuration values (VCL items are static items).
+CREATE TABLE s_VrstaDokumentKonfiguracija (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_VrstaDokument INT NOT NULL,
+    fk_KonfiguracijaVCL INT NOT NULL,
+    vrednost VARCHAR(200) NULL
+);
+
+DELIMITER //
+
+-- The value of a configuration item as the asked type: 1 text, 2 integer, 3 decimal, 4 date.
+CREATE PROCEDURE sp_GetStaticneStavkeKonfiguracija(IN StaticnaStavkaID INT, IN TipVrednosti INT)
+BEGIN
+    IF TipVrednosti = 2 THEN
+        SELECT CAST(parametar1 AS SIGNED) AS vrednost FROM s_StaticneStavkeKonfiguracija
+        WHERE fk_staticneStavke = StaticnaStavkaID AND neaktivnost = 0;
+    ELSEIF TipVrednosti = 3 THEN
+        SELECT CAST(parametar1 AS DECIMAL(18,4)) AS vrednost FROM s_StaticneStavkeKonfiguracija
+        WHERE fk_staticneStavke = StaticnaStavkaID AND neaktivnost = 0;
+    ELSEIF TipVrednosti = 4 THEN
+        SELECT CAST(parametar1 AS DATETIME) AS vrednost FROM s_StaticneStavkeKonfiguracija
+        WHERE fk_staticneStavke = StaticnaStavkaID AND neaktivnost = 0;
+    ELSE
+        SELECT parametar1 AS vrednost FROM s_StaticneStavkeKonfiguracija
+        WHERE fk_staticneStavke = StaticnaStavkaID AND neaktivnost = 0;
+    END IF;
+END//
+
+-- A document kind of the company by its alpha code.
+CREATE PROCEDURE sp_GetKonfiguracijuVrsteDokumentaPoAlfaSifri(IN SifraPreduzeca INT, IN AlfaSifra VARCHAR(20))
+BEGIN
+    SELECT vd.pk_id, vd.sifra, vd.sifra_alfa, vd.naziv, vd.kontrolaZaliha
+    FROM s_VrstaDokument vd JOIN s_Preduzece p ON p.pk_id = vd.fk_preduzece AND p.sifra = SifraPreduzeca
+    WHERE vd.sifra_alfa = AlfaSifra AND vd.s_neaktivan = 0;
+END//
+
+-- A document kind's configuration values.
+CREATE PROCEDURE sp_GetKonfiguracijuVrsteDokumenta(IN VrstaDokumentaID INT)
+BEGIN
+    SELECT k.fk_KonfiguracijaVCL, ss.Naziv_stavke AS naziv, k.vrednost
+    FROM s_VrstaDokumentKonfiguracija k LEFT JOIN s_StaticneStavke ss ON ss.pk_id = k.fk_KonfiguracijaVCL
+    WHERE k.fk_VrstaDokument = VrstaDokumentaID ORDER BY k.pk_id;
+END//
+
+DELIMITER ;
+
+-- Configuration items: 772 domestic customers' account, 823 scale EAN expression, 864 kind of master-data
+-- search, 923 default wholesale document, 1125 default ShowRoom document, 1175 credit-limit check,
+-- 1230 reversal document kind of a document kind.
+INSERT INTO s_StaticneStavke (pk_id, fk_stat_tab, Naziv_stavke, Opis_stavke) VALUES
+    (772, 50, 'KontoDomacegKupca', 'Konto domaćih kupaca'),
+    (823, 50, 'IzrazZaEanVage', 'Izraz za EAN kod sa vage'),
+    (864, 50, 'PretragaMaticnihPodataka', 'Vrsta pretrage matičnih podataka'),
+    (923, 50, 'PodrazumevajuciDokumentVP', 'Podrazumevajući dokument VP'),
+    (1125, 50, 'PodrazumevajuciDokumentShowRoom', 'Podrazumevajući dokument ShowRoom'),
+    (1175, 50, 'ProveraBonitetaKupca', 'Provera boniteta kupca'),
+    (1230, 51, 'StornoDokumentVrsteDokumenta', 'Vrsta dokumenta za storno');
+INSERT INTO s_StaticneStavkeKonfiguracija (pk_id, fk_staticneStavke, parametar1) VALUES
+    (1, 772, '2020'), (2, 823, '^27(\\d{5})(\\d{5})\\d$'), (3, 864, '1'), (4, 923, 'VP'), (5, 1125, 'SR'), (6, 1175, '1');
+
+INSERT INTO s_VrstaDokument (pk_id, sifra, sifra_alfa, naziv, fk_preduzece, kontrolaZaliha) VALUES
+    (1, 215, 'VP', 'Otpremnica - račun kupcu', 1, 1),
+    (2, 216, 'SR', 'ShowRoom porudžbenica', 1, 0),
+    (3, 217, 'VPS', 'Storno otpremnice', 1, 0);
+INSERT INTO s_VrstaDokumentKonfiguracija (pk_id, fk_VrstaDokument, fk_KonfiguracijaVCL, vrednost) VALUES
+    (1, 1, 1230, 'VPS');
+
+-- ---------- approvals of protected rights, document-kind configuration as a value ----------
+
+-- Who approved a protected right for which user, from which computer.
+CREATE TABLE s_KorisnikOdobravanje (
+    pk_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    fk_KorisnikOdobrio INT NOT NULL,
+    fk_pravo INT NOT NULL,
+    NazivRacunara VARCHAR(100) NULL,
+    fk_KorisnikApl INT NOT NULL,
+    D_Ins DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DELIMITER //
+
+-- Logs an approval; returns the new row's id.
+CREATE PROCEDURE sp_InsertKorisnikOdoboravanje(IN KorisnikOdobrioID INT, IN PravoID INT, IN NazivRacunara VARCHAR(100),
+                                               IN KorisnikID INT)
+BEGIN
+    INSERT INTO s_KorisnikOdobravanje (fk_KorisnikOdobrio, fk_pravo, NazivRacunara, fk_KorisnikApl)
+    VALUES (KorisnikOdobrioID, PravoID, NazivRacunara, KorisnikID);
+    SELECT LAST_INSERT_ID() AS pk_id;
+END//
+
+-- A document kind's configuration value as a number (NULL when not configured).
+CREATE FUNCTION fn_GetKonfiguracijaDokumentaInt(KonfiguracijaVCL INT, VrstaDokumentaID INT) RETURNS INT
+    READS SQL DATA
+BEGIN
+    RETURN (SELECT CAST(vrednost AS SIGNED) FROM s_VrstaDokumentKonfiguracija
+            WHERE fk_KonfiguracijaVCL = KonfiguracijaVCL AND fk_VrstaDokument = VrstaDokumentaID
+            ORDER BY pk_id DESC LIMIT 1);
+END//
+
+DELIMITER ;
+
+-- 2572: credit-rating check of a document kind.
+INSERT INTO s_StaticneStavke (pk_id, fk_stat_tab, Naziv_stavke, Opis_stavke) VALUES
+    (2572, 51, 'BonitetnaKontrola', 'Provera boniteta kupca za vrstu dokumenta');
+INSERT INTO s_VrstaDokumentKonfiguracija (pk_id, fk_VrstaDokument, fk_KonfiguracijaVCL, vrednost) VALUES
+    (2, 1, 2572, '1');
