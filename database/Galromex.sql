@@ -390,6 +390,18 @@ BEGIN
     WHERE kp.fk_KorisnikApl = KorisnikID;
 END//
 
+-- The company's active org units (page of the org-unit list), as the org-unit choice reads them.
+CREATE PROCEDURE sp_PageOrgJedinica(IN SifraPreduzeca INT, IN JezikID INT, IN StranaBroj INT, IN Filter VARCHAR(200),
+    IN SamoAktivne CHAR(1), IN Parametar1 INT, IN Parametar2 INT, IN KorisnikID INT, IN Parametar3 INT)
+BEGIN
+    SELECT oj.pk_id AS id, oju.naziv AS Naziv, oj.sifra AS Sifra
+    FROM m_OrgJedinica oj
+    JOIN s_Preduzece p ON p.pk_id = oj.fk_preduzece AND p.sifra = SifraPreduzeca
+    LEFT JOIN m_OrgJedinica_u oju ON oju.fk_orgJed = oj.pk_id AND oju.jezik_id = JezikID
+    WHERE oj.s_neaktivan = 0
+    ORDER BY oj.sifra;
+END//
+
 DELIMITER ;
 
 -- ---------- seed: one company, its partner, a customer, two org units, two workers, two users ----------
