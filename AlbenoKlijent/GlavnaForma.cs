@@ -8,6 +8,7 @@ using Albeno.Init;
 using Albeno.Kontroleri;
 using Albeno.Kontroleri.Init;
 using Albeno.PoslovneKlase;
+using Albeno.SistemskeOperacije;
 using Albeno.Systems;
 using Albeno.Systems.Kontroleri.Interfejsi;
 using Albeno.Windows.Controls.GalromexDialogs;
@@ -139,24 +140,14 @@ namespace AlbenoKlijent
 
         private void UcitajForme()
         {
-            // The catalogue is read through Administracija, entry by entry, up to its end.
             ArrayList zabranjene = AktivanKorisnik.GetAktivniKorisnik.ZabranjeneForme;
-            try
+            foreach (FormaGalromex forma in new NadjiSO().UcitajSveForme())
             {
-                for (int i = 0; ; i++)
-                {
-                    FormaGalromex forma = Administracija.NadjiFormuPoID(i);
-                    if (forma == null)
-                        break;
-                    bool zabranjena = false;
-                    foreach (FormaGalromex z in zabranjene)
-                        zabranjena |= z.Id == forma.Id;
-                    if (!zabranjena)
-                        lbForme.Items.Add(forma);
-                }
-            }
-            catch (ArgumentOutOfRangeException)
-            {
+                bool zabranjena = false;
+                foreach (FormaGalromex z in zabranjene)
+                    zabranjena |= z.Id == forma.Id;
+                if (!zabranjena)
+                    lbForme.Items.Add(forma);
             }
             lbForme.DisplayMember = "Naziv";
         }
