@@ -8,7 +8,6 @@ using Albeno.Windows.Controls.GalromexDialogs;
 using System.Reflection;
 using System.Data;
 using Albeno.Forme;
-using Albeno.Helper;
 using Albeno.Windows.Controls;
 using System.Linq;
 using BibliotekaKlasa;

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing;
 using BazneKlase;
-using Albeno.Systems.Delegates;
 
 namespace BazneKontroleNew
 {

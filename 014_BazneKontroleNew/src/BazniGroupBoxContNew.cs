@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using Albeno.Systems.Delegates;
 
 namespace BazneKontroleNew
 {

@@ -8,7 +8,6 @@ using System.Xml.XPath;
 
 using Microsoft.Win32;
 
-using Albeno.SmartDevice;
 using Albeno.Windows.Controls;
 using Albeno.Kontroleri;
 using Albeno.Systems;

@@ -1,7 +1,6 @@
 using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using Albeno.Bazading;
 using Albeno.PoslovneKlase;
 
 namespace BibliotekaKlasa

@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+using Albeno.Init;
+using Albeno.SistemskeOperacije;
+using Albeno.Systems.Constants;
+
+namespace BazneKlase
+{
+    /// <summary>
+    /// Tekstovi iz baze (lekseme natpisa i poruke) i jezik tastature.
+    /// </summary>
+    public static class BazneFunkcije
+    {
+        private static readonly Dictionary<string, string> lekseme = new Dictionary<string, string>();
+        private static readonly Dictionary<string, string> poruke = new Dictionary<string, string>();
+
+        /// <summary>
+        /// Natpis (leksema) za aktivni jezik iz Galromex_Sys (sp_VratiLeksemu); ako ga nema, oznaka nepoznate lekseme.
+        /// </summary>
+        public static string bfMojCaption(string idLexeme)
+        {
+            string kljuc = AktivanJezik.ID + ":" + idLexeme;
+            string tekst;
+            lock (lekseme)
+            {
+                if (lekseme.TryGetValue(kljuc, out tekst)) return tekst;
+            }
+            try
+            {
+                DataSet ds = BrokerPomocnaSO.IzvrsiStoredProceduruQuery("GALROMEX_SYS", "sp_VratiLeksemu", new object[] { AktivanJezik.ID, Convert.ToInt64(idLexeme) });
+                if (ds.Tables.Count == 0 || ds.Tables[0].Rows.Count == 0)
+                    return Konstante.NEPOZNATA_LEKSEMA + idLexeme;
+                tekst = Convert.ToString(ds.Tables[0].Rows[0]["Naziv"]);
+            }
+            catch
+            {
+                return Konstante.NEPOZNATA_LEKSEMA + idLexeme;
+            }
+            lock (lekseme)
+            {
+                lekseme[kljuc] = tekst;
+            }
+            return tekst;
+        }
+
+        /// <summary>
+        /// Tekst poruke za aktivni jezik (PorukaSO, sp_VratiPoruka).
+        /// </summary>
+        public static string dajTextPoruke(string idPoruke)
+        {
+            string kljuc = AktivanJezik.ID + ":" + idPoruke;
+            string tekst;
+            lock (poruke)
+            {
+                if (poruke.TryGetValue(kljuc, out tekst)) return tekst;
+            }
+            try
+            {
+                tekst = PorukaSO.NadjiTekstPoruke(Convert.ToInt64(idPoruke)).Naziv.Originalni;
+                if (string.IsNullOrEmpty(tekst))
+                    return Konstante.NEPOZNATA_LEKSEMA + idPoruke;
+            }
+            catch
+            {
+                return Konstante.NEPOZNATA_LEKSEMA + idPoruke;
+            }
+            lock (poruke)
+            {
+                poruke[kljuc] = tekst;
+            }
+            return tekst;
+        }
+
+        /// <summary>
+        /// Prebacuje tastaturu na jezik zadatog LCID-a, kada aplikacija menja jezik unosa
+        /// (EpAplUtilities.DA_LI_MENJAM_INPUT_LANGUAGE).
+        /// </summary>
+        public static void SetJezikTastatura(int LCID)
+        {
+            if (!BibliotekaKlasa.EpAplUtilities.DA_LI_MENJAM_INPUT_LANGUAGE || LCID == 0) return;
+            foreach (InputLanguage il in InputLanguage.InstalledInputLanguages)
+            {
+                if (il.Culture.LCID == LCID)
+                {
+                    InputLanguage.CurrentInputLanguage = il;
+                    return;
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using System.Drawing;
+
+namespace BazneKlase
+{
+    /// <summary>
+    /// Globalna podesavanja aplikacije: rezim razvoja, korisnik, jezici preduzeca, fontovi i boje baznih kontrola.
+    /// </summary>
+    public static class Setuj
+    {
+        /// <summary>
+        /// Rezim razvoja (dizajn ekrana): kontrole tada ne proveravaju unos i ne pisu u parametre komandi.
+        /// </summary>
+        public static bool pRazvoj = false;
+
+        public static string pImeUsera = string.Empty;
+        public static int pNivoUsera = 0;
+        public static int pDefaultJezikFirme = 1;
+        /// <summary>
+        /// Jezici preduzeca redosledom unosa: [i, 0] je ID jezika.
+        /// </summary>
+        public static int[,] aJeziciPreduzeca = new int[,] { { 1 } };
+
+        public static Font pFontLabele = new Font("Microsoft Sans Serif", 8.25F);
+        public static Color pForeColorLabele = Color.Black;
+        public static Color pForeColorLabeleMlS = Color.Navy;
+        public static Color pForeColorLabeleAkoJeObaveznoPolje = Color.Maroon;
+        public static Color pBackColorLabele = Color.Transparent;
+
+        public static Font pFontCombo = new Font("Microsoft Sans Serif", 8.25F);
+        public static Color pBackColorCombo = Color.White;
+        public static Color pForeColorCombo = Color.Black;
+
+        public static Font pFontDugmeta = new Font("Microsoft Sans Serif", 8.25F);
+        public static Font pFontDugmetaOB = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold);
+        public static Color pBackColorDugmeta = SystemColors.Control;
+        public static Color pForeColorDugmeta = Color.Black;
+        public static Color pBackColorDugmetaOB = Color.LightSteelBlue;
+        public static Color pForeColorDugmetaOB = Color.Black;
+        public static Color pBackColorDugmetaMouE = Color.LightYellow;
+        public static Color pBackColorDugmetaMouEOB = Color.Khaki;
+        public static Color pBackColorDugmetaMouH = Color.LightYellow;
+        public static Color pBackColorDugmetaMouHOB = Color.Khaki;
+    }
+}
