@@ -149,8 +149,6 @@ namespace BazneKlase
             set
             {
                 _parentForm = value;
-                // Each assignment of a non-null form adds another Shown subscription. Setting the
-                // same form twice therefore attaches menus twice.
                 SetParentForm(value);
             }
         }
@@ -165,6 +163,7 @@ namespace BazneKlase
                 // In the designer nothing is hooked, so grids get no menu there.
                 if (!IsInDesignMode)
                 {
+                    parent.Shown -= parent_Shown;
                     parent.Shown += parent_Shown;
                 }
             } 
@@ -369,6 +368,10 @@ namespace BazneKlase
                 contextMenu.Items.Add(new ToolStripSeparator());
 
                 // excell 
+                customPodatak = new BibliotekaKlasa.ZenlaRix_CustomPodatak();
+                customPodatak.ID = 16643;
+                customPodatak.Naziv = GetTextLekseme(customPodatak.ID);
+                contextMenu.Items.Add(new BibliotekaKlasa.ZenlaRix_ContextStripMenuItemBase(customPodatak));
                 customPodatak = new BibliotekaKlasa.ZenlaRix_CustomPodatak();
                 // 166431 is a separate ID so the switch routes to the raw export. The label reuses
                 // lexeme 16643 with a "-RAW" suffix.

@@ -388,6 +388,7 @@ namespace Albeno.Windows.Controls.GalromexDialogs
                 case Albeno.Systems.Enums.EpColorStyle.ColorStyleAero:
                     OnRenderButton07(g, rnd);
                     break;
+                case Albeno.Systems.Enums.EpColorStyle.Galromex:
                 case Albeno.Systems.Enums.EpColorStyle.ColorStyleResizable:
                 case Albeno.Systems.Enums.EpColorStyle.ColorStyleRightAlligned:
                 case Albeno.Systems.Enums.EpColorStyle.ColorStyleTouch:

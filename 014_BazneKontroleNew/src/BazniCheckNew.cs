@@ -137,7 +137,8 @@ namespace BazneKontroleNew
                 if ((pKojaInsKomanda != null) && (pKojaUpdKomanda != null))
                 {
                     // AKO sam poziv nije za LOOKUP FORMU
-                    if (pKakoMiSeZoveSP == ((BaznaForma)this.FindForm()).pKojaSpSelect)
+                    BaznaForma mojaForma = this.FindForm() as BaznaForma;
+                    if (mojaForma != null && pKakoMiSeZoveSP == mojaForma.pKojaSpSelect)
                     {
                         // Index 0 means no parameter is assigned, so parameter 0 can never be
                         // filled from here.
@@ -150,11 +151,10 @@ namespace BazneKontroleNew
                                 // simply not written.
                                 if (this.DataBindings["Checked"].IsBinding)  
                                 {
-                                    // The parameter receives the text "True" or "False" rather
-                                    // than the 0 or 1 used in the bound row, and only when the
-                                    // command has text.
-                                    if (pKojaInsKomanda.CommandText != string.Empty) pKojaInsKomanda.Parameters[pKojiSamRedniBrojIUParametra].Value = Checked ? bool.TrueString : bool.FalseString;
-                                    if (pKojaUpdKomanda.CommandText != string.Empty) pKojaUpdKomanda.Parameters[pKojiSamRedniBrojIUParametra].Value = Checked ? bool.TrueString : bool.FalseString;
+                                    // The parameter receives 1 or 0, as the bound row does, and only
+                                    // when the command has text.
+                                    if (pKojaInsKomanda.CommandText != string.Empty) pKojaInsKomanda.Parameters[pKojiSamRedniBrojIUParametra].Value = Checked ? 1 : 0;
+                                    if (pKojaUpdKomanda.CommandText != string.Empty) pKojaUpdKomanda.Parameters[pKojiSamRedniBrojIUParametra].Value = Checked ? 1 : 0;
                                 }
                             }
                             catch { }

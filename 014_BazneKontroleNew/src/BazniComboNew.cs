@@ -97,7 +97,7 @@ namespace BazneKontroleNew
 					{
 						if (this.pKojiSamRedniBrojIUParametra > 0)
 						{
-							if (this.DataBindings["Text"].IsBinding)
+							if (this.DataBindings["Text"] != null && this.DataBindings["Text"].IsBinding)
 							{
 								if (this.pKojaInsKomanda.CommandText != String.Empty)
 								{
@@ -125,7 +125,7 @@ namespace BazneKontroleNew
 					{
 						if (this.pKojiSamRedniBrojIUParametra > 0)
 						{
-							if (this.DataBindings["Text"].IsBinding)
+							if (this.DataBindings["Text"] != null && this.DataBindings["Text"].IsBinding)
 							{
 								if (this.pKojaInsKomanda.CommandText != String.Empty)
 								{
@@ -159,9 +159,9 @@ namespace BazneKontroleNew
 		protected override void OnValidating(System.ComponentModel.CancelEventArgs e)
 		{
 			if (Setuj.pRazvoj) {return;}
-			BaznaForma mojaForma = (BaznaForma)this.FindForm();
+			BaznaForma mojaForma = this.FindForm() as BaznaForma;
 			// In control mode the form skips required-field checks.
-			if (mojaForma.pControlMode) {return;}
+			if (mojaForma == null || mojaForma.pControlMode) {return;}
 			try
 			{
 				this.meMojaValidacija(mojaForma);

@@ -119,7 +119,7 @@ namespace BazneKontroleNew
         {
             base.OnEnabledChanged(e);
 
-            this.Enabled = true;
+            if (!BibliotekaKlasa.Class1.pZakljucajNas) this.Enabled = true;
 
 
         }

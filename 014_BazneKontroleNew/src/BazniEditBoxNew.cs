@@ -311,11 +311,10 @@ namespace BazneKontroleNew
         }
         protected override void OnValidating(CancelEventArgs e)
         {
-            // The control must sit on a BaznaForma. Any other form makes this cast throw, and a
-            // control with no form gives null here.
-            BaznaForma mojaForma = (BaznaForma)this.FindForm();
+            // Only a field on a BaznaForma is validated.
+            BaznaForma mojaForma = this.FindForm() as BaznaForma;
             // In control mode no validation runs and the field is never cancelled.
-            if (!mojaForma.pControlMode)
+            if (mojaForma != null && !mojaForma.pControlMode)
             {
                 BazniEditBoxNewCancelEventArgs args = new BazniEditBoxNewCancelEventArgs(!e.Cancel);
                 OnTbMaskNewValidating(args);
@@ -446,10 +445,10 @@ namespace BazneKontroleNew
                     if (pKojiSamRedniBrojIUParametra > 0)
                     {
                         // Prvo treba da saznamo dali ovaj editbox pripada ovoj formi koja je text changed
-                        BaznaForma mojaForma = (BaznaForma)this.FindForm();
+                        BaznaForma mojaForma = this.FindForm() as BaznaForma;
 
                         // Ovo je zbog glupog if-a u OnBindingContextChanged koji odsecga event OnTextChanged koji control napravi zbog svog iznenadnog javljanja
-                        if (pKojaMiJeSelect == mojaForma.pKojaSpSelect)
+                        if (mojaForma != null && pKojaMiJeSelect == mojaForma.pKojaSpSelect)
                         {
                             // Provera da li su data bindovana, da se ne bi ispisao poruka o gresci jer je pokusao da upise u data dok je formular u init modu
                             if (this.DataBindings["Text"] != null)

@@ -49,6 +49,7 @@ namespace BazneKontroleNew {
                 OnRenderButton07(g, rnd);
                 break;
 
+                case EpColorStyle.Galromex:
                 case EpColorStyle.Office15Blue:
                 case EpColorStyle.Office15Black:
                 case EpColorStyle.Office15Silver:

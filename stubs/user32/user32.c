@@ -30,3 +30,15 @@ int SetWindowLong(intptr_t hwnd, int index, int value)
     slots[i].value = value;
     return old;
 }
+
+/* The grid filter pop-up (002) asks which window is in front and its class name; this stand-in knows no
+   windows, so there is none in front and no class name. */
+intptr_t GetForegroundWindow(void)
+{
+    return 0;
+}
+
+int GetClassName(intptr_t hwnd, void *className, int maxCount)
+{
+    return 0;
+}

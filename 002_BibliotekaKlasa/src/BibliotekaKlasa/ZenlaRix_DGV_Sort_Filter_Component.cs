@@ -43,7 +43,7 @@ namespace BibliotekaKlasa
             remove { _staticRowFilterChanged -= value; }
         }
 
-        internal static void OnStaticRowFilterChanged(DataGridView dgv)
+        public static void OnStaticRowFilterChanged(DataGridView dgv)
         {
             if (_staticRowFilterChanged != null)
             {
@@ -61,7 +61,7 @@ namespace BibliotekaKlasa
         }
 
 
-        internal static void OnMasterDetailInitialize(DataGridView dgv, ZenlaRix_DatagridViewExtensions.ZenlaRix_MasterDetailInitializeEventArgs e)
+        public static void OnMasterDetailInitialize(DataGridView dgv, ZenlaRix_DatagridViewExtensions.ZenlaRix_MasterDetailInitializeEventArgs e)
         {
             if (_masterDetailInitialize != null)
             {
@@ -140,16 +140,16 @@ namespace BibliotekaKlasa
             {
                 if (_gridMappings.ContainsKey(dgv))
                 {
-                    // This unsubscribes the shared static handlers even when other grids are still
-                    // enabled on this component, so those grids stop reacting to
-                    // StaticRowFilterChanged and MasterDetailInitialize until another grid is
-                    // enabled.
-                    _staticRowFilterChanged -= ZenlaRix_DGV_Sort_Filter_Component_StaticRowFilterChanged;
-                    _masterDetailInitialize -= ZenlaRix_DGV_Sort_Filter_Component_MasterDetailInitialize;
                     dgv.Disposed -= OnDgvDisposed;
                     DetachEvents(dgv);
 
                     _gridMappings.Remove(dgv);
+                    // The shared static handlers go only with the last enabled grid.
+                    if (_gridMappings.Count == 0)
+                    {
+                        _staticRowFilterChanged -= ZenlaRix_DGV_Sort_Filter_Component_StaticRowFilterChanged;
+                        _masterDetailInitialize -= ZenlaRix_DGV_Sort_Filter_Component_MasterDetailInitialize;
+                    }
                 }
             }
         }
@@ -181,12 +181,14 @@ namespace BibliotekaKlasa
             {
                 if (_gridMappings.ContainsKey(dgv))
                 {
-                    // As on disable, disposing one grid removes the static handlers that every
-                    // other grid on this component relies on.
-                    _staticRowFilterChanged -= ZenlaRix_DGV_Sort_Filter_Component_StaticRowFilterChanged;
-                    _masterDetailInitialize -= ZenlaRix_DGV_Sort_Filter_Component_MasterDetailInitialize;
                     DetachEvents(dgv);
                     _gridMappings.Remove(dgv);
+                    // As on disable, the static handlers go only with the last enabled grid.
+                    if (_gridMappings.Count == 0)
+                    {
+                        _staticRowFilterChanged -= ZenlaRix_DGV_Sort_Filter_Component_StaticRowFilterChanged;
+                        _masterDetailInitialize -= ZenlaRix_DGV_Sort_Filter_Component_MasterDetailInitialize;
+                    }
                 }
                 dgv.Disposed -= OnDgvDisposed;
             }

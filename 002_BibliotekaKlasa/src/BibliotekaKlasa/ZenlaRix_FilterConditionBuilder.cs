@@ -103,6 +103,7 @@ namespace BibliotekaKlasa
                         vrednosti.Add(kolona + " = " + Literal(v));
                 }
                 if (f.AllowNull) vrednosti.Add(kolona + " IS NULL");
+                if (vrednosti.Count == 0) vrednosti.Add("1 = 0");
                 delovi.Add("(" + string.Join(" OR ", vrednosti) + ")");
             }
             if (f.IsRangeActive)
