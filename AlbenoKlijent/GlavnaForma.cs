@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Albeno.Factory;
+using Albeno.Forme.Interfejsi;
 using Albeno.Init;
 using Albeno.Kontroleri;
 using Albeno.Kontroleri.Init;
@@ -158,11 +159,11 @@ namespace AlbenoKlijent
                 return;
             try
             {
-                Form f = FormFactory.KreirajFormu(forma.NamespaceForme, forma.NamespaceForme + "." + forma.Naziv) as Form;
+                IBaznaForma f = FormFactory.KreirajFormu(forma.NamespaceForme, forma.NamespaceForme + "." + forma.Naziv);
                 if (f == null)
                     PorukaDlg.PrikaziGresku("Forma " + forma.Naziv + " nije pronađena.");
-                else
-                    f.Show(this);
+                else if (f.IspunjenPreduslovZaStartovanje)
+                    ((Form)f).Show(this);
             }
             catch (Exception ex)
             {

@@ -594,3 +594,30 @@ INSERT INTO s_StaticneStavke (pk_id, fk_stat_tab, Naziv_stavke, Opis_stavke) VAL
     (2572, 51, 'BonitetnaKontrola', 'Provera boniteta kupca za vrstu dokumenta');
 INSERT INTO s_VrstaDokumentKonfiguracija (pk_id, fk_VrstaDokument, fk_KonfiguracijaVCL, vrednost) VALUES
     (2, 1, 2572, '1');
+
+-- Activity log: what users did on which form, shown by the log viewer (sp_PrikazLogAktivnosti).
+CREATE TABLE s_LogAktivnosti (
+    pk_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    Datum DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+    Korisnik VARCHAR(50) NOT NULL,
+    Forma VARCHAR(100) NOT NULL,
+    Aktivnost VARCHAR(200) NOT NULL,
+    NazivRacunara VARCHAR(100) NULL
+);
+
+DELIMITER //
+
+-- The log of a period, of one form or (empty name) of all forms.
+CREATE PROCEDURE sp_PrikazLogAktivnosti(IN DatumOd DATETIME, IN DatumDo DATETIME, IN NazivForme VARCHAR(100))
+BEGIN
+    SELECT pk_id, Datum, Korisnik, Forma, Aktivnost, NazivRacunara
+    FROM s_LogAktivnosti
+    WHERE Datum >= DatumOd AND Datum < DatumDo AND (IFNULL(NazivForme, '') = '' OR Forma = NazivForme)
+    ORDER BY Datum DESC;
+END//
+
+DELIMITER ;
+
+INSERT INTO s_LogAktivnosti (Korisnik, Forma, Aktivnost, NazivRacunara) VALUES
+    ('admin', 'IzlaznaFaktura', 'Unos dokumenta VP-1', 'KASA1'),
+    ('prodavac', 'IzlaznaFaktura', 'Storno stavke dokumenta VP-1', 'KASA2');

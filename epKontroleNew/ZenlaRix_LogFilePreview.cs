@@ -21,6 +21,13 @@ namespace epKontroleNew
         private bool ucitano;
         private DataGridView dgvLog = new DataGridView { Name = "dgvLog", Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect };
 
+        /// <summary>
+        /// Opened from the form catalogue: the log with the component's default procedure and period.
+        /// </summary>
+        public ZenlaRix_LogFilePreview() : this(new ZenlaRix_LogHelperComponent())
+        {
+        }
+
         public ZenlaRix_LogFilePreview(ZenlaRix_LogHelperComponent logHelper) : this(logHelper, false)
         {
         }
