@@ -1,0 +1,40 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Ui.Tests
+{
+    /// <summary>
+    /// Answers the modal dialog a test opens: a timer in the dialog's message loop finds the newest open
+    /// form of the wanted kind, hands it to the answer and stops.
+    /// </summary>
+    static class Dijalozi
+    {
+        public static void Odgovori<T>(Action<T> odgovor) where T : Form
+        {
+            Timer t = new Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                T f = Application.OpenForms.OfType<T>().LastOrDefault(x => x.Visible);
+                if (f == null) return;
+                t.Stop();
+                t.Dispose();
+                odgovor(f);
+            };
+            t.Start();
+        }
+
+        public static Form Prvi(Func<Form, bool> uslov)
+        {
+            return Application.OpenForms.Cast<Form>().LastOrDefault(uslov);
+        }
+
+        public static void Obradi()
+        {
+            for (int i = 0; i < 20; i++) Application.DoEvents();
+        }
+    }
+}
