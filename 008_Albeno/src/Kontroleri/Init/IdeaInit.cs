@@ -24,14 +24,13 @@ namespace Albeno.Kontroleri.Init
         }
 
        /// <summary>
-       /// The field is never assigned here. While it stays null, every call returns a new object,
-       /// so two calls are not guaranteed to give the same instance.
+       /// The first call creates the instance and keeps it; later calls return the same one.
        /// </summary>
        public static IdeaInit Instance()
        {
            if (instance == null)
            {
-               return new IdeaInit();
+               return (IdeaInit)(instance = new IdeaInit());
            }
            else
            {
@@ -64,7 +63,7 @@ namespace Albeno.Kontroleri.Init
 
                     // The code must match an existing document type. Otherwise startup fails with
                     // a configuration message.
-                    vrstaDok = SistemskeOperacije.NadjiSO.NadjiVrstuDokumentaPoAlfaSifri(misSifraDok);
+                    vrstaDok = global::Albeno.SistemskeOperacije.NadjiSO.NadjiVrstuDokumentaPoAlfaSifri(misSifraDok);
                     if (vrstaDok == null) 
                     {
                         throw new GalromexException("Podrazumevajuci dokument nije dobro konfigurisan");

@@ -89,6 +89,56 @@ namespace Albeno.Systems.ErrorHandling
         /// </summary>
         SEC_POSLOVNA_GODINA_KORISNIK = 400,
         SEC_AKTIVNO_PREDUZECE,
-        SEC_PODSISTEM_KORISNIK
+        SEC_PODSISTEM_KORISNIK,
+        /// <summary>
+        /// ZAHTEV_NIJE_OBRADJEN and PRAZNA_TABELA (below) are also return values of the
+        /// card-holder lookup procedure.
+        /// </summary>
+        ZAHTEV_NIJE_OBRADJEN = 501,
+        NeuspesnoEvidentiranjeKrajaWizela = 502,
+        PreduzimanjeNalogaBezBonitetaShowRoom = 503,
+        ERR_150 = 150,
+        ERR_188 = 188,
+        ERR_228 = 228,
+        // Names the callers use for codes above; every success name is S_OK (0).
+        Success = S_OK,
+        NEMA_GRESKE = S_OK,
+        Nema_Greske = S_OK,
+        BezGreske = S_OK,
+        UPDATE_SUCCESSFUL = S_OK,
+        INSERT_SUCCESSFUL = S_OK,
+        GRESKA_SVE_U_REDU = S_OK,
+        UspesnoIzvrsenaOperacija = S_OK,
+        iProcess_Is_Sucessfully = S_OK,
+        NeuspesnoIzvrsenaOperacija = OPERACIJA_NIJE_USPESNO_IZVRSENA,
+        GalromexException = GENERALNA_GRESKA,
+        Nepredvidjeno_NePokusavatPonovo = GENERALNA_GRESKA,
+        PodatakNijeNadjen = PODATAK_NIJE_NADJEN,
+        ArtikalNijeNadjen = ARTIKAL_NIJE_PRONADJEN,
+        NegativnaKolicina = KOLICINA_MANJA_OD_NULE,
+        KolicinaNeOdgovaraKomercijalnomPakovanju = KOLICINA_NIJE_U_KOMERCIJALNOM_PAKOVANJU,
+        VPCenaNijeDefinisana = VP_CENA_NIJE_DEFINISANA,
+        KomitentJeBlokiran = KOMITENT_BLOKIRAN,
+        KomitentNemaDefinisanUslovOdobravanjaRobe = KOMITENT_NEMA_DEF_USLOVE_PRODAJE,
+        NemaLimitaZaDaljuProdaju = KOMITENT_NEMA_DEF_KREDITNI_LIMIT,
+        PartnerJePrekoracioBonitet = PREMASEN_KREDITNI_LIMIT,
+        PRAZNA_TABELA = PODATAK_NIJE_NADJEN,
+        GRESKA_POSTOJI = GENERALNA_GRESKA,
+        GRESKA_NEMAARTIKALAEAN = ARTIKAL_NIJE_PRONADJEN,
+        InvetarskaLista_ZalihaNegativna = STAVKA_KOLICINA_ZALIHE,
+        POGRESAN_REZULTAT_VALIDACIJE_KORISNIKA = KORISNIK_APLIKACIJE_NIJE_VALIDAN,
+        DumentNemaStavki = DOK_NE_SADRZI_STAVKE,
+        StavkaNePostoji = STAVKA_NEPOSTOJI_U_DOKUMENTU,
+        StavkaZaStorniranjeNePostoji = STAVKA_NEPOSTOJI_U_DOKUMENTU,
+        NedovoljnaKolicinaZaStorniranje = KOLICINA_ZA_STORNIRANJE_VECA_OD_POSTOJECE,
+        NIJE_MOGUCA_REALIZACIJA_STORNIRANE_STAVKE = STAVKA_JE_PRETHODNO_STORNIRANA,
+        ObjekatJeStornirani_NemoguceMenjatiAzurirati = STAVKA_NIJE_MOGUCE_MENJATI_STORNIRANU_STAVKU,
+        NijeSetovanaPoslovnaGodina = POSLOVNA_GODINA_NIJE_NADJENA,
+        NijePostavljenAktivanKorisnikAplikacije = KORISNIK_NIJE_DEFINISAN,
+        NijeUcitanJezik = SEC_KORISNIK_JEZIK,
+        KonfigDatotekaNijePostavljena = CONFIG_FAJL_NE_POSTOJI,
+        PodrazumevajucaOrgJedNijeUBazi = CONFIG_FAJL_ORG_JED,
+        AktivnaVrstaDokumentaNijePostavljena = PODRAZUMEVAJUCI_DOK_NIJE_POSTAVLJEN,
+        Novi = DOKUMENT_NIJE_USPESNO_NADJEN
     }
 }
