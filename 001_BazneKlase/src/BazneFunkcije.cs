@@ -21,7 +21,16 @@ namespace BazneKlase
         /// </summary>
         public static string bfMojCaption(string idLexeme)
         {
-            string kljuc = AktivanJezik.ID + ":" + idLexeme;
+            string kljuc;
+            try
+            {
+                // bez sesije nema aktivnog jezika
+                kljuc = AktivanJezik.ID + ":" + idLexeme;
+            }
+            catch
+            {
+                return Konstante.NEPOZNATA_LEKSEMA + idLexeme;
+            }
             string tekst;
             lock (lekseme)
             {
@@ -50,7 +59,16 @@ namespace BazneKlase
         /// </summary>
         public static string dajTextPoruke(string idPoruke)
         {
-            string kljuc = AktivanJezik.ID + ":" + idPoruke;
+            string kljuc;
+            try
+            {
+                // bez sesije nema aktivnog jezika
+                kljuc = AktivanJezik.ID + ":" + idPoruke;
+            }
+            catch
+            {
+                return Konstante.NEPOZNATA_LEKSEMA + idPoruke;
+            }
             string tekst;
             lock (poruke)
             {
