@@ -13,12 +13,13 @@ namespace Ui.Tests
     /// </summary>
     static class Dijalozi
     {
-        public static void Odgovori<T>(Action<T> odgovor) where T : Form
+        public static void Odgovori<T>(Action<T> odgovor, Func<T, bool> uslov = null) where T : Form
         {
+            Form[] otvorene = Application.OpenForms.Cast<Form>().ToArray();
             Timer t = new Timer { Interval = 100 };
             t.Tick += (s, e) =>
             {
-                T f = Application.OpenForms.OfType<T>().LastOrDefault(x => x.Visible);
+                T f = Application.OpenForms.OfType<T>().LastOrDefault(x => x.Visible && !otvorene.Contains(x) && (uslov == null || uslov(x)));
                 if (f == null) return;
                 t.Stop();
                 t.Dispose();

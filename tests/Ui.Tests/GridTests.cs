@@ -90,11 +90,14 @@ namespace Ui.Tests
             forma.Show();
             Dijalozi.Obradi();
 
+            string greska = null;
+            Dijalozi.Odgovori<Form>(f => { greska = string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)); f.Close(); }, f => !f.GetType().FullName.StartsWith("epKontroleNew"));
             MethodInfo klik = typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.Instance | BindingFlags.NonPublic);
             klik.Invoke(dgv, new object[] { new DataGridViewCellMouseEventArgs(1, -1, 5, 5, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0)) });
             Dijalozi.Obradi();
 
             Form popup = Dijalozi.Prvi(f => f.GetType().FullName == "epKontroleNew.ZenlaRix_DGV_Sort_Filter_Form");
+            Assert.Null(greska);
             Assert.NotNull(popup);
             CheckedListBox vrednosti = (CheckedListBox)popup.Controls["lstVrednosti"];
             for (int i = 0; i < vrednosti.Items.Count; i++)
