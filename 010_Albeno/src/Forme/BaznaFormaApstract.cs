@@ -6,12 +6,12 @@ using Albeno.Forme.Interfejsi;
 namespace Albeno.Forme
 {
     /// <summary>
-    /// Base of the application's forms: what FormFactory and the opening form set and read (IBaznaForma), and
-    /// the controls of a given type anywhere on the form.
+    /// Osnova formi aplikacije (IBaznaForma): FormFactory vraca forme ovog tipa, a komponente
+    /// (context meni gridova, log) ih dobijaju kao vlasnika.
     /// </summary>
     public class BaznaFormaApstract : Form, IBaznaForma
     {
-        private readonly HelpProvider epHelpProvider = new HelpProvider();
+        private HelpProvider epHelpProvider = new HelpProvider();
 
         public bool JeStartovanaIzDrugeForme { get; set; }
         public int TrenutniJezik { get; set; }
@@ -20,6 +20,9 @@ namespace Albeno.Forme
         public int RptModel { get; set; }
         public bool UserImaRWOgranicenje { get; set; }
         public object RETURN_VALUE { get; set; }
+        /// <summary>
+        /// Gridovi forme dobijaju context meni za kopiranje, izvoz i raspored kolona.
+        /// </summary>
         public bool KoristimLayoutDGV_Helper { get; set; }
 
         public HelpProvider EpHelpProvider
@@ -28,16 +31,11 @@ namespace Albeno.Forme
         }
 
         /// <summary>
-        /// Whether the form may be shown; a form that could not load what it needs says false.
+        /// Da li forma moze da se prikaze (izvedene forme proveravaju svoje podatke).
         /// </summary>
         public virtual bool IspunjenPreduslovZaStartovanje
         {
             get { return true; }
-        }
-
-        public void PrikaziModalnuFormu()
-        {
-            ShowDialog();
         }
 
         public virtual bool SetDopunskePodatke(params object[] parametriZaFormu)
@@ -45,6 +43,14 @@ namespace Albeno.Forme
             return true;
         }
 
+        public void PrikaziModalnuFormu()
+        {
+            this.ShowDialog();
+        }
+
+        /// <summary>
+        /// Sve kontrole zadatog tipa u celoj hijerarhiji forme.
+        /// </summary>
         public IEnumerable<Control> ZenlaRix_GetAll_I(Type tip)
         {
             return ZenlaRix_GetAll_I(this, tip);
@@ -54,10 +60,8 @@ namespace Albeno.Forme
         {
             foreach (Control c in roditelj.Controls)
             {
-                if (tip.IsInstanceOfType(c))
-                    yield return c;
-                foreach (Control d in ZenlaRix_GetAll_I(c, tip))
-                    yield return d;
+                if (tip.IsInstanceOfType(c)) yield return c;
+                foreach (Control d in ZenlaRix_GetAll_I(c, tip)) yield return d;
             }
         }
     }
