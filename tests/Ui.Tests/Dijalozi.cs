@@ -9,11 +9,12 @@ namespace Ui.Tests
 {
     /// <summary>
     /// Answers the modal dialog a test opens: a timer in the dialog's message loop finds the newest open
-    /// form of the wanted kind, hands it to the answer and stops.
+    /// form of the wanted kind, hands it to the answer and stops. A test that expects no dialog stops the
+    /// returned timer itself, so it cannot answer a later test's dialog.
     /// </summary>
     static class Dijalozi
     {
-        public static void Odgovori<T>(Action<T> odgovor, Func<T, bool> uslov = null) where T : Form
+        public static Timer Odgovori<T>(Action<T> odgovor, Func<T, bool> uslov = null) where T : Form
         {
             Form[] otvorene = Application.OpenForms.Cast<Form>().ToArray();
             Timer t = new Timer { Interval = 100 };
@@ -26,6 +27,7 @@ namespace Ui.Tests
                 odgovor(f);
             };
             t.Start();
+            return t;
         }
 
         public static Form Prvi(Func<Form, bool> uslov)
