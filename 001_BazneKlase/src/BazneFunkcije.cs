@@ -21,37 +21,13 @@ namespace BazneKlase
         /// </summary>
         public static string bfMojCaption(string idLexeme)
         {
-            string kljuc;
-            try
-            {
-                // bez sesije nema aktivnog jezika
-                kljuc = AktivanJezik.ID + ":" + idLexeme;
-            }
-            catch
-            {
-                return Konstante.NEPOZNATA_LEKSEMA + idLexeme;
-            }
-            string tekst;
-            lock (lekseme)
-            {
-                if (lekseme.TryGetValue(kljuc, out tekst)) return tekst;
-            }
-            try
+            return Procitaj(lekseme, idLexeme, () =>
             {
                 DataSet ds = BrokerPomocnaSO.IzvrsiStoredProceduruQuery("GALROMEX_SYS", "sp_VratiLeksemu", new object[] { AktivanJezik.ID, Convert.ToInt64(idLexeme) });
                 if (ds.Tables.Count == 0 || ds.Tables[0].Rows.Count == 0)
-                    return Konstante.NEPOZNATA_LEKSEMA + idLexeme;
-                tekst = Convert.ToString(ds.Tables[0].Rows[0]["Naziv"]);
-            }
-            catch
-            {
-                return Konstante.NEPOZNATA_LEKSEMA + idLexeme;
-            }
-            lock (lekseme)
-            {
-                lekseme[kljuc] = tekst;
-            }
-            return tekst;
+                    return null;
+                return Convert.ToString(ds.Tables[0].Rows[0]["Naziv"]);
+            });
         }
 
         /// <summary>
@@ -59,34 +35,47 @@ namespace BazneKlase
         /// </summary>
         public static string dajTextPoruke(string idPoruke)
         {
+            return Procitaj(poruke, idPoruke, () =>
+            {
+                string tekst = PorukaSO.NadjiTekstPoruke(Convert.ToInt64(idPoruke)).Naziv.Originalni;
+                return string.IsNullOrEmpty(tekst) ? null : tekst;
+            });
+        }
+
+        /// <summary>
+        /// Tekst za aktivni jezik iz kesa, inace iz baze (null: nema ga); bez sesije, greske ili teksta
+        /// oznaka nepoznate lekseme.
+        /// </summary>
+        private static string Procitaj(Dictionary<string, string> kes, string id, Func<string> ucitaj)
+        {
             string kljuc;
             try
             {
                 // bez sesije nema aktivnog jezika
-                kljuc = AktivanJezik.ID + ":" + idPoruke;
+                kljuc = AktivanJezik.ID + ":" + id;
             }
             catch
             {
-                return Konstante.NEPOZNATA_LEKSEMA + idPoruke;
+                return Konstante.NEPOZNATA_LEKSEMA + id;
             }
             string tekst;
-            lock (poruke)
+            lock (kes)
             {
-                if (poruke.TryGetValue(kljuc, out tekst)) return tekst;
+                if (kes.TryGetValue(kljuc, out tekst)) return tekst;
             }
             try
             {
-                tekst = PorukaSO.NadjiTekstPoruke(Convert.ToInt64(idPoruke)).Naziv.Originalni;
-                if (string.IsNullOrEmpty(tekst))
-                    return Konstante.NEPOZNATA_LEKSEMA + idPoruke;
+                tekst = ucitaj();
             }
             catch
             {
-                return Konstante.NEPOZNATA_LEKSEMA + idPoruke;
+                tekst = null;
             }
-            lock (poruke)
+            if (tekst == null)
+                return Konstante.NEPOZNATA_LEKSEMA + id;
+            lock (kes)
             {
-                poruke[kljuc] = tekst;
+                kes[kljuc] = tekst;
             }
             return tekst;
         }
