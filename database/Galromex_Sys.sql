@@ -74,3 +74,46 @@ INSERT INTO GrupaKorisnik (pk_id, naziv) VALUES (1, 'Administratori'), (2, 'Prod
 INSERT INTO GrupaKorisnikForma (pk_id, fk_grupaKorisnik, fk_Forma) VALUES (1, 2, 4);
 
 INSERT INTO Verzija (PK_ID, verzijaBaze, Neaktivnost) VALUES (1, '1.0.0', 1), (2, '1.0.1', 0);
+
+-- Texts by language: lexemes are captions (BazneFunkcije.bfMojCaption), messages are the texts of
+-- dialogs (PorukaSO, BazneFunkcije.dajTextPoruke). Seeded with the ids the UI controls use.
+CREATE TABLE Leksema (
+    pk_id INT NOT NULL,
+    fk_jezik INT NOT NULL,
+    naziv VARCHAR(200) NOT NULL,
+    PRIMARY KEY (pk_id, fk_jezik)
+);
+
+CREATE TABLE Poruka (
+    pk_id INT NOT NULL,
+    fk_jezik INT NOT NULL,
+    poruka VARCHAR(500) NOT NULL,
+    PRIMARY KEY (pk_id, fk_jezik)
+);
+
+INSERT INTO Leksema (pk_id, fk_jezik, naziv) VALUES
+    (1017, 1, 'Korisnik'), (1085, 1, 'Kopiranje'), (1488, 1, 'Forma'), (2066, 1, 'Izvoz podataka'),
+    (16640, 1, 'Kopiraj'), (16641, 1, 'Izvoz u TXT'), (16642, 1, 'Izvoz u CSV'), (16643, 1, 'Izvoz u Excel'),
+    (16644, 1, 'Izvoz u XML'), (16937, 1, 'Raspored kolona'), (17284, 1, 'Kopiraj celu tabelu'),
+    (17285, 1, 'Kopiraj red'), (17286, 1, 'Kopiraj ćeliju'), (17541, 1, 'Kopiraj kolonu');
+
+INSERT INTO Poruka (pk_id, fk_jezik, poruka) VALUES
+    (4, 1, 'Poruka'), (14, 1, 'Obavezno polje nije uneto'), (79, 1, 'Nemate pravo izmene podataka na ovoj formi'),
+    (138, 1, 'Tabela nema podataka za kopiranje'), (3483, 1, 'Opseg nije zadat'),
+    (3788, 1, 'Tabela nema podataka za izvoz'), (4018, 1, 'Broj decimalnih mesta mora biti od 0 do 17'),
+    (8589, 1, 'Početna vrednost opsega je veća od krajnje'), (8590, 1, 'Vrednosti opsega nisu ispravne');
+
+DELIMITER //
+
+CREATE PROCEDURE sp_VratiLeksemu(IN JezikID INT, IN LeksemaID INT)
+BEGIN
+    SELECT pk_id, naziv AS Naziv FROM Leksema WHERE pk_id = LeksemaID AND fk_jezik = JezikID;
+END//
+
+-- The company code is part of the signature; the texts are the same for every company.
+CREATE PROCEDURE sp_VratiPoruka(IN SifraPreduzeca INT, IN JezikID INT, IN PorukaID INT)
+BEGIN
+    SELECT pk_id, poruka FROM Poruka WHERE pk_id = PorukaID AND fk_jezik = JezikID;
+END//
+
+DELIMITER ;

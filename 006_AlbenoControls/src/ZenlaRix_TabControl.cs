@@ -442,12 +442,12 @@ namespace Albeno.Controls
                 using (Pen pen = new Pen(borderColor))
                 {
                     // The page frame starts at tabsBounds.Bottom + 4, one row below the
-                    // separator's fixed lower edge. Its height is the clip height less the strip
-                    // and those 7 rows of separator and margin.
+                    // separator's fixed lower edge. Its height is the control's height less the
+                    // strip and those 7 rows of separator and margin.
                     e.Graphics.DrawRectangle(pen, new Rectangle(tabsBounds.X,
                          tabsBounds.Y + tabsBounds.Height + 4,
                          tabsBounds.Width - 1,
-                         e.ClipRectangle.Height - tabsBounds.Height - 7));
+                         this.ClientRectangle.Height - tabsBounds.Height - 7));
                 }
             }
             using (Pen pen = new Pen(borderColor))

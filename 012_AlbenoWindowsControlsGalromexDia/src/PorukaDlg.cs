@@ -1,12 +1,14 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Albeno.Windows.Controls.GalromexDialogs
 {
     /// <summary>
-    /// The application's message dialogs: error, information, yes/no question and an exception.
+    /// The application's message dialog: error, information, yes/no question and an exception,
+    /// with an icon, the text and PorukaDlgButton buttons.
     /// </summary>
-    public class PorukaDlg
+    public class PorukaDlg : Form
     {
         private const string NASLOV = "Galromex";
 
@@ -18,14 +20,69 @@ namespace Albeno.Windows.Controls.GalromexDialogs
             DaNe
         }
 
+        private readonly Label lblPoruka = new Label();
+        private readonly FlowLayoutPanel pnlDugmad = new FlowLayoutPanel();
+
+        private PorukaDlg(string poruka, Icon ikona)
+        {
+            this.Text = NASLOV;
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.MinimizeBox = false;
+            this.MaximizeBox = false;
+            this.ShowInTaskbar = false;
+            this.ClientSize = new Size(420, 160);
+
+            lblPoruka.Text = poruka;
+            lblPoruka.Dock = DockStyle.Fill;
+            lblPoruka.Padding = new Padding(6);
+            lblPoruka.TextAlign = ContentAlignment.MiddleLeft;
+            Label lblIkona = new Label { Dock = DockStyle.Left, Width = 56, Image = ikona.ToBitmap() };
+            pnlDugmad.Dock = DockStyle.Bottom;
+            pnlDugmad.Height = 42;
+            pnlDugmad.FlowDirection = FlowDirection.RightToLeft;
+
+            this.Controls.Add(lblPoruka);
+            this.Controls.Add(lblIkona);
+            this.Controls.Add(pnlDugmad);
+        }
+
+        /// <summary>
+        /// The message text shown.
+        /// </summary>
+        public string Poruka
+        {
+            get { return lblPoruka.Text; }
+        }
+
+        /// <summary>
+        /// Adds a button; the first added stands rightmost and is the cancel button, the last is the default.
+        /// </summary>
+        private PorukaDlg Dugme(string tekst, DialogResult rezultat)
+        {
+            PorukaDlgButton dugme = new PorukaDlgButton { Text = tekst, DialogResult = rezultat, Name = "btn" + rezultat };
+            pnlDugmad.Controls.Add(dugme);
+            if (this.CancelButton == null) this.CancelButton = dugme;
+            this.AcceptButton = dugme;
+            return this;
+        }
+
+        private static DialogResult Prikazi(PorukaDlg dlg)
+        {
+            using (dlg)
+            {
+                return dlg.ShowDialog();
+            }
+        }
+
         public static void PrikaziGresku(string poruka)
         {
-            MessageBox.Show(poruka, NASLOV, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            Prikazi(new PorukaDlg(poruka, SystemIcons.Error).Dugme("OK", DialogResult.OK));
         }
 
         public static void PrikaziInfoPoruku(string poruka)
         {
-            MessageBox.Show(poruka, NASLOV, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            Prikazi(new PorukaDlg(poruka, SystemIcons.Information).Dugme("OK", DialogResult.OK));
         }
 
         /// <summary>
@@ -46,7 +103,15 @@ namespace Albeno.Windows.Controls.GalromexDialogs
 
         public static DialogResult PrikaziDialogPitanjeDaNe(string pitanje, PorukaDlgDugme dugmad)
         {
-            return MessageBox.Show(pitanje, NASLOV, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            return PrikaziDialogPitanjeDaNe(pitanje, "Da", "Ne");
+        }
+
+        /// <summary>
+        /// A yes/no question with the captions the caller gives to the two buttons.
+        /// </summary>
+        public static DialogResult PrikaziDialogPitanjeDaNe(string pitanje, string natpisDa, string natpisNe)
+        {
+            return Prikazi(new PorukaDlg(pitanje, SystemIcons.Question).Dugme(natpisNe, DialogResult.No).Dugme(natpisDa, DialogResult.Yes));
         }
     }
 }

@@ -1,6 +1,8 @@
 // Example: a BaznaForma screen with the UI libraries' controls: a locked tab control, a grid with the context
 // menu (copy, export, column layout) and the column filter (right click on a header), and the data-entry
 // controls writing into the form's insert command.
+// Captions and messages are lexemes from the database: start it first (bash stubs/SqlServer/start.sh); the
+// example signs in as the seed user admin.
 // MONO_IOMAP=all mono UiControls.Example.exe
 using System;
 using System.Data;
@@ -8,6 +10,7 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
 using Albeno.Controls;
+using Albeno.Factory;
 using BazneKlase;
 using BazneKontroleNew;
 using BibliotekaKlasa;
@@ -17,6 +20,7 @@ class Program
     [STAThread]
     static void Main()
     {
+        InitFactory.KreirajKontroler().UcitajInicijalnePodatkeAplikacije("admin", "admin");
         DataSet ds = new DataSet();
         DataTable dt = ds.Tables.Add("Artikal");
         dt.Columns.Add("Naziv", typeof(string));

@@ -5,8 +5,11 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Albeno.Factory;
+using Albeno.Windows.Controls.GalromexDialogs;
 using BazneKlase;
 using BibliotekaKlasa;
+using Tests.Zajednicko;
 using Xunit;
 
 namespace Ui.Tests
@@ -65,6 +68,58 @@ namespace Ui.Tests
             Assert.Equal(2, dgv.Rows.Count);
             Assert.DoesNotContain(dgv.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells["Naziv"].Value == "So");
             Assert.True(ZenlaRix_DGV_Sort_Filter_Component.GetFiltersForGrid(dgv).Single().HasFilter);
+            forma.Close();
+        }
+
+        /// <summary>
+        /// A right click as Mono delivers it: WM_CONTEXTMENU at the point, which also tells the menu its source control.
+        /// </summary>
+        private static void DesniKlik(DataGridView dgv, Point tacka)
+        {
+            Point ekran = dgv.PointToScreen(tacka);
+            Message m = Message.Create(dgv.Handle, 0x7B, dgv.Handle, (IntPtr)((ekran.Y << 16) | (ekran.X & 0xffff)));
+            typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dgv, new object[] { m });
+            Dijalozi.Obradi();
+        }
+
+        /// <summary>
+        /// A click on a menu item: the menu raises ItemClicked for it.
+        /// </summary>
+        private static void Klik(ToolStrip meni, string stavka)
+        {
+            typeof(ToolStrip).GetMethod("OnItemClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(meni, new object[] { new ToolStripItemClickedEventArgs(meni.Items[stavka]) });
+            Dijalozi.Obradi();
+        }
+
+        [Fact]
+        public void U2_context_menu_copies_a_row_and_exports_the_grid_to_csv()
+        {
+            PokretanjeBaze.Pokreni();
+            Assert.True(InitFactory.KreirajKontroler().UcitajInicijalnePodatkeAplikacije("admin", "admin"));
+            var (forma, dgv) = Ekran(Artikli());
+            forma.KoristimLayoutDGV_Helper = true;
+            ZenlaRix_DGV_ContextMenu meni = new ZenlaRix_DGV_ContextMenu();
+            meni.BeginInit();
+            meni.XOwnerForm = forma;
+            meni.EndInit();
+            forma.Show();
+            Dijalozi.Obradi();
+            dgv.CurrentCell = dgv.Rows[1].Cells[0];
+
+            DesniKlik(dgv, new Point(60, 50));
+            ToolStripMenuItem kopiraj = (ToolStripMenuItem)dgv.ContextMenuStrip.Items["cmi16640"];
+            Assert.Equal("Kopiraj", kopiraj.Text);
+            Klik(kopiraj.DropDown, "cmi17285");
+            Assert.Contains("A2\tSecer\t120", Clipboard.GetText());
+
+            string fajl = null;
+            Dijalozi.Odgovori<PorukaDlg>(f => { fajl = f.Poruka; f.Close(); });
+            DesniKlik(dgv, new Point(60, 50));
+            Klik(dgv.ContextMenuStrip, "cmi16642");
+            string[] redovi = File.ReadAllLines(fajl);
+            Assert.Equal(4, redovi.Length);
+            Assert.StartsWith("Sifra", redovi[0]);
+            Assert.StartsWith("A2", redovi[2]);
             forma.Close();
         }
     }

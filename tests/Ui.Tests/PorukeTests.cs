@@ -1,4 +1,6 @@
+using System;
 using System.Windows.Forms;
+using Albeno.Windows.Controls.GalromexDialogs;
 using BazneKlase;
 using Xunit;
 
@@ -22,6 +24,26 @@ namespace Ui.Tests
             Assert.Equal(DialogResult.No, rez);
             Assert.Equal("Naslov", naslov);
             Assert.Equal("Obrisati dokument?", tekst);
+        }
+
+        [Fact]
+        public void U1_PorukaDlg_asks_with_the_callers_captions_and_shows_an_exception_with_its_causes()
+        {
+            string da = null, ne = null;
+            Dijalozi.Odgovori<PorukaDlg>(f =>
+            {
+                da = ((Button)f.AcceptButton).Text;
+                ne = ((Button)f.CancelButton).Text;
+                ((Button)f.AcceptButton).PerformClick();
+            });
+            Assert.Equal(DialogResult.Yes, PorukaDlg.PrikaziDialogPitanjeDaNe("Sačuvati dokument?", "Sačuvaj", "Odustani"));
+            Assert.Equal("Sačuvaj", da);
+            Assert.Equal("Odustani", ne);
+
+            string poruka = null;
+            Dijalozi.Odgovori<PorukaDlg>(f => { poruka = f.Poruka; f.Close(); });
+            PorukaDlg.PrikaziDialog(new Exception("Snimanje nije uspelo", new InvalidOperationException("Veza je prekinuta")));
+            Assert.Equal("Snimanje nije uspelo\nVeza je prekinuta", poruka);
         }
     }
 }

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 
 namespace BibliotekaKlasa
@@ -23,26 +22,6 @@ namespace BibliotekaKlasa
         public ZenlaRix_ContextStripMenuBase()
         {
             this.ShowImageMargin = false;
-        }
-
-        /// <summary>
-        /// Mono postavlja SourceControl tek posle Opening-a: tada je izvor kontrola ispod misa.
-        /// </summary>
-        protected override void OnOpening(CancelEventArgs e)
-        {
-            MethodInfo postavi = typeof(ContextMenuStrip).GetProperty("SourceControl").GetSetMethod(true);
-            if (postavi != null)
-            {
-                Control izvor = null;
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (!f.Visible || !f.Bounds.Contains(Control.MousePosition)) continue;
-                    for (Control c = f; c != null; c = c.GetChildAtPoint(c.PointToClient(Control.MousePosition)))
-                        izvor = c;
-                }
-                if (izvor != null) postavi.Invoke(this, new object[] { izvor });
-            }
-            base.OnOpening(e);
         }
     }
 
