@@ -1,3 +1,5 @@
+using System.Data;
+using System.Windows.Forms;
 using Albeno.Forme;
 
 namespace BazneKlase
@@ -33,12 +35,20 @@ namespace BazneKlase
         }
 
         /// <summary>
-        /// Korisnik ima ogranicenje citanja/pisanja (IBaznaForma.UserImaRWOgranicenje).
+        /// Podaci forme, multilingval nazivi i grid nad kojim se trenutno radi.
         /// </summary>
-        public bool DaLiUserImaRWOgranicenje
+        public DataSet epDataSet = new DataSet();
+        public DataSet dsMultiLingval = new DataSet();
+        public DataGrid pAktivniGrid = new DataGrid();
+
+        public int meConvert2Int32(string podatak)
         {
-            get { return UserImaRWOgranicenje; }
-            set { UserImaRWOgranicenje = value; }
+            return AltaZo.Kalkulacija.Util.meConvert2Int32(podatak);
+        }
+
+        public bool meConvert2Bool(string podatak)
+        {
+            return AltaZo.Kalkulacija.Util.meConvert2Bool(podatak);
         }
     }
 }

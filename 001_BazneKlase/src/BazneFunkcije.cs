@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Albeno.Init;
+using Albeno.Kontroleri;
+using Albeno.Systems.Enums;
 using Albeno.SistemskeOperacije;
 using Albeno.Systems.Constants;
 
@@ -95,6 +97,30 @@ namespace BazneKlase
                     return;
                 }
             }
+        }
+
+        /// <summary>
+        /// Tekstualna vrednost staticne stavke konfiguracije; prazno kada stavka nije podesena.
+        /// </summary>
+        public static string GetStaticneStavkeKonfiguracijaPodatakString(int stavkaID)
+        {
+            return KontrolerHelper.GetVrednostStaticneStavke(stavkaID, TipPovratneVrednostiStaticneStavke.StringTip) as string ?? string.Empty;
+        }
+
+        /// <summary>
+        /// Celobrojna vrednost staticne stavke konfiguracije; -1 kada stavka nije podesena.
+        /// </summary>
+        public static int GetStaticneStavkeKonfiguracijaPodatakInt(int stavkaID)
+        {
+            return Convert.ToInt32(KontrolerHelper.GetVrednostStaticneStavke(stavkaID, TipPovratneVrednostiStaticneStavke.IntegerTip));
+        }
+
+        /// <summary>
+        /// Da li aktivni korisnik ima pravo sa datom sifrom.
+        /// </summary>
+        public static bool imaPravo(string pravo)
+        {
+            return AktivanKorisnik.GetAktivniKorisnik.ImaPravo(Convert.ToInt32(pravo));
         }
     }
 }

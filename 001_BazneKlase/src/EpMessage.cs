@@ -16,6 +16,7 @@ namespace BazneKlase
         private Button btnOK = new Button();
         private Button btnDa = new Button();
         private Button btnNe = new Button();
+        private Button btnOdustani = new Button();
 
         public EpMessage()
         {
@@ -40,7 +41,10 @@ namespace BazneKlase
             btnDa.DialogResult = DialogResult.Yes;
             btnNe.Text = "Ne";
             btnNe.DialogResult = DialogResult.No;
-            pnlDugmad.Controls.AddRange(new Control[] { btnNe, btnDa, btnOK });
+            btnOdustani.Text = "Odustani";
+            btnOdustani.DialogResult = DialogResult.Cancel;
+            btnOdustani.Visible = false;
+            pnlDugmad.Controls.AddRange(new Control[] { btnOdustani, btnNe, btnDa, btnOK });
 
             this.Controls.Add(lblPoruka);
             this.Controls.Add(lblIkona);
@@ -65,6 +69,18 @@ namespace BazneKlase
         public bool ShowLabel { get; set; } = true;
 
         public EpUtil.EpMessageBoxType EpMbType { get; set; } = EpUtil.EpMessageBoxType.OK;
+
+        /// <summary>
+        /// Dugmad po broju: 1 OK, 2 i 4 Da/Ne, 3 Da/Ne/Odustani.
+        /// </summary>
+        public int ButtonVisible
+        {
+            set
+            {
+                EpMbType = value == 1 ? EpUtil.EpMessageBoxType.OK : EpUtil.EpMessageBoxType.DaNe;
+                btnOdustani.Visible = value == 3;
+            }
+        }
 
         public EpUtil.EpMessageBoxIcon EpMbIcon { get; set; } = EpUtil.EpMessageBoxIcon.Stop;
 

@@ -17,7 +17,8 @@ namespace BazneKlase
         public enum EpMessageBoxType
         {
             OK,
-            DaNe
+            DaNe,
+            OkOnly = OK
         }
 
         /// <summary>
@@ -31,7 +32,8 @@ namespace BazneKlase
             Information,
             Question,
             None,
-            Confirm
+            Confirm,
+            Error = Stop
         }
 
         /// <summary>

@@ -1,4 +1,7 @@
+using System.Data.SqlClient;
 using System.Drawing;
+using Albeno.Init;
+using Albeno.Systems.Configurations;
 
 namespace BazneKlase
 {
@@ -40,5 +43,32 @@ namespace BazneKlase
         public static Color pBackColorDugmetaMouEOB = Color.Khaki;
         public static Color pBackColorDugmetaMouH = Color.LightYellow;
         public static Color pBackColorDugmetaMouHOB = Color.Khaki;
+
+        /// <summary>
+        /// Sesija (Albeno.Init): sifra aktivnog preduzeca, glavni jezik i korisnik aplikacije.
+        /// </summary>
+        public static int pAktivnoPreduzece { get { return (int)AktivnoPreduzece.Sifra; } }
+        public static int pGlavniJezik { get { return (int)AktivanJezik.ID; } }
+        public static int pSifraUsera { get { return (int)AktivanKorisnik.ID; } }
+
+        /// <summary>
+        /// Konekcioni string baze Galromex za korisnika baze iz konfiguracije.
+        /// </summary>
+        public static string pConnectionString { get { return AppSettingsHelper.FormirajKonekcioniStringZaBazu("Galromex"); } }
+
+        private static SqlConnection fEpConn;
+        /// <summary>
+        /// Zajednicka konekcija na bazu Galromex; ko je otvori, zatvara je.
+        /// </summary>
+        public static SqlConnection epConn
+        {
+            get { return fEpConn ?? (fEpConn = new SqlConnection(pConnectionString)); }
+        }
+
+        /// <summary>
+        /// Vrednost koju forma dobija pri otvaranju (npr. sifra staticke tabele), i sifra koju je izabrala pri zatvaranju.
+        /// </summary>
+        public static string pPomocnaPromenljiva = string.Empty;
+        public static string pGlavniVratioSam = string.Empty;
     }
 }

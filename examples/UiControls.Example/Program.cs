@@ -33,7 +33,7 @@ class Program
         ins.Parameters.Add("@Naziv", SqlDbType.NVarChar, 50);
 
         BaznaForma forma = new BaznaForma { Text = "Artikli", Size = new Size(640, 420), pKojaSpSelect = "Artikal", KoristimLayoutDGV_Helper = true };
-        EpTabControl tabovi = new EpTabControl { Dock = DockStyle.Fill };
+        Albeno.Controls.EpTabControl tabovi = new Albeno.Controls.EpTabControl { Dock = DockStyle.Fill };
         TabPage lista = new TabPage("Lista"), unos = new TabPage("Unos");
         tabovi.TabPages.AddRange(new[] { lista, unos });
 

@@ -17,7 +17,7 @@ namespace Ui.Tests
         public void U5_locked_tab_page_keeps_the_selection_in_the_theme()
         {
             BaznaForma forma = new BaznaForma();
-            EpTabControl tab = new EpTabControl { Dock = DockStyle.Fill };
+            Albeno.Controls.EpTabControl tab = new Albeno.Controls.EpTabControl { Dock = DockStyle.Fill };
             tab.TabPages.Add("Zaglavlje");
             tab.TabPages.Add("Stavke");
             tab.TabPages.Add("Napomena");

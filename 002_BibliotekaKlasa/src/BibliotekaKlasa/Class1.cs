@@ -15,6 +15,11 @@ namespace BibliotekaKlasa
         public static Keys LastKey = Keys.None;
 
         /// <summary>
+        /// Staticne stavke konfiguracije, po sifri stavke.
+        /// </summary>
+        public static readonly StaticneStavkeKonfiguracije StaticneStavkeKolekcija = new StaticneStavkeKonfiguracije();
+
+        /// <summary>
         /// Pozicija (od 1) n-tog pojavljivanja find u s; 0 ako ga nema ili je n manje od 1.
         /// </summary>
         public static int At(string find, string s, int occurrence)
@@ -26,6 +31,17 @@ namespace BibliotekaKlasa
                 if (pozicija < 0) return 0;
             }
             return occurrence < 1 ? 0 : pozicija + 1;
+        }
+    }
+
+    /// <summary>
+    /// Vrednosti staticnih stavki konfiguracije (s_StaticneStavkeKonfiguracija) kao tekst.
+    /// </summary>
+    public class StaticneStavkeKonfiguracije
+    {
+        public string GetVrednostPodatakByID(int stavkaID)
+        {
+            return BazneKlase.BazneFunkcije.GetStaticneStavkeKonfiguracijaPodatakString(stavkaID);
         }
     }
 }

@@ -10,7 +10,7 @@ namespace BibliotekaKlasa
     /// </summary>
     public static class ZenlaRix_GraphicsExtension
     {
-        public static void ZenlaRix_DrawText(Graphics g, string text, Font font, Rectangle rect, Color color, TextFormatFlags flags)
+        public static void ZenlaRix_DrawText(this Graphics g, string text, Font font, Rectangle rect, Color color, TextFormatFlags flags)
         {
             TextRenderer.DrawText(g, text, font, rect, color, flags);
         }
@@ -39,7 +39,7 @@ namespace BibliotekaKlasa
         /// <summary>
         /// Radijalni gradijent po putanji: centerColor u sredini, surroundColors na ivici, samo unutar rect.
         /// </summary>
-        public static void ZenlaRix_FillRectangleRadialGradient(Graphics g, GraphicsPath path, Rectangle rect, Color centerColor, Color[] surroundColors)
+        public static void ZenlaRix_FillRectangleRadialGradient(this Graphics g, GraphicsPath path, Rectangle rect, Color centerColor, Color[] surroundColors)
         {
             if (rect.Width <= 0 || rect.Height <= 0) return;
             using (PathGradientBrush pgb = new PathGradientBrush(path))
@@ -51,6 +51,25 @@ namespace BibliotekaKlasa
                 g.FillPath(pgb, path);
                 g.Clip = staraRegija;
             }
+        }
+
+        /// <summary>
+        /// Trougao (strelica) u pravougaoniku, okrenut na datu stranu; puni se bojom teksta teme,
+        /// a sivom kada je iskljucen.
+        /// </summary>
+        public static void ZenlaRix_DrawTriangle(this Graphics g, Rectangle rect, ArrowDirection direction, bool disabled)
+        {
+            int cx = rect.X + rect.Width / 2, cy = rect.Y + rect.Height / 2, d = Math.Max(1, Math.Min(rect.Width, rect.Height) / 2);
+            Point[] t;
+            switch (direction)
+            {
+                case ArrowDirection.Up: t = new[] { new Point(cx - d, cy + d / 2), new Point(cx + d, cy + d / 2), new Point(cx, cy - d / 2) }; break;
+                case ArrowDirection.Left: t = new[] { new Point(cx + d / 2, cy - d), new Point(cx + d / 2, cy + d), new Point(cx - d / 2, cy) }; break;
+                case ArrowDirection.Right: t = new[] { new Point(cx - d / 2, cy - d), new Point(cx - d / 2, cy + d), new Point(cx + d / 2, cy) }; break;
+                default: t = new[] { new Point(cx - d, cy - d / 2), new Point(cx + d, cy - d / 2), new Point(cx, cy + d / 2) }; break;
+            }
+            using (Brush b = new SolidBrush(disabled ? SystemColors.GrayText : EpAplUtilities.ASP_COLORTABLE.Text))
+                g.FillPolygon(b, t);
         }
     }
 
@@ -96,12 +115,12 @@ namespace BibliotekaKlasa
 
     public static class ZenlaRix_ColorExtensions
     {
-        public static Pen ZenlaRix_PenFromColor(Color color)
+        public static Pen ZenlaRix_PenFromColor(this Color color)
         {
             return new Pen(color);
         }
 
-        public static Brush ZenlaRix_BrushFromColor(this Color color)
+        public static SolidBrush ZenlaRix_BrushFromColor(this Color color)
         {
             return new SolidBrush(color);
         }

@@ -27,5 +27,9 @@ namespace BibliotekaKlasa
         public virtual void OnRenderButton(Graphics g, IZenlaRix_ControlRenderer rnd)
         {
         }
+
+        public virtual void OnRenderSplitButton(Graphics g, IZenlaRix_ControlRenderer rnd)
+        {
+        }
     }
 }

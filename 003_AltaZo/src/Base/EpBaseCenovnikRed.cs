@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 
 
-using Albeno.Kontroleri.Util;
 
 using AltaZo.Util;
 

@@ -357,7 +357,7 @@ namespace AltaZo.Controls
 			// closes the dialog only then, and JE_ODUSTANI stays false.
 			if (xFkRadnik <= 0) 
 			{
-				GalromexDialogs.PorukaDlg.PrikaziInfoPoruku("Opcija nije dostupna. nije izvršena autentifikacija...");
+				Albeno.Windows.Controls.GalromexDialogs.PorukaDlg.PrikaziInfoPoruku("Opcija nije dostupna. nije izvršena autentifikacija...");
 				tbLogin.Text = string.Empty;
 				this.ActiveControl = tbLogin;
 				tbLogin.Focus();

@@ -42,7 +42,7 @@ namespace AltaZo.Data
                 }
             }
 
-            DataSetErrorInfo dataSetErrorInfo;
+            BrideVan.DataSetErrorInfo dataSetErrorInfo;
 
             //Ako entry postoji onda ima konfigurisanu ej
             if(webSelectRequest != null)

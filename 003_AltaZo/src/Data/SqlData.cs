@@ -12,7 +12,7 @@ namespace AltaZo.Data
         /// Never throws on a failed call: any exception message goes back inside DataSetErrorInfo,
         /// and callers must check Error.
         /// </summary>
-        public static DataSetErrorInfo KreirajDatasetErrorInfoPodaci(WebSelectRequest request)
+        public static BrideVan.DataSetErrorInfo KreirajDatasetErrorInfoPodaci(WebSelectRequest request)
         {
             SqlDataAdapter da = new SqlDataAdapter();
             SqlConnection conn = new SqlConnection();
@@ -68,9 +68,9 @@ namespace AltaZo.Data
             }
             // A non-empty message means failure, even though ds may hold part of the data.
             if (!string.IsNullOrEmpty(ret))
-                return new DataSetErrorInfo(ret);
+                return new BrideVan.DataSetErrorInfo(ret);
             else
-                return new DataSetErrorInfo(ds);
+                return new BrideVan.DataSetErrorInfo(ds);
         }
     }
 }

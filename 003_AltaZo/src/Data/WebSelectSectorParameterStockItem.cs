@@ -29,7 +29,7 @@ namespace AltaZo.Data
             request.Parameters.Add(new WebSelectRequest.ParameterRequest
                                        {
                                             Name = "@Sifra_preduzeca",
-                                            Value = Init.AktivnoPreduzece.Sifra
+                                            Value = Albeno.Init.AktivnoPreduzece.Sifra
                                        });
             request.Parameters.Add(new WebSelectRequest.ParameterRequest
                                        {
@@ -39,7 +39,7 @@ namespace AltaZo.Data
             request.Parameters.Add(new WebSelectRequest.ParameterRequest
                                        {
                                             Name = "@Fk_PoslovnaGodina",
-                                            Value = Init.AktivnaGodina.ID
+                                            Value = Albeno.Init.AktivnaGodina.ID
                                        });            
             request.Parameters.Add(new WebSelectRequest.ParameterRequest
                                        {

@@ -4,11 +4,7 @@ using System.Windows.Forms;
 using BazneKlase;
 using Albeno;
 using Albeno.Domen;
-using Albeno.Klase;
 using Albeno.SistemskeOperacije;
-using Albeno.SistemskeOperacije.BazneSO;
-using Albeno.SistemskeOperacije.PomocneSO;
-using Albeno.Systems.Parameters;
 using Albeno.Windows.Controls.GalromexDialogs;
 using AltaZo.Controls;
 using AltaZo.Data;
@@ -18,7 +14,6 @@ using System.Data.SqlClient;
 using Albeno.Systems.Enums;
 using AltaZo.Util;
 using Albeno.DomenskiModel;
-using Albeno.Exceptions;
 
 
 namespace AltaZo.Util
@@ -75,7 +70,7 @@ namespace AltaZo.Util
             int v_RadnikID = 0;
             try
             {
-                v_RadnikID = (int)((VrednosniObjekat)Init.AktivanKorisnik.AktivanKorisnikRadnik).Id;
+                v_RadnikID = (int)((Albeno.PoslovneKlase.IVrednosniObjekat)Albeno.Init.AktivanKorisnik.AktivanKorisnikRadnik).Id;
             }
             catch
             { }
@@ -218,7 +213,7 @@ namespace AltaZo.Util
                     // Provera da li Je BLOKIRAN PARTNER X
 
                     WebSerBonitet.Url = "http://" + PUTANJA_DO_WS + "/albeno.wpos.server/service.asmx";
-                    AltaZo.WebReference1.TicketsV2 ws_BonitetObject = WebSerBonitet.TicketV2((Int32)Init.AktivnoPreduzece.Sifra, idPartner);
+                    AltaZo.WebReference1.TicketsV2 ws_BonitetObject = WebSerBonitet.TicketV2((Int32)Albeno.Init.AktivnoPreduzece.Sifra, idPartner);
                     try
                     {
                         if (ws_BonitetObject.Error == null && ws_BonitetObject.Ticket.Block == true)
@@ -267,7 +262,7 @@ namespace AltaZo.Util
                     // Provera da li Je BLOKIRAN PARTNER X
 
                     WebSerBonitet.Url = "http://" + PUTANJA_DO_WS + "/albeno.wpos.server/service.asmx";
-                    AltaZo.WebReference1.TicketsV2 ws_BonitetObject = WebSerBonitet.TicketV2((Int32)Init.AktivnoPreduzece.Sifra, idPartner);
+                    AltaZo.WebReference1.TicketsV2 ws_BonitetObject = WebSerBonitet.TicketV2((Int32)Albeno.Init.AktivnoPreduzece.Sifra, idPartner);
                     try
                     {
                         if (ws_BonitetObject.Error == null && ws_BonitetObject.Ticket.Block == true)
@@ -615,7 +610,7 @@ namespace AltaZo.Util
                 try
                 {
                     WebSerBonitet.Url = "http://" + PUTANJA_DO_WS + "/albeno.wpos.server/service.asmx";
-                    AltaZo.WebReference1.Tickets ws_BonitetObject = WebSerBonitet.Ticket((Int32)Init.AktivnoPreduzece.Sifra, EpPartnerPodaci.PkId);
+                    AltaZo.WebReference1.Tickets ws_BonitetObject = WebSerBonitet.Ticket((Int32)Albeno.Init.AktivnoPreduzece.Sifra, EpPartnerPodaci.PkId);
 
                     if (ws_BonitetObject.Error == null)
                     {
@@ -754,7 +749,7 @@ namespace AltaZo.Util
             try
             {
                 WebSerBonitet.Url = "http://" + PUTANJA_DO_WS + "/albeno.wpos.server/service.asmx";
-                AltaZo.WebReference1.TicketsV2 ws_BonitetObject = WebSerBonitet.TicketV2((Int32)Init.AktivnoPreduzece.Sifra, EpPartnerPodaci.PkId);
+                AltaZo.WebReference1.TicketsV2 ws_BonitetObject = WebSerBonitet.TicketV2((Int32)Albeno.Init.AktivnoPreduzece.Sifra, EpPartnerPodaci.PkId);
 
                 if (ws_BonitetObject.Error == null)
                 {
@@ -854,7 +849,7 @@ namespace AltaZo.Util
                 WebSerBonitet.Url = "http://" + PUTANJA_DO_WS + "/albeno.wpos.server/service.asmx";
                 try
                 {
-                    AltaZo.WebReference1.Holds responseDatasetObject = WebSerBonitet.Reset((Int32)Init.AktivnoPreduzece.Sifra, Fk_OrgJed, Fk_Partner, Stari_Pk_Id_Dokumenta);
+                    AltaZo.WebReference1.Holds responseDatasetObject = WebSerBonitet.Reset((Int32)Albeno.Init.AktivnoPreduzece.Sifra, Fk_OrgJed, Fk_Partner, Stari_Pk_Id_Dokumenta);
                 }
                 catch (Exception ex)
                 {
@@ -873,7 +868,7 @@ namespace AltaZo.Util
             PorukaGreske = string.Empty;
             {
                 WebSerBonitet.Url = "http://" + PUTANJA_DO_WS + "/albeno.wpos.server/service.asmx";
-                AltaZo.WebReference1.Holds responseDatasetObject = WebSerBonitet.Hold((Int32)Init.AktivnoPreduzece.Sifra, Fk_OrgJed, Fk_Partner, Stari_Pk_Id_Dokumenta,
+                AltaZo.WebReference1.Holds responseDatasetObject = WebSerBonitet.Hold((Int32)Albeno.Init.AktivnoPreduzece.Sifra, Fk_OrgJed, Fk_Partner, Stari_Pk_Id_Dokumenta,
                     BrojDokumenta, DatumDokumenta, FK_VrstaDokument, IznosZaRezervaciju);
 
                 try
@@ -923,8 +918,8 @@ namespace AltaZo.Util
                 SqlDataAdapter dataAdapter = new SqlDataAdapter("sp_GetDokumentPodaci", PomConn);
                 dataAdapter.SelectCommand.CommandTimeout = 2147483646;
                 dataAdapter.SelectCommand.CommandType = CommandType.StoredProcedure;
-                dataAdapter.SelectCommand.Parameters.Add("@sifra_preduzeca", SqlDbType.Int).Value = Init.AktivnoPreduzece.Sifra;
-                dataAdapter.SelectCommand.Parameters.Add("@Jezik_id", SqlDbType.Int).Value = Init.AktivanJezik.ID;
+                dataAdapter.SelectCommand.Parameters.Add("@sifra_preduzeca", SqlDbType.Int).Value = Albeno.Init.AktivnoPreduzece.Sifra;
+                dataAdapter.SelectCommand.Parameters.Add("@Jezik_id", SqlDbType.Int).Value = Albeno.Init.AktivanJezik.ID;
                 dataAdapter.SelectCommand.Parameters.Add("@Fk_Dokument", SqlDbType.BigInt).Value = FK_DOKUMENTPRODAJNIUGLAVU;
 
                 DataSet ws_DataSet = new DataSet();
@@ -966,8 +961,8 @@ namespace AltaZo.Util
                     {
                         try
                         {
-                            dsKumulativneVrednosti = new BrokerPomocnaSO().IzvrsiStoredProceduru("GALROMEX", "sp_VratiKumulativneVrednosti", new object[] { Init.AktivnoPreduzece.Sifra, 
-                               Init.AktivanJezik.ID, Id_Provera,0});
+                            dsKumulativneVrednosti = new BrokerPomocnaSO().IzvrsiStoredProceduru("GALROMEX", "sp_VratiKumulativneVrednosti", new object[] { Albeno.Init.AktivnoPreduzece.Sifra, 
+                               Albeno.Init.AktivanJezik.ID, Id_Provera,0});
 
                             if (dsKumulativneVrednosti.Tables[0] != null)
                             {
@@ -1078,7 +1073,7 @@ namespace AltaZo.Util
             int VratiKor = 0;
             SqlDataAdapter dataAdapter = new SqlDataAdapter("Select Galromex.dbo.fn_GetKorisnikAplikacijeOdRadnika(@SIfra_Preduzeca,@Fk_Radnik,@Sifra_Radnik)", Setuj.epConn);
             dataAdapter.SelectCommand.CommandTimeout = 2147483646;
-            dataAdapter.SelectCommand.Parameters.Add("@Sifra_Preduzeca", SqlDbType.Int).Value = Init.AktivnoPreduzece.Sifra;
+            dataAdapter.SelectCommand.Parameters.Add("@Sifra_Preduzeca", SqlDbType.Int).Value = Albeno.Init.AktivnoPreduzece.Sifra;
             dataAdapter.SelectCommand.Parameters.Add("@Fk_Radnik", SqlDbType.Int).Value = Fk_RadnikKorisnikAplikacije;
             dataAdapter.SelectCommand.Parameters.Add("@Sifra_Radnik", SqlDbType.Int).Value = 0;
 
@@ -1109,7 +1104,7 @@ namespace AltaZo.Util
             int Odgovor = 0;
             SqlDataAdapter dataAdapter = new SqlDataAdapter("Select Galromex.dbo.fn_GetKorisnikImaPravo(@sifra_preduzeca,@fk_korisnik,@fk_pravoPristupa)", Setuj.epConn);
             dataAdapter.SelectCommand.CommandTimeout = 2147483646;
-            dataAdapter.SelectCommand.Parameters.Add("@Sifra_Preduzeca", SqlDbType.Int).Value = Init.AktivnoPreduzece.Sifra;
+            dataAdapter.SelectCommand.Parameters.Add("@Sifra_Preduzeca", SqlDbType.Int).Value = Albeno.Init.AktivnoPreduzece.Sifra;
             dataAdapter.SelectCommand.Parameters.Add("@fk_korisnik", SqlDbType.Int).Value = Kor_ID;
             dataAdapter.SelectCommand.Parameters.Add("@fk_pravoPristupa", SqlDbType.Int).Value = 230;
 
@@ -1140,7 +1135,7 @@ namespace AltaZo.Util
             int Odgovor = 0;
             SqlDataAdapter dataAdapter = new SqlDataAdapter("Select Galromex.dbo.fn_GetKorisnikImaPravo(@sifra_preduzeca,@fk_korisnik,@fk_pravoPristupa)", Setuj.epConn);
             dataAdapter.SelectCommand.CommandTimeout = 2147483646;
-            dataAdapter.SelectCommand.Parameters.Add("@Sifra_Preduzeca", SqlDbType.Int).Value = Init.AktivnoPreduzece.Sifra;
+            dataAdapter.SelectCommand.Parameters.Add("@Sifra_Preduzeca", SqlDbType.Int).Value = Albeno.Init.AktivnoPreduzece.Sifra;
             dataAdapter.SelectCommand.Parameters.Add("@fk_korisnik", SqlDbType.Int).Value = Kor_ID;
             dataAdapter.SelectCommand.Parameters.Add("@fk_pravoPristupa", SqlDbType.Int).Value = 232;
 

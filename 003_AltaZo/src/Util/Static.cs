@@ -44,6 +44,7 @@ namespace AltaZo.Util
 {
     using System.Windows.Forms;
     using AltaZo.Misc;
+    using BazneKlase;
 
     /// <summary>
     /// Encapuslation of Albeno messages 

@@ -36,6 +36,13 @@ namespace Albeno.Init
         {
             get { return korisnik == null ? -1 : korisnik.Id; }
         }
+        /// <summary>
+        /// Radnik koji je aktivni korisnik aplikacije.
+        /// </summary>
+        public static Radnik AktivanKorisnikRadnik
+        {
+            get { return korisnik == null ? null : korisnik.Radnik; }
+        }
         public static string Ime
         {
             get { return korisnik == null ? string.Empty : korisnik.Ime; }

@@ -33,6 +33,13 @@ namespace Albeno.PoslovneKlase
         public int ASP_ID_Customer { get; set; }
         public int ASP_Sifra_Customer { get; set; }
         public string ASP_NazivAlbevikBaze { get; set; }
+        /// <summary>
+        /// Naziv Albevik baze u uglastim zagradama, za trodelno ime procedure ([baza].dbo.sp).
+        /// </summary>
+        public string ASP_NazivAlbevikBazeSaZagradama
+        {
+            get { return "[" + ASP_NazivAlbevikBaze + "]"; }
+        }
         public ArrayList OrganizacioneJedinice
         {
             get { return ArrayList.ReadOnly(orgJedinice); }

@@ -19,6 +19,15 @@ namespace Albeno.Forme
         public bool JeFormaPozvanaIzDrugeForme { get; set; }
         public int RptModel { get; set; }
         public bool UserImaRWOgranicenje { get; set; }
+
+        /// <summary>
+        /// Korisnik ima ogranicenje citanja/pisanja (isto sto i UserImaRWOgranicenje).
+        /// </summary>
+        public bool DaLiUserImaRWOgranicenje
+        {
+            get { return UserImaRWOgranicenje; }
+            set { UserImaRWOgranicenje = value; }
+        }
         public object RETURN_VALUE { get; set; }
         /// <summary>
         /// Gridovi forme dobijaju context meni za kopiranje, izvoz i raspored kolona.

@@ -1,0 +1,40 @@
+using System;
+using AltaZo.Util;
+
+namespace AltaZo.Kalkulacija
+{
+    /// <summary>
+    /// Pretvaranje teksta polja i kolona u brojeve, datume i logicke vrednosti; neispravan ili
+    /// prazan tekst (DBNull) daje 0, DateTime.MinValue ili false, kao EpConvert.
+    /// </summary>
+    public static class Util
+    {
+        private static readonly EpConvert ec = new EpConvert();
+
+        public static Int32 meConvert2Int32(string podatak)
+        {
+            return ec.Convert2Int32(podatak);
+        }
+
+        public static Int16 meConvert2Int16(string podatak)
+        {
+            return ec.Convert2Int16(podatak);
+        }
+
+        public static Decimal meConvert2Decimal(string podatak)
+        {
+            return ec.Convert2Decimal(podatak);
+        }
+
+        public static DateTime meConvert2DateTime(string podatak)
+        {
+            return ec.Convert2DateTime(podatak);
+        }
+
+        /// <summary>"1" je tacno, kao "True"; "0" i ostalo netacno.</summary>
+        public static bool meConvert2Bool(string podatak)
+        {
+            return podatak == "1" || ec.Convert2Boolean(podatak);
+        }
+    }
+}
