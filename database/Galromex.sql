@@ -621,3 +621,129 @@ DELIMITER ;
 INSERT INTO s_LogAktivnosti (Korisnik, Forma, Aktivnost, NazivRacunara) VALUES
     ('admin', 'IzlaznaFaktura', 'Unos dokumenta VP-1', 'KASA1'),
     ('prodavac', 'IzlaznaFaktura', 'Storno stavke dokumenta VP-1', 'KASA2');
+
+-- ---------- outside web services (stubs/Services) ----------
+-- Reloadable on its own: CREATE OR REPLACE, REPLACE INTO.
+USE Galromex;
+
+-- 1327: address (host:port) of the albeno.wpos.server web service that checks partners' credit.
+REPLACE INTO s_StaticneStavke (pk_id, fk_stat_tab, Naziv_stavke, Opis_stavke) VALUES
+    (1327, 50, 'PutanjaDoWebBoniteta', 'Adresa web servisa boniteta partnera');
+REPLACE INTO s_StaticneStavkeKonfiguracija (pk_id, fk_staticneStavke, parametar1) VALUES (1327, 1327, '127.0.0.1:11480');
+
+-- The partners' open items in a company: what was invoiced to them (duguje) and what they paid (potrazuje).
+CREATE OR REPLACE TABLE pb_PartnerOtvoreneStavke (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_preduzece INT NOT NULL,
+    fk_partner INT NOT NULL,
+    datum DATETIME NOT NULL,
+    duguje DECIMAL(18,2) NOT NULL DEFAULT 0,
+    potrazuje DECIMAL(18,2) NOT NULL DEFAULT 0
+);
+
+-- Amounts held against a partner's credit for documents not yet finished (the wpos server's Hold / Reset).
+CREATE OR REPLACE TABLE pb_RezervacijaSredstava (
+    pk_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    fk_preduzece INT NOT NULL,
+    fk_orgJed INT NOT NULL,
+    fk_partner INT NOT NULL,
+    fk_dokument BIGINT NOT NULL,
+    broj_dokumenta BIGINT NOT NULL,
+    datum_dokumenta DATETIME NOT NULL,
+    fk_vrstaDokument INT NOT NULL,
+    iznos DECIMAL(18,2) NOT NULL,
+    D_Ins DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- Goods movements of the org units (what the web-select stock query of a remote unit sums).
+CREATE OR REPLACE TABLE wms_PrometArtikla (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_preduzece INT NOT NULL,
+    fk_orgJed INT NOT NULL,
+    fk_poslovnaGodina INT NOT NULL,
+    fk_artikal INT NOT NULL,
+    datum DATETIME NOT NULL,
+    ulaz DECIMAL(18,3) NOT NULL DEFAULT 0,
+    izlaz DECIMAL(18,3) NOT NULL DEFAULT 0
+);
+
+DELIMITER //
+
+-- A partner's credit in the company (by its code), for the wpos server's Ticket: the limit of the newest
+-- valid sales conditions, the debt of the open items, what is held, the credit left, and the block
+-- (1 sales barred, 2 limit exceeded) with its description and three "caption##value" lines.
+CREATE OR REPLACE PROCEDURE sp_VratiBonitetPartnera(IN Sifra_preduzeca INT, IN Fk_Partner INT)
+BEGIN
+    DECLARE v_preduzece INT;
+    SELECT p.pk_id INTO v_preduzece FROM s_Preduzece p WHERE p.sifra = Sifra_preduzeca;
+    SELECT x.Datum, x.TipBlokade > 0 AS Blokada, x.Kredit, x.Dug, x.`Limit`,
+           CASE WHEN x.`Limit` = 0 THEN 0 ELSE ROUND((x.Dug + x.Rezervisano) * 100 / x.`Limit`, 2) END AS Procenat,
+           x.TipBlokade,
+           CASE x.TipBlokade WHEN 1 THEN 'Partner je blokiran: zabrana prodaje'
+                             WHEN 2 THEN 'Partner je prekoračio kreditni limit' ELSE '' END AS OpisBlokade,
+           CONCAT('Kreditni limit##', FORMAT(x.`Limit`, 2)) AS DodatniPodatak1,
+           CONCAT('Dug##', FORMAT(x.Dug, 2)) AS DodatniPodatak2,
+           CONCAT('Rezervisano##', FORMAT(x.Rezervisano, 2)) AS DodatniPodatak3
+    FROM (SELECT NOW() AS Datum, u.kreditnilimit AS `Limit`, d.Dug, r.Rezervisano,
+                 u.kreditnilimit - d.Dug - r.Rezervisano AS Kredit,
+                 CASE WHEN u.zabranaProdaje <> 0 THEN 1 WHEN u.kreditnilimit - d.Dug - r.Rezervisano < 0 THEN 2 ELSE 0 END AS TipBlokade
+          FROM (SELECT c.kreditnilimit, c.zabranaProdaje FROM pcp_PartnerProdajaUslov c
+                WHERE c.fk_partner = Fk_Partner AND c.fk_preduzece = v_preduzece AND c.datum_od <= NOW()
+                ORDER BY c.datum_od DESC, c.pk_id DESC LIMIT 1) u,
+               (SELECT IFNULL(SUM(o.duguje - o.potrazuje), 0) AS Dug FROM pb_PartnerOtvoreneStavke o
+                WHERE o.fk_partner = Fk_Partner AND o.fk_preduzece = v_preduzece) d,
+               (SELECT IFNULL(SUM(h.iznos), 0) AS Rezervisano FROM pb_RezervacijaSredstava h
+                WHERE h.fk_partner = Fk_Partner AND h.fk_preduzece = v_preduzece) r) x;
+END//
+
+-- Holds an amount of a document against the partner's credit (replacing the document's earlier hold);
+-- returns the hold's id.
+CREATE OR REPLACE PROCEDURE sp_RezervisiSredstvaPartnera(IN Sifra_preduzeca INT, IN Fk_OrgJed INT, IN Fk_Partner INT,
+    IN Fk_Dokument BIGINT, IN Broj_Dokumenta BIGINT, IN Datum_Dokumenta DATETIME, IN Fk_VrstaDokument INT, IN Iznos DECIMAL(18,2))
+BEGIN
+    DECLARE v_preduzece INT;
+    SELECT p.pk_id INTO v_preduzece FROM s_Preduzece p WHERE p.sifra = Sifra_preduzeca;
+    IF v_preduzece IS NULL THEN
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'Nepoznato preduzeće';
+    END IF;
+    DELETE h FROM pb_RezervacijaSredstava h
+    WHERE h.fk_preduzece = v_preduzece AND h.fk_orgJed = Fk_OrgJed AND h.fk_partner = Fk_Partner AND h.fk_dokument = Fk_Dokument;
+    INSERT INTO pb_RezervacijaSredstava (fk_preduzece, fk_orgJed, fk_partner, fk_dokument, broj_dokumenta, datum_dokumenta,
+                                         fk_vrstaDokument, iznos)
+    VALUES (v_preduzece, Fk_OrgJed, Fk_Partner, Fk_Dokument, Broj_Dokumenta, Datum_Dokumenta, Fk_VrstaDokument, Iznos);
+    SELECT LAST_INSERT_ID() AS pk_id;
+END//
+
+-- Releases what a document holds of the partner's credit; returns how many holds were released.
+CREATE OR REPLACE PROCEDURE sp_OslobodiSredstvaPartnera(IN Sifra_preduzeca INT, IN Fk_OrgJed INT, IN Fk_Partner INT,
+    IN Fk_Dokument BIGINT)
+BEGIN
+    DELETE r FROM pb_RezervacijaSredstava r JOIN s_Preduzece p ON p.pk_id = r.fk_preduzece AND p.sifra = Sifra_preduzeca
+    WHERE r.fk_orgJed = Fk_OrgJed AND r.fk_partner = Fk_Partner AND r.fk_dokument = Fk_Dokument;
+    SELECT ROW_COUNT() AS Oslobodjeno;
+END//
+
+-- Stock of an article at an org unit of the company in the business year on a day (ISO text), as a remote
+-- unit answers it through the web-select service. The document kind (of a retail unit, else 0) is taken as
+-- the caller sends it; the stock does not depend on it.
+CREATE OR REPLACE PROCEDURE sp_GetStanjeArtikalProdajnaOperativa_WMS(IN Sifra_preduzeca INT, IN fk_OrgJed INT,
+    IN Fk_PoslovnaGodina INT, IN Fk_Artikal INT, IN datumDanas VARCHAR(30), IN Fk_VrstaDokument INT)
+BEGIN
+    IF NOT EXISTS (SELECT 1 FROM m_OrgJedinica o JOIN s_Preduzece p ON p.pk_id = o.fk_preduzece
+                   WHERE o.pk_id = fk_OrgJed AND p.sifra = Sifra_preduzeca) THEN
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'Nepoznata organizaciona jedinica';
+    END IF;
+    SELECT IFNULL(SUM(m.ulaz - m.izlaz), 0) AS Raspolozivo
+    FROM wms_PrometArtikla m JOIN s_Preduzece p ON p.pk_id = m.fk_preduzece AND p.sifra = Sifra_preduzeca
+    WHERE m.fk_orgJed = fk_OrgJed AND m.fk_poslovnaGodina = Fk_PoslovnaGodina AND m.fk_artikal = Fk_Artikal
+      AND m.datum < DATE_ADD(CAST(datumDanas AS DATE), INTERVAL 1 DAY);
+END//
+
+DELIMITER ;
+
+-- Kupac Prvi (partner 2) in company 1: 500,000 limit, 120,000 invoiced, 20,000 paid.
+INSERT INTO pb_PartnerOtvoreneStavke (pk_id, fk_preduzece, fk_partner, datum, duguje, potrazuje) VALUES
+    (1, 1, 2, '2026-01-10', 120000.00, 0), (2, 1, 2, '2026-01-20', 0, 20000.00);
+-- Article 1 at Prodavnica 1 (org unit 2), year 2026: 50 in, 12.5 out on 5 February.
+INSERT INTO wms_PrometArtikla (pk_id, fk_preduzece, fk_orgJed, fk_poslovnaGodina, fk_artikal, datum, ulaz, izlaz) VALUES
+    (1, 1, 2, 1, 1, '2026-01-05', 50, 0), (2, 1, 2, 1, 1, '2026-02-05', 0, 12.5);
