@@ -4,6 +4,8 @@
 # (stubs/SqlServer) in the background and waits until it accepts connections.
 # Idempotent: if the stand-in already answers, nothing is done; if MariaDB already runs, it is kept.
 # Ports come from stubs/SqlServer/settings.json. Run by .ci/run and the program start commands.
+# Then it starts the stand-ins for the outside web services and mail server (stubs/Services, ports in its
+# settings.json) the same way, unless they already answer.
 set -e
 HERE=$(cd "$(dirname "$0")" && pwd)
 ROOT=$(cd "$HERE/../.." && pwd)
@@ -14,13 +16,27 @@ SOCK=$RUN/mariadb.sock
 DB_USER=albeno
 DB_PASSWORD=albeno
 
+SERVICES=$ROOT/stubs/Services
+SPORT=$(grep -o '"HttpPort": *[0-9]*' "$SERVICES/settings.json" | grep -o '[0-9]*$')
+
 listening() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
 
-if listening "$PORT"; then exit 0; fi
+start_services() {
+    listening "$SPORT" && return 0
+    dotnet build "$SERVICES/Services.csproj" -c Release -o "$RUN/services" -nologo -v q > "$RUN/services-build.log" 2>&1 \
+        || { cat "$RUN/services-build.log" >&2; return 1; }
+    nohup dotnet "$RUN/services/ServicesStandIn.dll" "$SERVICES/settings.json" > "$RUN/services.log" 2>&1 9>&- &
+    echo $! > "$RUN/services.pid"
+    for i in $(seq 1 60); do listening "$SPORT" && return 0; sleep 0.5; done
+    echo "Services stand-in did not start, see $RUN/services.log" >&2
+    return 1
+}
+
+if listening "$PORT" && listening "$SPORT"; then exit 0; fi
 mkdir -p "$RUN"
 exec 9> "$RUN/start.lock"
 flock 9
-if listening "$PORT"; then exit 0; fi
+if listening "$PORT"; then start_services; exit; fi
 
 if ! listening "$MYPORT"; then
     rm -rf "$RUN/mariadb"
@@ -48,6 +64,6 @@ dotnet build "$HERE/SqlServer.csproj" -c Release -o "$RUN/sqlserver" -nologo -v 
     || { cat "$RUN/sqlserver-build.log" >&2; exit 1; }
 nohup dotnet "$RUN/sqlserver/SqlServerStandIn.dll" "$HERE/settings.json" > "$RUN/sqlserver.log" 2>&1 9>&- &
 echo $! > "$RUN/sqlserver.pid"
-for i in $(seq 1 60); do listening "$PORT" && exit 0; sleep 0.5; done
+for i in $(seq 1 60); do listening "$PORT" && { start_services; exit; }; sleep 0.5; done
 echo "SQL Server stand-in did not start, see $RUN/sqlserver.log" >&2
 exit 1
