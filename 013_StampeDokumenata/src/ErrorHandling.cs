@@ -2,8 +2,6 @@
 using System.Drawing.Printing;
 using System.Windows;
 using System.Windows.Forms;
-using Albeno.Data;
-using Albeno.Data.ReportAdapter;
 //-------------------------------------------------
 
 namespace StampeDokumenata
@@ -28,7 +26,13 @@ public enum ErrorHandling
    /// <summary>
    /// Shows a dialog, so it needs an interactive desktop session.
    /// </summary>
-   MessageBox
+   MessageBox,
+   /// <summary>
+   /// The names the callers use: BaciGresku throws, PrikaziMsgBoxSaPoukom and MessageBoxShow show the message.
+   /// </summary>
+   BaciGresku = ThrowException,
+   PrikaziMsgBoxSaPoukom = MessageBox,
+   MessageBoxShow = MessageBox
 }
 
 }

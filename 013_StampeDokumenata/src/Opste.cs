@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SqlClient;
 
 using Albeno.Windows.Controls.GalromexDialogs;
-using Albeno.Systems.Common.Exceptions;
 using Albeno.Systems.Configurations;
 
 using Albeno.QR.Codec;

@@ -93,7 +93,7 @@ namespace StampeDokumenata
             if (printDialogResult == System.Windows.Forms.DialogResult.OK)
             {
                 cr.PrintOptions.PrinterName = d.PrinterSettings.PrinterName;
-                cr.PrintOptions.PrinterDuplex = d.PrinterSettings.Duplex;
+                cr.PrintOptions.PrinterDuplex = (CrystalDecisions.Shared.PrinterDuplex)d.PrinterSettings.Duplex;
                 // Printer, duplex, copies, collation and page range all come from what the user
                 // chose in the dialog.
                 cr.PrintToPrinter((int)d.PrinterSettings.Copies, d.PrinterSettings.Collate, d.PrinterSettings.FromPage, d.PrinterSettings.ToPage);
