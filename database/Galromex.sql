@@ -621,3 +621,262 @@ DELIMITER ;
 INSERT INTO s_LogAktivnosti (Korisnik, Forma, Aktivnost, NazivRacunara) VALUES
     ('admin', 'IzlaznaFaktura', 'Unos dokumenta VP-1', 'KASA1'),
     ('prodavac', 'IzlaznaFaktura', 'Storno stavke dokumenta VP-1', 'KASA2');
+
+-- ========== 013 StampeDokumenata: goods documents for printing (sp_RPTDokument2, sp_wpos2RptDokument)
+-- ========== and report templates kept in the database (ExternalReportsHelper) ==========
+-- Reloadable on its own: USE Galromex; then this section.
+
+-- Articles (Ambalaza = 1: returnable packaging; DaniValutacije: the article's own days to pay, 0 = none).
+CREATE OR REPLACE TABLE m_Artikal (
+    pk_id INT NOT NULL PRIMARY KEY,
+    sifra INT NOT NULL,
+    naziv VARCHAR(200) NOT NULL,
+    JME_skr VARCHAR(10) NOT NULL,
+    Ean_Kod VARCHAR(20) NULL,
+    StopaPDV DECIMAL(5,2) NOT NULL,
+    Ambalaza SMALLINT NOT NULL DEFAULT 0,
+    DaniValutacije INT NOT NULL DEFAULT 0
+);
+
+-- Goods documents (header) and their lines.
+CREATE OR REPLACE TABLE rb_Dokument (
+    pk_id BIGINT NOT NULL PRIMARY KEY,
+    fk_preduzece INT NOT NULL,
+    poslovna_Godina INT NOT NULL,
+    fk_VrstaDokument INT NOT NULL,
+    Broj_Dokumenta BIGINT NOT NULL,
+    Datum_Dokumenta DATE NOT NULL,
+    Datum_Valute DATE NULL,
+    fk_Partner INT NULL,
+    fk_orgJed INT NOT NULL,
+    fk_KorisnikApl INT NOT NULL,
+    broj_Dostavnice VARCHAR(30) NULL,
+    Datum_dostavnice DATE NULL,
+    fk_veza_dok1 BIGINT NULL,
+    Komentar VARCHAR(500) NULL,
+    urlFiskalizacije VARCHAR(500) NULL,
+    DaliSviBarkodovi SMALLINT NOT NULL DEFAULT 0,
+    Azuriran SMALLINT NOT NULL DEFAULT 0
+);
+
+CREATE OR REPLACE TABLE rb_DokumentStavka (
+    pk_id BIGINT NOT NULL PRIMARY KEY,
+    fk_dokument BIGINT NOT NULL,
+    fk_artikal INT NOT NULL,
+    kolicina DECIMAL(18,4) NOT NULL,
+    cena DECIMAL(18,4) NOT NULL,
+    ProcenatPopusta DECIMAL(5,2) NOT NULL DEFAULT 0
+);
+
+-- Files kept in the database (report templates): the folder under the program's folder, as the code names
+-- it ("ExternalReports\"), the file's name with its extension, its last change and its content.
+CREATE OR REPLACE TABLE s_EksterniFajl (
+    pk_id INT NOT NULL PRIMARY KEY,
+    Putanja VARCHAR(260) NOT NULL,
+    NazivFajla VARCHAR(260) NOT NULL,
+    DatumPoslednjeIzmeneFajla DATETIME NOT NULL,
+    Fajl LONGBLOB NOT NULL
+);
+
+DELIMITER //
+
+-- The document's lines with their values: 216 price, 366 value without VAT (after the discount),
+-- 223 VAT, 288 value with VAT.
+CREATE OR REPLACE PROCEDURE rb_RptStavke(IN Dokument BIGINT)
+BEGIN
+    SELECT s.fk_artikal, a.sifra AS sifra_artikal, a.naziv, s.kolicina AS kolicina_izlaz, s.cena AS `216`,
+           ROUND(s.kolicina * s.cena * (100 - s.ProcenatPopusta) / 100, 2) AS `366`,
+           ROUND(s.kolicina * s.cena * (100 - s.ProcenatPopusta) / 100 * a.StopaPDV / 100, 2) AS `223`,
+           ROUND(s.kolicina * s.cena * (100 - s.ProcenatPopusta) / 100 * (100 + a.StopaPDV) / 100, 2) AS `288`,
+           a.Ean_Kod AS barcode, a.Ean_Kod, a.JME_skr, a.DaniValutacije AS brojDanaValutacije
+    FROM rb_DokumentStavka s JOIN m_Artikal a ON a.pk_id = s.fk_artikal
+    WHERE s.fk_dokument = Dokument ORDER BY s.pk_id;
+END//
+
+-- The document's header: kind, number, date, who entered it, the fiscal receipt's URL (its QR image is
+-- filled in by the client into QR_fiskalizacije).
+CREATE OR REPLACE PROCEDURE rb_RptZaglavlje1(IN Dokument BIGINT)
+BEGIN
+    SELECT d.pk_id AS PK_ID, d.pk_id AS id, d.poslovna_Godina AS p_godina, d.poslovna_Godina AS PoslovnaGodina,
+           d.fk_VrstaDokument AS Fk_VrstaDokument, vd.sifra_alfa AS SifraAlfaDokumenta, vd.naziv AS nazivDokumenta,
+           d.Datum_Dokumenta, d.Datum_Valute AS Vazi_Do_Datuma, 0 AS Da_Li_Dostavljena,
+           CONCAT(k.ime, ' ', k.prezime) AS KorisnikUneo, d.urlFiskalizacije,
+           CAST(NULL AS BINARY) AS QR_fiskalizacije, d.DaliSviBarkodovi
+    FROM rb_Dokument d
+    JOIN s_VrstaDokument vd ON vd.pk_id = d.fk_VrstaDokument
+    LEFT JOIN s_KorisnikApl k ON k.pk_id = d.fk_KorisnikApl
+    WHERE d.pk_id = Dokument;
+END//
+
+-- The document's partner, org unit, delivery note, linked document and the company's data.
+CREATE OR REPLACE PROCEDURE rb_RptZaglavlje2(IN Dokument BIGINT, IN JezikID INT)
+BEGIN
+    SELECT d.pk_id AS PK_ID, d.pk_id AS FK_dokument, o.sifra AS SifraOj, ou.naziv AS NazivOj,
+           d.Broj_Dokumenta, d.Azuriran, d.fk_veza_dok1,
+           CASE WHEN v.pk_id IS NULL THEN NULL ELSE CONCAT(vv.sifra_alfa, '-', v.Broj_Dokumenta) END AS AlfaSifraIBroj_fk_veza_dok1,
+           d.broj_Dostavnice, d.Datum_dostavnice, d.Datum_Valute, pu.naziv AS naziv_fk_st_28_1,
+           d.fk_Partner AS fk_Id_fk_st_28_1, p.Ulica_i_Broj AS adresa, d.Komentar,
+           m.ptt_Broj AS PTT_Partnera, mn.naziv AS Mesto_Partnera, p.Poreski_Broj AS PIB_Partnera,
+           fp.Poreski_Broj AS PIB_Firme, fp.Maticni_Broj AS MaticniBroj_Firme,
+           (SELECT z.ziro_racun FROM m_PartnerZiroRacun z WHERE z.Fk_Partner = fp.pk_id ORDER BY z.pk_id LIMIT 1) AS TekuciRacun_Firme
+    FROM rb_Dokument d
+    JOIN m_OrgJedinica o ON o.pk_id = d.fk_orgJed
+    LEFT JOIN m_OrgJedinica_u ou ON ou.fk_orgJed = o.pk_id AND ou.jezik_id = JezikID
+    LEFT JOIN rb_Dokument v ON v.pk_id = d.fk_veza_dok1
+    LEFT JOIN s_VrstaDokument vv ON vv.pk_id = v.fk_VrstaDokument
+    LEFT JOIN m_Partner p ON p.pk_id = d.fk_Partner
+    LEFT JOIN m_Partner_u pu ON pu.fk_Partner = p.pk_id AND pu.jezik_id = JezikID
+    LEFT JOIN m_Mesto m ON m.pk_id = p.fk_mesto
+    LEFT JOIN m_Naziv_U mn ON mn.fk_ID = m.pk_id AND mn.jezik_id = JezikID
+    LEFT JOIN s_PreduzeceParam pp ON pp.fk_preduzece = d.fk_preduzece
+    LEFT JOIN m_Partner fp ON fp.pk_id = pp.fk_Partner
+    WHERE d.pk_id = Dokument;
+END//
+
+-- VAT by rate.
+CREATE OR REPLACE PROCEDURE rb_RptPorezi(IN Dokument BIGINT)
+BEGIN
+    SELECT a.StopaPDV AS StopaPor,
+           ROUND(SUM(s.kolicina * s.cena * (100 - s.ProcenatPopusta) / 100), 2) AS OsnovicaPDVProdaja,
+           ROUND(SUM(s.kolicina * s.cena * (100 - s.ProcenatPopusta) / 100 * a.StopaPDV / 100), 2) AS IznosPDVProdaja
+    FROM rb_DokumentStavka s JOIN m_Artikal a ON a.pk_id = s.fk_artikal
+    WHERE s.fk_dokument = Dokument GROUP BY a.StopaPDV ORDER BY a.StopaPDV;
+END//
+
+-- Values by the articles' own days to pay (articles without them are left out).
+CREATE OR REPLACE PROCEDURE rb_RptValutacije(IN Dokument BIGINT)
+BEGIN
+    SELECT DATE_ADD(d.Datum_Dokumenta, INTERVAL a.DaniValutacije DAY) AS DatumaValute, a.DaniValutacije AS DaniValute,
+           ROUND(SUM(s.kolicina * s.cena * (100 - s.ProcenatPopusta) / 100), 2) AS `366`,
+           ROUND(SUM(s.kolicina * s.cena * (100 - s.ProcenatPopusta) / 100 * (100 + a.StopaPDV) / 100), 2) AS `288`
+    FROM rb_DokumentStavka s JOIN m_Artikal a ON a.pk_id = s.fk_artikal JOIN rb_Dokument d ON d.pk_id = s.fk_dokument
+    WHERE s.fk_dokument = Dokument AND a.DaniValutacije > 0
+    GROUP BY a.DaniValutacije, d.Datum_Dokumenta ORDER BY a.DaniValutacije;
+END//
+
+-- Returnable packaging charged to the partner on the document.
+CREATE OR REPLACE PROCEDURE rb_RptAmbalaza(IN Dokument BIGINT)
+BEGIN
+    SELECT s.fk_artikal AS fk_Artikal, a.sifra AS sifraArtikal, CAST(a.sifra AS CHAR) AS sifraArtikalPrikaz,
+           a.naziv AS nazivArtikla, s.kolicina AS zaduzenje, 0 AS razduzenje, s.cena AS Cena
+    FROM rb_DokumentStavka s JOIN m_Artikal a ON a.pk_id = s.fk_artikal
+    WHERE s.fk_dokument = Dokument AND a.Ambalaza = 1 ORDER BY s.pk_id;
+END//
+
+-- The documents linked to this one (the one it was made from, and those made from it).
+CREATE OR REPLACE PROCEDURE rb_RptVezani(IN Dokument BIGINT, IN JezikID INT)
+BEGIN
+    SELECT v.pk_id AS FK_Dokument, vd.sifra_alfa AS SifraAlfa, vd.naziv AS NazivDokumenta,
+           v.Broj_Dokumenta AS BrojDokumenta, o.sifra AS SifraOJ, ou.naziv AS NazivOJ
+    FROM rb_Dokument d
+    JOIN rb_Dokument v ON v.pk_id = d.fk_veza_dok1 OR v.fk_veza_dok1 = d.pk_id
+    JOIN s_VrstaDokument vd ON vd.pk_id = v.fk_VrstaDokument
+    JOIN m_OrgJedinica o ON o.pk_id = v.fk_orgJed
+    LEFT JOIN m_OrgJedinica_u ou ON ou.fk_orgJed = o.pk_id AND ou.jezik_id = JezikID
+    WHERE d.pk_id = Dokument ORDER BY v.pk_id;
+END//
+
+-- A goods document for its print model, in the result sets RobnaDokumenta maps by position: Dokument01,
+-- Dokument02, Dokument03, Dokument06, Reports, TabelaPoreza, Dokument07, ValutacijeArtikala_Tabela,
+-- AmbalazaZR, xTabelaVrednostiAmbalaze_Kumulativ, KnjiznoOdobrenje, VezaniDokumenti, VezaniDokumenti1.
+CREATE OR REPLACE PROCEDURE sp_RPTDokument2(IN sifra_preduzeca INT, IN jezik_id INT, IN FK_dokument BIGINT, IN kor_id INT,
+                                            IN Sort INT, IN Naziv_Reporta VARCHAR(100), IN fk_VSLStampa INT)
+BEGIN
+    DECLARE dok BIGINT;
+    SET dok = (SELECT d.pk_id FROM rb_Dokument d JOIN s_Preduzece p ON p.pk_id = d.fk_preduzece
+               WHERE d.pk_id = FK_dokument AND p.sifra = sifra_preduzeca);
+    CALL rb_RptZaglavlje1(dok);
+    CALL rb_RptZaglavlje2(dok, jezik_id);
+    SELECT s.pk_id AS PK_ID, s.fk_artikal AS Fk_Artikal, a.naziv, d.Datum_Dokumenta AS Datum_TransakcijeDokumenta,
+           s.fk_dokument AS Fk_Dokument, s.kolicina AS Kolicina_Izlaz, a.sifra AS sifra_Artikal
+    FROM rb_DokumentStavka s JOIN m_Artikal a ON a.pk_id = s.fk_artikal JOIN rb_Dokument d ON d.pk_id = s.fk_dokument
+    WHERE s.fk_dokument = dok ORDER BY s.pk_id;
+    CALL rb_RptStavke(dok);
+    SELECT fk_VSLStampa AS id, Naziv_Reporta AS NazivReporta, 1 AS Aktivnost, 1 AS BrojKopija, 1 AS KojaKopija
+    FROM DUAL WHERE dok IS NOT NULL;
+    CALL rb_RptPorezi(dok);
+    SELECT CONCAT(s.ProcenatPopusta, '%') AS Opis, s.ProcenatPopusta AS Popust,
+           ROUND(SUM(s.kolicina * s.cena * (100 - s.ProcenatPopusta) / 100), 2) AS BezPDV_366,
+           ROUND(SUM(s.kolicina * s.cena * (100 - s.ProcenatPopusta) / 100 * a.StopaPDV / 100), 2) AS PDV_223,
+           ROUND(SUM(s.kolicina * s.cena * (100 - s.ProcenatPopusta) / 100 * (100 + a.StopaPDV) / 100), 2) AS UkupnoSaPDV_288
+    FROM rb_DokumentStavka s JOIN m_Artikal a ON a.pk_id = s.fk_artikal
+    WHERE s.fk_dokument = dok AND s.ProcenatPopusta > 0 GROUP BY s.ProcenatPopusta ORDER BY s.ProcenatPopusta;
+    CALL rb_RptValutacije(dok);
+    CALL rb_RptAmbalaza(dok);
+    SELECT ROUND(SUM(s.kolicina * s.cena), 2) AS VrednostAmbalaze
+    FROM rb_DokumentStavka s JOIN m_Artikal a ON a.pk_id = s.fk_artikal
+    WHERE s.fk_dokument = dok AND a.Ambalaza = 1 HAVING COUNT(*) > 0;
+    SELECT CAST(NULL AS SIGNED) AS Kal, CAST(NULL AS CHAR(200)) AS Naziv, CAST(NULL AS SIGNED) AS Broj_Fakture,
+           CAST(NULL AS DATETIME) AS Datum_Fakture FROM DUAL WHERE 1 = 0;
+    CALL rb_RptVezani(dok, jezik_id);
+    SELECT v.fk_VrstaDokument AS Fk_VrstaDOkument, vd.sifra_alfa AS SIfra_Alfa, vd.naziv AS Naziv_DOkument,
+           o.sifra AS Sifra_OJ, ou.naziv AS Naziv_OJ, v.Broj_Dokumenta AS BrojDOkumenta, v.Datum_Dokumenta, v.Azuriran
+    FROM rb_Dokument d
+    JOIN rb_Dokument v ON v.pk_id = d.fk_veza_dok1 OR v.fk_veza_dok1 = d.pk_id
+    JOIN s_VrstaDokument vd ON vd.pk_id = v.fk_VrstaDokument
+    JOIN m_OrgJedinica o ON o.pk_id = v.fk_orgJed
+    LEFT JOIN m_OrgJedinica_u ou ON ou.fk_orgJed = o.pk_id AND ou.jezik_id = jezik_id
+    WHERE d.pk_id = dok ORDER BY v.pk_id;
+END//
+
+-- An invoice for its print model, in the result sets RobnaDokumenta maps by position: zaglavljePorudzbenice1,
+-- zaglavljePorudzbenice2, stavkePorudzbenice, TabelaPoreza, ValutacijeArtikala_Tabela, AmbalazaZR,
+-- RekapitulacijaPopusta, VezaniDokumenti.
+CREATE OR REPLACE PROCEDURE sp_wpos2RptDokument(IN sifra_preduzeca INT, IN jezik_id INT, IN FK_dokument BIGINT, IN kor_id INT,
+                                                IN Sort INT, IN Naziv_Reporta VARCHAR(100), IN fk_VSLStampa INT)
+BEGIN
+    DECLARE dok BIGINT;
+    SET dok = (SELECT d.pk_id FROM rb_Dokument d JOIN s_Preduzece p ON p.pk_id = d.fk_preduzece
+               WHERE d.pk_id = FK_dokument AND p.sifra = sifra_preduzeca);
+    CALL rb_RptZaglavlje1(dok);
+    CALL rb_RptZaglavlje2(dok, jezik_id);
+    CALL rb_RptStavke(dok);
+    CALL rb_RptPorezi(dok);
+    CALL rb_RptValutacije(dok);
+    CALL rb_RptAmbalaza(dok);
+    SELECT s.ProcenatPopusta AS PtcPopusta, ROUND(SUM(s.kolicina * s.cena), 2) AS Iznos_219,
+           ROUND(SUM(s.kolicina * s.cena * s.ProcenatPopusta / 100), 2) AS IznosPupusta,
+           CONCAT(s.ProcenatPopusta, '%') AS Opis
+    FROM rb_DokumentStavka s
+    WHERE s.fk_dokument = dok AND s.ProcenatPopusta > 0 GROUP BY s.ProcenatPopusta ORDER BY s.ProcenatPopusta;
+    CALL rb_RptVezani(dok, jezik_id);
+END//
+
+-- A file kept in the database by its folder and name: its id and last change.
+CREATE OR REPLACE PROCEDURE sp_VratiPodatkeEksternogFajla(IN putanja VARCHAR(260), IN nazivFajla VARCHAR(260))
+BEGIN
+    SELECT f.pk_id AS id, f.DatumPoslednjeIzmeneFajla
+    FROM s_EksterniFajl f WHERE f.Putanja = putanja AND f.NazivFajla = nazivFajla;
+END//
+
+-- A file kept in the database: folder, name, last change and content, in that order.
+CREATE OR REPLACE PROCEDURE sp_VratiEksterniFajl(IN id INT)
+BEGIN
+    SELECT f.Putanja, f.NazivFajla, f.DatumPoslednjeIzmeneFajla, f.Fajl FROM s_EksterniFajl f WHERE f.pk_id = id;
+END//
+
+-- The files kept in the database for a folder.
+CREATE OR REPLACE PROCEDURE sp_VratiPodatkeFajlovaSaPutanje(IN putanja VARCHAR(260))
+BEGIN
+    SELECT f.NazivFajla, f.Putanja FROM s_EksterniFajl f WHERE f.Putanja = putanja ORDER BY f.NazivFajla;
+END//
+
+DELIMITER ;
+
+INSERT INTO m_Artikal (pk_id, sifra, naziv, JME_skr, Ean_Kod, StopaPDV, Ambalaza, DaniValutacije) VALUES
+    (1, 1001, 'Mleko 1l', 'kom', '8600000000011', 10.00, 0, 0),
+    (2, 1002, 'Hleb 500g', 'kom', '8600000000028', 10.00, 0, 0),
+    (3, 9001, 'Gajba plastična', 'kom', NULL, 20.00, 1, 0);
+-- An order (SR 7) and the delivery note - invoice made from it (VP 15), fiscalized.
+INSERT INTO rb_Dokument (pk_id, fk_preduzece, poslovna_Godina, fk_VrstaDokument, Broj_Dokumenta, Datum_Dokumenta, Datum_Valute,
+                         fk_Partner, fk_orgJed, fk_KorisnikApl, broj_Dostavnice, Datum_dostavnice, fk_veza_dok1, Komentar,
+                         urlFiskalizacije, DaliSviBarkodovi, Azuriran) VALUES
+    (1, 1, 2026, 2, 7, '2026-03-01', NULL, 2, 1, 2, NULL, NULL, NULL, NULL, NULL, 0, 1),
+    (2, 1, 2026, 1, 15, '2026-03-02', '2026-04-01', 2, 1, 1, 'D-15', '2026-03-02', 1, 'Isporuka do 10h',
+     'https://suf.example/v/?vl=A0FCQ0QxMjM0', 0, 1);
+INSERT INTO rb_DokumentStavka (pk_id, fk_dokument, fk_artikal, kolicina, cena, ProcenatPopusta) VALUES
+    (1, 1, 1, 10, 120.00, 0), (2, 1, 2, 5, 80.00, 5),
+    (3, 2, 1, 10, 120.00, 0), (4, 2, 2, 5, 80.00, 5), (5, 2, 3, 2, 150.00, 0);
+-- A delivery-note template (an OLE file's signature, then text), last changed 2026-01-15 10:00.
+INSERT INTO s_EksterniFajl (pk_id, Putanja, NazivFajla, DatumPoslednjeIzmeneFajla, Fajl) VALUES
+    (1, 'ExternalReports\\', 'rOtpremnica.rpt', '2026-01-15 10:00:00', CONCAT(X'D0CF11E0A1B11AE1', 'rOtpremnica'));

@@ -213,7 +213,7 @@ namespace StampeDokumenata
             ds_rpt = ds_user.Copy();
             //LEXEMI___
             if (!parametri.xJeFaktura)
-                ds_rpt.Tables.Add(Lexeme(ds_rpt, (ds_user.Tables[6].Rows.Count > 0), parametri, getLexema));
+                ds_rpt.Tables.Add(Lexeme(ds_rpt, (ds_user.Tables["Dokument07"].Rows.Count > 0), parametri, getLexema));
 
             // With samoDS the caller only wants ds_rpt through the ref parameter, so a null return
             // here is not a failure.
@@ -407,9 +407,8 @@ namespace StampeDokumenata
             return DataSetRobno;
         }
         /// <summary>
-        /// The order tables are added here fixes their numeric indices. GenerisiReport and Lexeme
-        /// read Tables[0], Tables[1], Tables[6] and Tables[8] by position, so inserting or
-        /// reordering tables shifts those reads. For the non-invoice layout the order is
+        /// The order tables are added here fixes their numeric indices. Lexeme reads Tables[0] and
+        /// Tables[1] by position, so moving the first two tables shifts those reads. For the non-invoice layout the order is
         /// Dokument01, Dokument02, Dokument03, Dokument04, Dokument06, Reports, TabelaPoreza,
         /// Dokument07, ValutacijeArtikala_Tabela and so on.
         /// </summary>
@@ -1075,11 +1074,11 @@ namespace StampeDokumenata
                 TableName = "VezaniDokumenti",
                 Columns = { 
                          { "FK_Dokument", typeof(Int64) }, 
-                        { "SifraAlfa ", typeof(System.String) }, 
-                        { "NazivDokumenta ", typeof(System.String) }, 
-                        { "BrojDokumenta ", typeof(Int64) }, 
+                        { "SifraAlfa", typeof(System.String) }, 
+                        { "NazivDokumenta", typeof(System.String) }, 
+                        { "BrojDokumenta", typeof(Int64) }, 
                         { "SifraOJ", typeof(Int32) }, 
-                        { "NazivOJ ", typeof(System.String) }  
+                        { "NazivOJ", typeof(System.String) }  
                 }
             };
         }
@@ -1091,13 +1090,13 @@ namespace StampeDokumenata
                 TableName = "VezaniDokumenti1",
                 Columns = { 
                         { "Fk_VrstaDOkument", typeof(Int32) }, 
-                        { "SIfra_Alfa ", typeof(System.String) }, 
-                        { "Naziv_DOkument ", typeof(System.String) }, 
-                        { "Sifra_OJ ", typeof(Int32) }, 
+                        { "SIfra_Alfa", typeof(System.String) }, 
+                        { "Naziv_DOkument", typeof(System.String) }, 
+                        { "Sifra_OJ", typeof(Int32) }, 
                         { "Naziv_OJ", typeof(System.String) }, 
-                        { "BrojDOkumenta ", typeof(Int64) }, 
-                        { "Datum_Dokumenta ", typeof(System.DateTime) }, 
-                        { "Azuriran ", typeof(System.Boolean) }  
+                        { "BrojDOkumenta", typeof(Int64) }, 
+                        { "Datum_Dokumenta", typeof(System.DateTime) }, 
+                        { "Azuriran", typeof(System.Boolean) }  
                 }
             };
         }
@@ -1131,16 +1130,16 @@ namespace StampeDokumenata
                 TableName = "OrgJedPodaci",
                 Columns = { 
                         { "K641", typeof(System.String) }, 
-                        { "K1283 ", typeof(System.String) }, 
-                        { "K1284 ", typeof(System.String) }, 
-                        { "K1595 ", typeof(System.String) }, 
+                        { "K1283", typeof(System.String) }, 
+                        { "K1284", typeof(System.String) }, 
+                        { "K1595", typeof(System.String) }, 
                         { "K1772", typeof(System.String) }, 
-                        { "K1811 ", typeof(System.String) }, 
-                        { "K1829 ", typeof(System.String) }, 
-                        { "K2046 ", typeof(System.String) }, 
-                        { "K2481 ", typeof(System.String) }, 
-                        { "K2927 ", typeof(System.String) }, 
-                        { "K2928 ", typeof(System.String) } 
+                        { "K1811", typeof(System.String) }, 
+                        { "K1829", typeof(System.String) }, 
+                        { "K2046", typeof(System.String) }, 
+                        { "K2481", typeof(System.String) }, 
+                        { "K2927", typeof(System.String) }, 
+                        { "K2928", typeof(System.String) } 
                 }
             };
         }
@@ -1392,7 +1391,7 @@ namespace StampeDokumenata
             else if (parametri.NazivModelaStampe == "rOtpremnicaRacunBribevo" || parametri.NazivModelaStampe == "rOtpremnicaBribevoLogo" || parametri.NazivModelaStampe == "rPonuda" || parametri.NazivModelaStampe == "rBribevoDokument")
             {
                 // These templates get no text labels here, only a "1"/"0" flag in lex60 taken from
-                // whether table index 6 has rows.
+                // whether Dokument07 has rows.
                 if (ImaPodatakaDok07)
                     row["lex60"] = "1";
                 else
@@ -1476,8 +1475,8 @@ namespace StampeDokumenata
             }
             else
             {
-                // For other templates lex67 is the row count of the table at index 8.
-                row["lex67"] = ds_rpt.Tables[8].Rows.Count.ToString();
+                // For other templates lex67 is the row count of AmbalazaZR.
+                row["lex67"] = ds_rpt.Tables["AmbalazaZR"].Rows.Count.ToString();
             }
             double VrednostAmbalaze = 0;
             try
