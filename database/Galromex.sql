@@ -621,3 +621,880 @@ DELIMITER ;
 INSERT INTO s_LogAktivnosti (Korisnik, Forma, Aktivnost, NazivRacunara) VALUES
     ('admin', 'IzlaznaFaktura', 'Unos dokumenta VP-1', 'KASA1'),
     ('prodavac', 'IzlaznaFaktura', 'Storno stavke dokumenta VP-1', 'KASA2');
+
+-- =====================================================================================================
+-- ERP business jobs E8-E15: articles, prices, stock, outgoing documents and their lines, ShowRoom
+-- status and print locations, customer balance, lookups, line calculation.
+-- =====================================================================================================
+
+-- ---------- articles, prices, packages, print locations ----------
+
+CREATE TABLE IF NOT EXISTS m_RobnaGrupaArtikal (
+    pk_id INT NOT NULL PRIMARY KEY,
+    sifra INT NOT NULL,
+    naziv VARCHAR(200) NOT NULL,
+    Nadredjen INT NOT NULL DEFAULT 0,
+    DaLi_Nivo_Artikla SMALLINT NOT NULL DEFAULT 1
+);
+
+-- Print locations (where a ShowRoom order's goods are prepared) and their printers.
+CREATE TABLE IF NOT EXISTS s_LokacijaStampe (
+    pk_id INT NOT NULL PRIMARY KEY,
+    sifra VARCHAR(20) NOT NULL,
+    opis VARCHAR(200) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS s_Stampac (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_LokacijeStampe INT NOT NULL,
+    sifra VARCHAR(200) NOT NULL,          -- the printer's path
+    naziv VARCHAR(100) NOT NULL,
+    prioritet SMALLINT NOT NULL DEFAULT 1
+);
+
+CREATE TABLE IF NOT EXISTS s_JedinicaMere (
+    pk_id INT NOT NULL PRIMARY KEY,
+    naziv VARCHAR(50) NOT NULL
+);
+
+-- Goods (FK_St_22 = 104) with their group, print location, base unit and purchase price.
+CREATE TABLE IF NOT EXISTS m_Artikal (
+    pk_id INT NOT NULL PRIMARY KEY,
+    sifra INT NOT NULL,
+    Sifra_Alfa VARCHAR(30) NULL,
+    Stara_Sifra VARCHAR(30) NULL,
+    Fk_RobnaGrupa INT NULL,
+    FK_St_22 INT NOT NULL DEFAULT 104,
+    fk_LokacijeStampe INT NULL,
+    fk_S_JedinicaMerenja INT NULL,
+    nabavna_cena DECIMAL(18,2) NOT NULL DEFAULT 0,
+    s_neaktivan SMALLINT NOT NULL DEFAULT 0,
+    K_Ins INT NOT NULL DEFAULT 1, K_Upd INT NOT NULL DEFAULT 1,
+    D_Ins DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, D_Upd DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE IF NOT EXISTS m_Artikal_U (
+    pk_id INT NOT NULL PRIMARY KEY,
+    FK_Artikal INT NOT NULL,
+    jezik_id INT NOT NULL,
+    naziv VARCHAR(200) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS m_ArtikalEan (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_artikal INT NOT NULL,
+    Ean_kod VARCHAR(50) NOT NULL,
+    vazi_za_kolicinu DECIMAL(18,3) NOT NULL DEFAULT 1
+);
+
+-- Commercial packages (FK_ST_32 157 box, 158 pallet).
+CREATE TABLE IF NOT EXISTS m_ArtikalPakovanje (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_artikal INT NOT NULL,
+    FK_ST_32 INT NOT NULL,
+    NazivPakovanje VARCHAR(50) NOT NULL,
+    Kolicina_U_Pakovanju DECIMAL(18,3) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS m_PoreskaStopa (
+    pk_id INT NOT NULL PRIMARY KEY,
+    FiskalnaSifra SMALLINT NOT NULL,
+    poreska_stopa DECIMAL(9,2) NOT NULL,
+    Datum_Vaznosti_OD DATETIME NOT NULL
+);
+
+-- Selling prices of a company from a date: wholesale without tax, retail, excise, customer discount.
+CREATE TABLE IF NOT EXISTS p_ArtikalProdajnaCena (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_artikal INT NOT NULL,
+    fk_preduzece INT NOT NULL,
+    datum_cenavazi_od DATETIME NOT NULL,
+    prodajna_cena_BP DECIMAL(18,2) NOT NULL,
+    mp_cena DECIMAL(18,2) NOT NULL DEFAULT 0,
+    akciza_procenat DECIMAL(9,2) NOT NULL DEFAULT 0,
+    rabat_procenat DECIMAL(9,2) NOT NULL DEFAULT 0,
+    vazi_za_kolicinu DECIMAL(18,3) NOT NULL DEFAULT 1,
+    fk_poreskaStopa INT NOT NULL
+);
+
+-- ---------- documents ----------
+
+-- Document headers. fk_preduzece holds the company code, fk_Partner the partner's id, fk_radnik1..3
+-- the workers' codes; azuriran = 1 once the document is locked (invoiced); fk_StornoDokument is the
+-- reversing document.
+CREATE TABLE IF NOT EXISTS rt_Dokument_2 (
+    pk_id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    fk_preduzece INT NOT NULL,
+    fk_poslovnaGodina INT NOT NULL,
+    tip_dokumenta INT NOT NULL,
+    fk_VrstaDokumenta INT NOT NULL,
+    Broj_dokumenta BIGINT NOT NULL,
+    Datum_dokumenta DATETIME NOT NULL,
+    fk_orgJed INT NOT NULL,
+    fk_Partner INT NULL,
+    fk_radnik1 INT NULL, fk_radnik2 INT NULL, fk_radnik3 INT NULL,
+    azuriran SMALLINT NOT NULL DEFAULT 0,
+    iskontiran SMALLINT NOT NULL DEFAULT 0,
+    forsiranaValutacija SMALLINT NOT NULL DEFAULT 0,
+    BrojDanaValutacije INT NOT NULL DEFAULT 0,
+    ProcenatPopusta DECIMAL(9,2) NOT NULL DEFAULT 0,
+    Napomena VARCHAR(1000) NULL,
+    fk_InternaKartica BIGINT NULL,
+    fk_StornoDokument BIGINT NULL,
+    K_Ins INT NOT NULL DEFAULT 1, K_Upd INT NOT NULL DEFAULT 1,
+    D_Ins DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, D_Upd DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- Document lines. A line written before its header is saved has no fk_dokument yet and waits under
+-- the header's key (company, year, kind, org unit, number); saving the header takes it over.
+-- fk_StornoStavka is the line a reversing line reverses; StatusShowRoom the ShowRoom role that marked it.
+CREATE TABLE IF NOT EXISTS rt_ZalihaStavkaDok (
+    pk_id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    fk_dokument BIGINT NULL,
+    fk_preduzece INT NOT NULL,
+    fk_poslovnagodina INT NOT NULL,
+    fk_VrstaDokumenta INT NOT NULL,
+    fk_orgJed INT NOT NULL,
+    broj_dokumenta BIGINT NOT NULL,
+    fk_artikal INT NOT NULL,
+    fk_st_28 INT NOT NULL DEFAULT 104,
+    fk_pk_id_nosioca INT NULL,
+    kolicina_ulaz DECIMAL(18,3) NOT NULL DEFAULT 0,
+    kolicina_izlaz DECIMAL(18,3) NOT NULL DEFAULT 0,
+    kol_rezervisana DECIMAL(18,3) NOT NULL DEFAULT 0,
+    cena DECIMAL(18,4) NOT NULL DEFAULT 0,
+    ean VARCHAR(50) NULL,
+    valutacija INT NOT NULL DEFAULT 0,
+    KalElementi VARCHAR(2000) NULL,
+    ShowRoomUloga INT NULL,
+    fk_JedinicaMerePoruceno INT NULL,
+    fk_StornoStavka BIGINT NULL,
+    StatusShowRoom INT NULL,
+    datum DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+    K_Ins INT NOT NULL DEFAULT 1,
+    D_Ins DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- Who marked which line in the ShowRoom, in which role.
+CREATE TABLE IF NOT EXISTS rt_StatusStavkeShowRoom (
+    pk_id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    fk_stavka BIGINT NOT NULL,
+    uloga INT NULL,
+    fk_korisnik INT NOT NULL,
+    fk_orgJed INT NOT NULL,
+    D_Ins DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- The calculation elements (static items of table 43) a document kind shows on its lines.
+CREATE TABLE IF NOT EXISTS r_VrstaDokumentKalElement (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_VrstaDokument INT NOT NULL,
+    fk_st_43 INT NOT NULL,
+    Da_Li_Se_Prikazuje SMALLINT NOT NULL DEFAULT 1
+);
+
+-- Internal (loyalty) cards of partners' contact persons.
+CREATE TABLE IF NOT EXISTS m_InternaKartica (
+    pk_id INT NOT NULL PRIMARY KEY,
+    broj_kartice VARCHAR(30) NOT NULL,
+    fk_partner INT NOT NULL,
+    fk_kontaktOsoba INT NULL,
+    prezimeIIme VARCHAR(100) NOT NULL,
+    s_neaktivan SMALLINT NOT NULL DEFAULT 0
+);
+
+-- Accounts and their analytics (vrstaAnalitike 42 partner, 43 org unit, 44 worker).
+CREATE TABLE IF NOT EXISTS fin_Konto (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_preduzece INT NOT NULL,
+    broj_konta VARCHAR(20) NOT NULL,
+    naziv VARCHAR(200) NOT NULL,
+    vrstaAnalitike INT NOT NULL DEFAULT -1,
+    vrstaSubAnalitike INT NOT NULL DEFAULT 0
+);
+
+-- Attendance cards of workers, valid for a period.
+CREATE TABLE IF NOT EXISTS kad_KarticaEvidencije (
+    pk_id INT NOT NULL PRIMARY KEY,
+    regBroj VARCHAR(30) NOT NULL,
+    fk_radnik INT NOT NULL,
+    datum_od DATETIME NOT NULL,
+    datum_do DATETIME NULL
+);
+
+DELIMITER //
+
+-- The highest number of a document kind in the company, year and org unit, 0 before the first (the
+-- code adds 1).
+CREATE OR REPLACE FUNCTION fn_VratiBrojRobnogDokumenta(SifraPreduzeca INT, GodinaID INT, TipDokumenta INT,
+    VrstaDokumentaID INT, NazivTabele VARCHAR(50), OrgJedID INT) RETURNS BIGINT
+    READS SQL DATA
+BEGIN
+    RETURN (SELECT IFNULL(MAX(Broj_dokumenta), 0) FROM rt_Dokument_2
+            WHERE fk_preduzece = SifraPreduzeca AND fk_poslovnaGodina = GodinaID AND tip_dokumenta = TipDokumenta
+              AND fk_VrstaDokumenta = VrstaDokumentaID AND fk_orgJed = OrgJedID);
+END//
+
+-- A date as the client sends it (its short date text, yyyy-MM-dd or yyyy-M-dd).
+CREATE OR REPLACE FUNCTION fn_DatumIzTeksta(Datum VARCHAR(30)) RETURNS DATE
+    DETERMINISTIC
+BEGIN
+    RETURN COALESCE(STR_TO_DATE(Datum, '%Y-%c-%e'), STR_TO_DATE(Datum, '%c/%e/%Y'), STR_TO_DATE(Datum, '%e.%c.%Y'), CURDATE());
+END//
+
+-- The price of an article on a date with excise and tax (what a line is sold at).
+CREATE OR REPLACE FUNCTION fn_CenaArtiklaSaPorezom(ArtikalID INT, SifraPreduzeca INT, Datum DATE) RETURNS DECIMAL(18,4)
+    READS SQL DATA
+BEGIN
+    RETURN (SELECT c.prodajna_cena_BP * (1 + c.akciza_procenat / 100) * (1 + ps.poreska_stopa / 100)
+            FROM p_ArtikalProdajnaCena c
+            JOIN s_Preduzece p ON p.pk_id = c.fk_preduzece AND p.sifra = SifraPreduzeca
+            JOIN m_PoreskaStopa ps ON ps.pk_id = c.fk_poreskaStopa
+            WHERE c.fk_artikal = ArtikalID AND c.datum_cenavazi_od <= Datum
+            ORDER BY c.datum_cenavazi_od DESC LIMIT 1);
+END//
+
+-- Value of a document (its lines at their prices).
+CREATE OR REPLACE FUNCTION fn_VrednostDokumenta(DokumentID BIGINT) RETURNS DECIMAL(18,2)
+    READS SQL DATA
+BEGIN
+    RETURN (SELECT IFNULL(SUM((kolicina_izlaz - kolicina_ulaz) * cena), 0) FROM rt_ZalihaStavkaDok WHERE fk_dokument = DokumentID);
+END//
+
+-- Whether id is in a list made by ParamHelper ("1~#2~#").
+CREATE OR REPLACE FUNCTION fn_UListi(Id BIGINT, Lista VARCHAR(4000)) RETURNS SMALLINT
+    DETERMINISTIC
+BEGIN
+    RETURN FIND_IN_SET(CAST(Id AS CHAR), REPLACE(IFNULL(Lista, ''), '~#', ',')) > 0;
+END//
+
+-- An article with its group, price, tax, print location, unit and EAN (table 0), its packages (1) and
+-- additional units (2), as sp_GetArtikalByID / sp_GetArtikalByStaraSifra give it.
+CREATE OR REPLACE PROCEDURE sp_ArtikalPodaci(IN ArtikalID INT, IN SifraPreduzeca INT, IN JezikID INT, IN Datum DATE)
+BEGIN
+    SELECT a.sifra AS sifra_artikla, a.pk_id AS artikalID, c.vazi_za_kolicinu AS kolicina,
+           0 AS daliSeMeri, 0 AS daliZaVagu, CAST(NULL AS SIGNED) AS regalnaSifra, CAST(NULL AS SIGNED) AS fk_regalnaAdresa,
+           au.naziv AS naziv_artikla, a.Sifra_Alfa AS alfaSifra, a.Stara_Sifra,
+           CAST(NULL AS SIGNED) AS valutacijaID_Art, CAST(NULL AS SIGNED) AS daniValutacije_Art,
+           CAST(NULL AS DATETIME) AS valutacijaDatumOD_Art, CAST(NULL AS DECIMAL(9,2)) AS procenatPopusta_Art,
+           rg.pk_id AS idRobneGrupe, rg.naziv AS nazivRobneGrupe, rg.sifra AS sifra_RG, rg.Nadredjen AS jeNadredjen_RG,
+           rg.DaLi_Nivo_Artikla AS dali_nivoArtikla_RG, CAST(NULL AS SIGNED) AS valutacijaID_RG,
+           CAST(NULL AS SIGNED) AS daniValutacije_RG, CAST(NULL AS DATETIME) AS valutacijaDatumOD_RG,
+           CAST(NULL AS DECIMAL(9,2)) AS procenatPopusta_RG,
+           c.akciza_procenat AS pc_akcizaProcenat, c.prodajna_cena_BP AS vpCena, c.mp_cena AS mpCena,
+           ps.poreska_stopa AS poreskaStopa, ps.FiskalnaSifra AS fiskalnaSifra, ps.Datum_Vaznosti_OD AS datum_od_poreska_stopa,
+           ls.pk_id AS fk_LokacijeStampe, ls.sifra AS sifraLokacijeStampe, ls.opis AS opisLokacijeStampe,
+           jm.pk_id AS fk_S_JedinicaMerenja, jm.naziv AS naziv_JediniceMerenja,
+           CAST(NULL AS SIGNED) AS fk_id_fk_st_23, CAST(NULL AS SIGNED) AS fk_id_fk_st_192, CAST(NULL AS SIGNED) AS fk_id_fk_st_197,
+           CAST(NULL AS SIGNED) AS sifraProizvodjaca, CAST(NULL AS CHAR(200)) AS nazivProizvodjaca,
+           CAST(NULL AS CHAR(30)) AS staraSifraProizvodjaca, CAST(NULL AS SIGNED) AS fk_proizvodjac,
+           (SELECT e.Ean_kod FROM m_ArtikalEan e WHERE e.fk_artikal = a.pk_id ORDER BY e.pk_id LIMIT 1) AS ean
+    FROM m_Artikal a
+    LEFT JOIN m_Artikal_U au ON au.FK_Artikal = a.pk_id AND au.jezik_id = JezikID
+    LEFT JOIN m_RobnaGrupaArtikal rg ON rg.pk_id = a.Fk_RobnaGrupa
+    LEFT JOIN p_ArtikalProdajnaCena c ON c.pk_id =
+        (SELECT x.pk_id FROM p_ArtikalProdajnaCena x JOIN s_Preduzece p ON p.pk_id = x.fk_preduzece AND p.sifra = SifraPreduzeca
+         WHERE x.fk_artikal = a.pk_id AND x.datum_cenavazi_od <= Datum ORDER BY x.datum_cenavazi_od DESC LIMIT 1)
+    LEFT JOIN m_PoreskaStopa ps ON ps.pk_id = c.fk_poreskaStopa
+    LEFT JOIN s_LokacijaStampe ls ON ls.pk_id = a.fk_LokacijeStampe
+    LEFT JOIN s_JedinicaMere jm ON jm.pk_id = a.fk_S_JedinicaMerenja
+    WHERE a.pk_id = ArtikalID AND a.s_neaktivan = 0;
+
+    SELECT Kolicina_U_Pakovanju, FK_ST_32 AS fk_st_32, NazivPakovanje FROM m_ArtikalPakovanje WHERE fk_artikal = ArtikalID;
+
+    SELECT CAST(NULL AS SIGNED) AS FK_S_JedinicaMerenja, CAST(NULL AS CHAR(50)) AS naziv,
+           CAST(NULL AS DECIMAL(18,4)) AS IznosKonverzije FROM DUAL WHERE 1 = 0;
+END//
+
+CREATE OR REPLACE PROCEDURE sp_GetArtikalByID(IN SifraPreduzeca INT, IN ArtikalID INT, IN JezikID INT, IN OrgJedID INT, IN Datum VARCHAR(30))
+BEGIN
+    CALL sp_ArtikalPodaci(ArtikalID, SifraPreduzeca, JezikID, fn_DatumIzTeksta(Datum));
+END//
+
+CREATE OR REPLACE PROCEDURE sp_GetArtikalByStaraSifra(IN SifraPreduzeca INT, IN StaraSifra VARCHAR(30), IN JezikID INT, IN OrgJedID INT, IN Datum VARCHAR(30))
+BEGIN
+    CALL sp_ArtikalPodaci(IFNULL((SELECT pk_id FROM m_Artikal WHERE Stara_Sifra = StaraSifra AND s_neaktivan = 0 LIMIT 1), -1),
+                          SifraPreduzeca, JezikID, fn_DatumIzTeksta(Datum));
+END//
+
+-- The article an EAN (or a scale code's article part) stands for.
+CREATE OR REPLACE PROCEDURE sp_GetArtikalEan(IN SifraPreduzeca INT, IN JezikID INT, IN Ean VARCHAR(50))
+BEGIN
+    SELECT a.FK_St_22, a.pk_id, e.vazi_za_kolicinu
+    FROM m_ArtikalEan e JOIN m_Artikal a ON a.pk_id = e.fk_artikal AND a.s_neaktivan = 0
+    WHERE e.Ean_kod = Ean;
+END//
+
+-- Stock of an article in an org unit (by its code) up to a date, from the stored document lines.
+CREATE OR REPLACE PROCEDURE sp_RptStanjeArtikla(IN SifraPreduzeca INT, IN JezikID INT, IN GodinaID INT, IN Datum DATETIME,
+    IN KategorijaOrgJed INT, IN SifraOrgJed INT, IN VrstaArtikla INT, IN SifraArtikla INT)
+BEGIN
+    SELECT IFNULL(SUM(s.kolicina_izlaz), 0) AS izlaz, IFNULL(SUM(s.kolicina_ulaz), 0) AS ulaz,
+           CAST(0 AS DECIMAL(18,3)) AS max_zal, CAST(0 AS DECIMAL(18,3)) AS min_zal, CAST(0 AS DECIMAL(18,3)) AS opt_zal,
+           CAST(0 AS DECIMAL(18,3)) AS kolicina_rezervacija
+    FROM rt_ZalihaStavkaDok s
+    JOIN m_Artikal a ON a.pk_id = s.fk_artikal AND a.sifra = SifraArtikla
+    JOIN m_OrgJedinica oj ON oj.pk_id = s.fk_orgJed AND oj.sifra = SifraOrgJed
+    WHERE s.fk_preduzece = SifraPreduzeca AND s.fk_poslovnagodina = GodinaID AND s.datum <= Datum;
+END//
+
+-- The calculation elements of a document kind with their values for an article on a date:
+-- 216 invoice price, 217 customer discount %, 218 net invoice price, 219 wholesale price without excise
+-- and tax, 223 net price with tax, 274 purchase price, 281 sales tax rate.
+CREATE OR REPLACE PROCEDURE sp_VratiVrstaDokumentKalElementSet1(IN SifraPreduzeca INT, IN JezikID INT, IN VrstaDokumentaID INT,
+    IN StavkaID BIGINT, IN GodinaID INT, IN TipDokumenta INT, IN KategorijaOrgJed INT, IN OrgJedID INT, IN SifraArtikla INT,
+    IN Datum DATETIME, IN VrstaArtikla INT)
+BEGIN
+    DECLARE vp, rabat, stopa, nabavna DECIMAL(18,4) DEFAULT 0;
+    SELECT c.prodajna_cena_BP, c.rabat_procenat, ps.poreska_stopa, a.nabavna_cena INTO vp, rabat, stopa, nabavna
+    FROM m_Artikal a
+    JOIN p_ArtikalProdajnaCena c ON c.pk_id =
+        (SELECT x.pk_id FROM p_ArtikalProdajnaCena x JOIN s_Preduzece p ON p.pk_id = x.fk_preduzece AND p.sifra = SifraPreduzeca
+         WHERE x.fk_artikal = a.pk_id AND x.datum_cenavazi_od <= Datum ORDER BY x.datum_cenavazi_od DESC LIMIT 1)
+    JOIN m_PoreskaStopa ps ON ps.pk_id = c.fk_poreskaStopa
+    WHERE a.sifra = SifraArtikla
+    LIMIT 1;
+
+    SELECT k.fk_st_43, ss.Naziv_stavke AS naziv, k.Da_Li_Se_Prikazuje,
+           CAST(CASE k.fk_st_43
+                WHEN 216 THEN vp
+                WHEN 217 THEN rabat
+                WHEN 218 THEN vp * (1 - rabat / 100)
+                WHEN 219 THEN vp
+                WHEN 223 THEN vp * (1 - rabat / 100) * (1 + stopa / 100)
+                WHEN 274 THEN nabavna
+                WHEN 281 THEN stopa
+                ELSE 0 END AS DECIMAL(18,4)) AS vrednost
+    FROM r_VrstaDokumentKalElement k LEFT JOIN s_StaticneStavke ss ON ss.pk_id = k.fk_st_43
+    WHERE k.fk_VrstaDokument = VrstaDokumentaID
+    ORDER BY k.pk_id;
+END//
+
+-- A document kind by its id.
+CREATE OR REPLACE PROCEDURE sp_GetKonfiguracijuVrsteDokumentaPoID(IN VrstaDokumentaID INT)
+BEGIN
+    SELECT pk_id, sifra, sifra_alfa, naziv, kontrolaZaliha FROM s_VrstaDokument WHERE pk_id = VrstaDokumentaID;
+END//
+
+-- Saves a document header: a new one (DokumentID -1) is inserted and takes over the lines the user
+-- wrote today before it under its number; an existing one is updated unless it is locked. Returns the
+-- header's id.
+CREATE OR REPLACE PROCEDURE sp_UpdateRtDokument2n(IN SifraPreduzeca INT, IN KorisnikID INT, IN GodinaID INT, IN TipDokumenta INT,
+    IN VrstaDokumentaID INT, IN DatumDokumenta VARCHAR(30), IN KategorijaOrgJed INT, IN SifraOrgJed INT, IN BrojDokumenta BIGINT,
+    IN KategorijaPartnera INT, IN SifraPartnera INT, IN SifraRadnika1 INT, IN SifraRadnika2 INT, IN SifraRadnika3 INT,
+    IN Parametar15 VARCHAR(50), IN Zakljucan SMALLINT, IN Parametar17 INT, IN Parametar18 INT, IN Parametar19 INT,
+    IN Iskontiran SMALLINT, IN ForsiranaValutacija SMALLINT, IN Parametar22 VARCHAR(50), IN Parametar23 VARCHAR(50),
+    IN Napomena VARCHAR(1000), IN Parametar25 VARCHAR(50), IN Parametar26 VARCHAR(50), IN Parametar27 VARCHAR(50),
+    IN Parametar28 VARCHAR(50), IN Parametar29 VARCHAR(50), IN Parametar30 VARCHAR(50), IN DatumValute VARCHAR(30),
+    IN Parametar32 VARCHAR(50), IN DatumIsporuke VARCHAR(30), IN Parametar34 INT, IN Parametar35 INT, IN Parametar36 INT,
+    IN Parametar37 INT, IN DokumentID BIGINT, IN InternaKarticaID BIGINT, IN ProcenatPopusta DECIMAL(9,2),
+    IN BrojDanaValutacije INT)
+BEGIN
+    DECLARE ojId, partnerId INT;
+    DECLARE id BIGINT;
+    DECLARE tekst VARCHAR(1000) DEFAULT CASE WHEN LOCATE('~^', IFNULL(Napomena, '')) > 0
+                                             THEN SUBSTRING(Napomena, LOCATE('~^', Napomena) + 2) ELSE Napomena END;
+    SET ojId = (SELECT oj.pk_id FROM m_OrgJedinica oj JOIN s_Preduzece p ON p.pk_id = oj.fk_preduzece AND p.sifra = SifraPreduzeca
+                WHERE oj.sifra = SifraOrgJed);
+    SET partnerId = (SELECT pk_id FROM m_Partner WHERE sifra = SifraPartnera AND s_neaktivan = 0);
+    IF ojId IS NULL THEN SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'Organizaciona jedinica dokumenta ne postoji'; END IF;
+
+    IF IFNULL(DokumentID, -1) <= 0 THEN
+        INSERT INTO rt_Dokument_2 (fk_preduzece, fk_poslovnaGodina, tip_dokumenta, fk_VrstaDokumenta, Broj_dokumenta, Datum_dokumenta,
+            fk_orgJed, fk_Partner, fk_radnik1, fk_radnik2, fk_radnik3, iskontiran, forsiranaValutacija, BrojDanaValutacije,
+            ProcenatPopusta, Napomena, fk_InternaKartica, K_Ins, K_Upd)
+        VALUES (SifraPreduzeca, GodinaID, TipDokumenta, VrstaDokumentaID, BrojDokumenta, fn_DatumIzTeksta(DatumDokumenta),
+            ojId, partnerId, SifraRadnika1, SifraRadnika2, SifraRadnika3, IFNULL(Iskontiran, 0), IFNULL(ForsiranaValutacija, 0),
+            IFNULL(BrojDanaValutacije, 0), IFNULL(ProcenatPopusta, 0), tekst, InternaKarticaID, KorisnikID, KorisnikID);
+        SET id = LAST_INSERT_ID();
+        UPDATE rt_ZalihaStavkaDok SET fk_dokument = id
+        WHERE fk_dokument IS NULL AND fk_preduzece = SifraPreduzeca AND fk_poslovnagodina = GodinaID
+          AND fk_VrstaDokumenta = VrstaDokumentaID AND fk_orgJed = ojId AND broj_dokumenta = BrojDokumenta
+          AND K_Ins = KorisnikID AND DATE(D_Ins) = CURDATE();
+    ELSE
+        IF (SELECT azuriran FROM rt_Dokument_2 WHERE pk_id = DokumentID) = 1 THEN
+            SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'Dokument je zaključan i ne može se menjati';
+        END IF;
+        UPDATE rt_Dokument_2 SET Datum_dokumenta = fn_DatumIzTeksta(DatumDokumenta), fk_Partner = partnerId,
+            iskontiran = IFNULL(Iskontiran, 0), forsiranaValutacija = IFNULL(ForsiranaValutacija, 0),
+            BrojDanaValutacije = IFNULL(BrojDanaValutacije, 0), ProcenatPopusta = IFNULL(ProcenatPopusta, 0), Napomena = tekst,
+            fk_InternaKartica = InternaKarticaID, K_Upd = KorisnikID, D_Upd = NOW()
+        WHERE pk_id = DokumentID;
+        SET id = DokumentID;
+    END IF;
+    SELECT CAST(id AS SIGNED) AS pk_id;
+END//
+
+-- Saves a document line: a new one (StavkaID -1) is inserted at the article's price of the date, under
+-- its document or, before the header is saved, under the header's number; an existing one gets its
+-- quantity, calculation and payment term. Returns the line's id.
+CREATE OR REPLACE PROCEDURE sp_UpdateZalihaStavkaDokn(IN SifraPreduzeca INT, IN KorisnikID INT, IN GodinaID INT,
+    IN KategorijaOrgJed INT, IN OrgJedID INT, IN SifraArtikla INT, IN VrstaArtikla INT, IN Datum VARCHAR(30),
+    IN BrojDokumenta BIGINT, IN Parametar10 INT, IN Kolicina DECIMAL(18,3), IN Parametar12 INT, IN Parametar13 INT,
+    IN KalElementi VARCHAR(2000), IN VrstaDokumentaID INT, IN TipDokumenta INT, IN DokumentID BIGINT, IN Ean VARCHAR(50),
+    IN StavkaID BIGINT, IN DaniValutacije INT, IN ShowRoomUloga INT, IN JedinicaMerePorucenoID INT)
+BEGIN
+    DECLARE artId INT;
+    DECLARE id BIGINT;
+    DECLARE d DATE DEFAULT fn_DatumIzTeksta(Datum);
+    SET artId = (SELECT pk_id FROM m_Artikal WHERE sifra = SifraArtikla AND s_neaktivan = 0);
+    IF artId IS NULL THEN SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'Artikal ne postoji'; END IF;
+    IF IFNULL(DokumentID, -1) > 0 AND (SELECT azuriran FROM rt_Dokument_2 WHERE pk_id = DokumentID) = 1 THEN
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'Dokument je zaključan i ne može se menjati';
+    END IF;
+
+    IF IFNULL(StavkaID, -1) > 0 AND EXISTS (SELECT 1 FROM rt_ZalihaStavkaDok WHERE pk_id = StavkaID) THEN
+        UPDATE rt_ZalihaStavkaDok SET kolicina_izlaz = Kolicina, kol_rezervisana = Kolicina, KalElementi = KalElementi,
+            valutacija = IFNULL(DaniValutacije, 0)
+        WHERE pk_id = StavkaID;
+        SET id = StavkaID;
+    ELSE
+        INSERT INTO rt_ZalihaStavkaDok (fk_dokument, fk_preduzece, fk_poslovnagodina, fk_VrstaDokumenta, fk_orgJed, broj_dokumenta,
+            fk_artikal, kolicina_izlaz, kol_rezervisana, cena, ean, valutacija, KalElementi, ShowRoomUloga, fk_JedinicaMerePoruceno,
+            datum, K_Ins)
+        VALUES (CASE WHEN DokumentID > 0 THEN DokumentID END, SifraPreduzeca, GodinaID, VrstaDokumentaID, OrgJedID, BrojDokumenta,
+            artId, Kolicina, Kolicina, IFNULL(fn_CenaArtiklaSaPorezom(artId, SifraPreduzeca, d), 0), Ean, IFNULL(DaniValutacije, 0),
+            KalElementi, ShowRoomUloga, JedinicaMerePorucenoID, d, KorisnikID);
+        SET id = LAST_INSERT_ID();
+    END IF;
+    SELECT CAST(id AS SIGNED) AS pk_id;
+END//
+
+-- The same payment term on every line of a document.
+CREATE OR REPLACE PROCEDURE sp_UpdateZalihaStavkaDokValutacijaSve(IN DokumentID BIGINT, IN BrojDana INT)
+BEGIN
+    UPDATE rt_ZalihaStavkaDok SET valutacija = BrojDana WHERE fk_dokument = DokumentID;
+    SELECT ROW_COUNT() AS broj;
+END//
+
+-- A line's payment term.
+CREATE OR REPLACE PROCEDURE sp_UpdatetRtZalihaStavkaDokValutacijaByPkID(IN StavkaID BIGINT, IN BrojDana INT, IN KorisnikID INT)
+BEGIN
+    UPDATE rt_ZalihaStavkaDok SET valutacija = BrojDana WHERE pk_id = StavkaID;
+END//
+
+-- A document (header, table 0) with its lines (table 1).
+CREATE OR REPLACE PROCEDURE sp_GetStavkeDokumentByDokumentID(IN SifraPreduzeca INT, IN JezikID INT, IN OrgJedID INT, IN DokumentID BIGINT)
+BEGIN
+    SELECT d.Broj_dokumenta AS brojDokumenta, d.Datum_dokumenta AS datumDokumenta, d.fk_VrstaDokumenta, d.fk_Partner,
+           d.fk_radnik1 AS sifraRadnika1, d.fk_radnik2 AS sifraRadnika2, d.fk_radnik3 AS sifraRadnika3, d.azuriran, d.iskontiran,
+           d.fk_orgJed, d.Napomena, d.ProcenatPopusta AS forsiraniProcenatPopusta, d.forsiranaValutacija,
+           d.BrojDanaValutacije AS brojDanaValutacije
+    FROM rt_Dokument_2 d
+    WHERE d.pk_id = DokumentID AND d.fk_preduzece = SifraPreduzeca AND d.fk_orgJed = OrgJedID;
+
+    SELECT s.fk_artikal AS fk_Artikal, a.sifra AS sifraArtikal, a.Stara_Sifra AS staraSifra, au.naziv AS nazivArtikal,
+           IFNULL(NULLIF(s.ean, ''), (SELECT e.Ean_kod FROM m_ArtikalEan e WHERE e.fk_artikal = a.pk_id ORDER BY e.pk_id LIMIT 1)) AS eanArtikla,
+           s.pk_id AS stavkaID, s.cena, s.valutacija AS valutacijaStavke,
+           s.kolicina_izlaz - s.kolicina_ulaz AS kolicina, s.kol_rezervisana
+    FROM rt_ZalihaStavkaDok s
+    JOIN rt_Dokument_2 d ON d.pk_id = s.fk_dokument AND d.fk_preduzece = SifraPreduzeca AND d.fk_orgJed = OrgJedID
+    JOIN m_Artikal a ON a.pk_id = s.fk_artikal
+    LEFT JOIN m_Artikal_U au ON au.FK_Artikal = a.pk_id AND au.jezik_id = JezikID
+    WHERE s.fk_dokument = DokumentID
+    ORDER BY s.pk_id;
+END//
+
+-- Reverses one line: a new line with the opposite quantity that points at it. Returns the new line's id.
+CREATE OR REPLACE PROCEDURE sp_InsertZalihaStavkaDokStorno(IN SifraPreduzeca INT, IN KorisnikID INT, IN StavkaID BIGINT)
+BEGIN
+    IF NOT EXISTS (SELECT 1 FROM rt_ZalihaStavkaDok WHERE pk_id = StavkaID AND fk_preduzece = SifraPreduzeca) THEN
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'Stavka za storniranje ne postoji';
+    END IF;
+    INSERT INTO rt_ZalihaStavkaDok (fk_dokument, fk_preduzece, fk_poslovnagodina, fk_VrstaDokumenta, fk_orgJed, broj_dokumenta,
+        fk_artikal, kolicina_izlaz, kol_rezervisana, cena, ean, valutacija, KalElementi, fk_StornoStavka, datum, K_Ins)
+    SELECT fk_dokument, fk_preduzece, fk_poslovnagodina, fk_VrstaDokumenta, fk_orgJed, broj_dokumenta,
+        fk_artikal, -kolicina_izlaz, -kol_rezervisana, cena, ean, valutacija, KalElementi, pk_id, NOW(), KorisnikID
+    FROM rt_ZalihaStavkaDok WHERE pk_id = StavkaID;
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED) AS pk_id;
+END//
+
+-- Locks (ObradaDokumenta 0) or unlocks (1) a document; returns 1 when its state changed, else 0.
+CREATE OR REPLACE PROCEDURE sp_ObradaDokumenata(IN SifraPreduzeca INT, IN KorisnikID INT, IN GodinaID INT, IN DokumentID BIGINT,
+    IN ObradaDokumenta INT, IN VrstaObrade INT)
+BEGIN
+    UPDATE rt_Dokument_2 SET azuriran = CASE WHEN ObradaDokumenta = 0 THEN 1 ELSE 0 END, K_Upd = KorisnikID, D_Upd = NOW()
+    WHERE pk_id = DokumentID AND fk_preduzece = SifraPreduzeca
+      AND azuriran = CASE WHEN ObradaDokumenta = 0 THEN 0 ELSE 1 END;
+    SELECT ROW_COUNT() AS obradjeno;
+END//
+
+-- Deletes a document that is not locked, with its lines.
+CREATE OR REPLACE PROCEDURE sp_DeleteRt_Dokument_2(IN SifraPreduzeca INT, IN KorisnikID INT, IN DokumentID BIGINT)
+BEGIN
+    DELETE FROM rt_ZalihaStavkaDok WHERE fk_dokument = DokumentID;
+    IF (SELECT azuriran FROM rt_Dokument_2 WHERE pk_id = DokumentID) = 1 THEN
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'Dokument je zaključan i ne može se obrisati';
+    END IF;
+    DELETE FROM rt_Dokument_2 WHERE pk_id = DokumentID AND fk_preduzece = SifraPreduzeca;
+END//
+
+-- Deletes one line.
+CREATE OR REPLACE PROCEDURE sp_DeleteRT_ZalihaStavkaDok(IN SifraPreduzeca INT, IN KorisnikID INT, IN StavkaID BIGINT)
+BEGIN
+    DELETE FROM rt_ZalihaStavkaDok WHERE pk_id = StavkaID AND fk_preduzece = SifraPreduzeca;
+END//
+
+-- Reverses a document: a new, locked document of the reversal kind (alpha code) whose lines return the
+-- listed quantities ("lineId~^articleId~^quantity~#..."); the reversed document points at it.
+CREATE OR REPLACE PROCEDURE sp_InsertZalihaStavkaDokPovracaj(IN SifraPreduzeca INT, IN GodinaID INT, IN DokumentID BIGINT,
+    IN KorisnikID INT, IN DatumKreiranja DATETIME, IN Stavke VARCHAR(8000), IN SifraNalogaZaUtovar BIGINT,
+    IN JeSledecaGodina SMALLINT, IN AlfaSifraVrsteDokumenta VARCHAR(20))
+BEGIN
+    DECLARE vrstaId, ojId INT;
+    DECLARE broj, stornoId, stavkaId BIGINT;
+    DECLARE ostatak VARCHAR(8000) DEFAULT IFNULL(Stavke, '');
+    DECLARE zapis VARCHAR(200);
+    SET vrstaId = (SELECT vd.pk_id FROM s_VrstaDokument vd JOIN s_Preduzece p ON p.pk_id = vd.fk_preduzece AND p.sifra = SifraPreduzeca
+                   WHERE vd.sifra_alfa = AlfaSifraVrsteDokumenta);
+    IF vrstaId IS NULL THEN SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'Vrsta storno dokumenta ne postoji'; END IF;
+    IF (SELECT fk_StornoDokument FROM rt_Dokument_2 WHERE pk_id = DokumentID) IS NOT NULL THEN
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'Dokument je već storniran';
+    END IF;
+    SET ojId = (SELECT fk_orgJed FROM rt_Dokument_2 WHERE pk_id = DokumentID);
+    SET broj = IFNULL(fn_VratiBrojRobnogDokumenta(SifraPreduzeca, GodinaID, 215, vrstaId, 'rt_dokument_2', ojId), 0) + 1;
+    INSERT INTO rt_Dokument_2 (fk_preduzece, fk_poslovnaGodina, tip_dokumenta, fk_VrstaDokumenta, Broj_dokumenta, Datum_dokumenta,
+        fk_orgJed, fk_Partner, fk_radnik1, azuriran, Napomena, K_Ins, K_Upd)
+    SELECT SifraPreduzeca, GodinaID, tip_dokumenta, vrstaId, broj, IFNULL(DatumKreiranja, NOW()), fk_orgJed, fk_Partner, fk_radnik1, 1,
+        CONCAT('Storno dokumenta ', Broj_dokumenta), KorisnikID, KorisnikID
+    FROM rt_Dokument_2 WHERE pk_id = DokumentID;
+    SET stornoId = LAST_INSERT_ID();
+    WHILE LENGTH(ostatak) > 0 DO
+        SET zapis = SUBSTRING_INDEX(ostatak, '~#', 1);
+        SET ostatak = CASE WHEN LOCATE('~#', ostatak) > 0 THEN SUBSTRING(ostatak, LOCATE('~#', ostatak) + 2) ELSE '' END;
+        SET stavkaId = CAST(SUBSTRING_INDEX(zapis, '~^', 1) AS SIGNED);
+        INSERT INTO rt_ZalihaStavkaDok (fk_dokument, fk_preduzece, fk_poslovnagodina, fk_VrstaDokumenta, fk_orgJed, broj_dokumenta,
+            fk_artikal, kolicina_izlaz, kol_rezervisana, cena, ean, fk_StornoStavka, datum, K_Ins)
+        SELECT stornoId, SifraPreduzeca, GodinaID, vrstaId, s.fk_orgJed, broj, s.fk_artikal,
+            -CAST(REPLACE(SUBSTRING_INDEX(zapis, '~^', -1), ',', '.') AS DECIMAL(18,3)),
+            -CAST(REPLACE(SUBSTRING_INDEX(zapis, '~^', -1), ',', '.') AS DECIMAL(18,3)), s.cena, s.ean, s.pk_id, NOW(), KorisnikID
+        FROM rt_ZalihaStavkaDok s WHERE s.pk_id = stavkaId AND s.fk_dokument = DokumentID;
+    END WHILE;
+    UPDATE rt_Dokument_2 SET fk_StornoDokument = stornoId WHERE pk_id = DokumentID;
+END//
+
+-- The reversing document of a document (no row when it is not reversed).
+CREATE OR REPLACE PROCEDURE sp_GetIDStornoDokumentaByDokumentID(IN DokumentID BIGINT)
+BEGIN
+    SELECT fk_StornoDokument AS pk_id FROM rt_Dokument_2 WHERE pk_id = DokumentID AND fk_StornoDokument IS NOT NULL;
+END//
+
+-- Sums of a document's (DokumentID) or an article's (ArtikalID) lines as calculation elements:
+-- 216 value of the lines, 219 quantity.
+CREATE OR REPLACE PROCEDURE sp_VratiKumulativneVrednosti(IN SifraPreduzeca INT, IN JezikID INT, IN DokumentID BIGINT, IN ArtikalID INT)
+BEGIN
+    SELECT 216 AS fk_st_43, CAST(IFNULL(SUM((kolicina_izlaz - kolicina_ulaz) * cena), 0) AS DECIMAL(18,4)) AS vrednost
+    FROM rt_ZalihaStavkaDok WHERE fk_preduzece = SifraPreduzeca AND (fk_dokument = DokumentID OR fk_artikal = ArtikalID)
+    UNION ALL
+    SELECT 219, CAST(IFNULL(SUM(kolicina_izlaz - kolicina_ulaz), 0) AS DECIMAL(18,4))
+    FROM rt_ZalihaStavkaDok WHERE fk_preduzece = SifraPreduzeca AND (fk_dokument = DokumentID OR fk_artikal = ArtikalID);
+END//
+
+-- A page of documents of a kind in the year and org unit (newest first; page size 0 = all).
+CREATE OR REPLACE PROCEDURE sp_PageRT_Dokument(IN SifraPreduzeca INT, IN JezikID INT, IN NivoPretrage INT, IN MestoPretrage VARCHAR(50),
+    IN TipPretrage VARCHAR(5), IN BrojSlogova INT, IN TipDokumenta INT, IN VrstaDokumentaID INT, IN GodinaID INT, IN OrgJedID INT)
+BEGIN
+    SELECT d.pk_id AS id, d.Broj_dokumenta AS broj_dokumenta, d.Datum_dokumenta AS Datum_Dokumenta,
+           pu.naziv AS Naziv_fk_id_fk_st_28_2, CONCAT(r.ime, ' ', r.prezime) AS naziv_fk_radnik1, d.D_Ins
+    FROM rt_Dokument_2 d
+    LEFT JOIN m_Partner_u pu ON pu.fk_Partner = d.fk_Partner AND pu.jezik_id = JezikID
+    LEFT JOIN m_Radnik r ON r.sifra = d.fk_radnik1
+    WHERE d.fk_preduzece = SifraPreduzeca AND d.tip_dokumenta = TipDokumenta AND d.fk_VrstaDokumenta = VrstaDokumentaID
+      AND d.fk_poslovnaGodina = GodinaID AND d.fk_orgJed = OrgJedID
+    ORDER BY d.pk_id DESC;
+END//
+
+-- The documents of a kind the user entered today in the year and org unit.
+CREATE OR REPLACE PROCEDURE sp_PageRT_Dokument_ZaKorisnika(IN SifraPreduzeca INT, IN JezikID INT, IN NivoPretrage INT,
+    IN MestoPretrage VARCHAR(50), IN TipPretrage VARCHAR(5), IN BrojSlogova INT, IN TipDokumenta INT, IN VrstaDokumentaID INT,
+    IN GodinaID INT, IN OrgJedID INT, IN KorisnikID INT)
+BEGIN
+    SELECT d.pk_id AS id, d.Broj_dokumenta AS broj_dokumenta, d.Datum_dokumenta AS Datum_Dokumenta,
+           pu.naziv AS Naziv_fk_id_fk_st_28_2, CONCAT(r.ime, ' ', r.prezime) AS naziv_fk_radnik1, d.D_Ins
+    FROM rt_Dokument_2 d
+    LEFT JOIN m_Partner_u pu ON pu.fk_Partner = d.fk_Partner AND pu.jezik_id = JezikID
+    LEFT JOIN m_Radnik r ON r.sifra = d.fk_radnik1
+    WHERE d.fk_preduzece = SifraPreduzeca AND d.tip_dokumenta = TipDokumenta AND d.fk_VrstaDokumenta = VrstaDokumentaID
+      AND d.fk_poslovnaGodina = GodinaID AND d.fk_orgJed = OrgJedID AND d.K_Ins = KorisnikID AND DATE(d.D_Ins) = CURDATE()
+    ORDER BY d.pk_id DESC;
+END//
+
+-- The lines of a document for the grid.
+CREATE OR REPLACE PROCEDURE sp_PageZalihaStavkaDok1(IN SifraPreduzeca INT, IN JezikID INT, IN BrojDokumenta BIGINT,
+    IN MestoPretrage VARCHAR(50), IN TipPretrage VARCHAR(5), IN BrojSlogova INT, IN GodinaID INT, IN VrstaDokumentaID INT,
+    IN TipDokumenta INT, IN OrgJedID INT, IN DokumentID BIGINT)
+BEGIN
+    SELECT s.pk_id AS id, a.sifra AS Sifra_Artikal, au.naziv AS Naziv_FK_Artikal,
+           s.kolicina_izlaz - s.kolicina_ulaz AS Kolicina_Izlaz, jm.naziv AS JME,
+           IFNULL(NULLIF(s.ean, ''), (SELECT e.Ean_kod FROM m_ArtikalEan e WHERE e.fk_artikal = a.pk_id ORDER BY e.pk_id LIMIT 1)) AS Ean_Kod,
+           s.D_Ins
+    FROM rt_ZalihaStavkaDok s
+    JOIN rt_Dokument_2 d ON d.pk_id = s.fk_dokument AND d.fk_preduzece = SifraPreduzeca AND d.fk_orgJed = OrgJedID
+    JOIN m_Artikal a ON a.pk_id = s.fk_artikal
+    LEFT JOIN m_Artikal_U au ON au.FK_Artikal = a.pk_id AND au.jezik_id = JezikID
+    LEFT JOIN s_JedinicaMere jm ON jm.pk_id = a.fk_S_JedinicaMerenja
+    WHERE s.fk_dokument = DokumentID
+    ORDER BY s.pk_id;
+END//
+
+-- ---------- ShowRoom ----------
+
+-- Marks every line of the listed documents ("id~#id~#") with the user's ShowRoom role.
+CREATE OR REPLACE PROCEDURE sp_InsertStatusStavkeByDokumetnIDShowRoom(IN SifraPreduzeca INT, IN JezikID INT, IN KorisnikID INT,
+    IN OrgJedID INT, IN Dokumenti VARCHAR(4000), IN ShowRoomUloga INT)
+BEGIN
+    INSERT INTO rt_StatusStavkeShowRoom (fk_stavka, uloga, fk_korisnik, fk_orgJed)
+    SELECT s.pk_id, ShowRoomUloga, KorisnikID, OrgJedID FROM rt_ZalihaStavkaDok s
+    WHERE fn_UListi(s.fk_dokument, Dokumenti) AND s.fk_preduzece = SifraPreduzeca;
+    UPDATE rt_ZalihaStavkaDok SET StatusShowRoom = ShowRoomUloga
+    WHERE fn_UListi(fk_dokument, Dokumenti) AND fk_preduzece = SifraPreduzeca;
+END//
+
+-- Marks the listed lines with the user's ShowRoom role.
+CREATE OR REPLACE PROCEDURE sp_InsertStatusStavkeByStavkaIDShowRoom(IN SifraPreduzeca INT, IN JezikID INT, IN KorisnikID INT,
+    IN OrgJedID INT, IN Stavke VARCHAR(4000), IN ShowRoomUloga INT)
+BEGIN
+    INSERT INTO rt_StatusStavkeShowRoom (fk_stavka, uloga, fk_korisnik, fk_orgJed)
+    SELECT s.pk_id, ShowRoomUloga, KorisnikID, OrgJedID FROM rt_ZalihaStavkaDok s
+    WHERE fn_UListi(s.pk_id, Stavke) AND s.fk_preduzece = SifraPreduzeca;
+    UPDATE rt_ZalihaStavkaDok SET StatusShowRoom = ShowRoomUloga WHERE fn_UListi(pk_id, Stavke) AND fk_preduzece = SifraPreduzeca;
+END//
+
+-- The print locations of the articles on the listed documents (table 0) and their printers (table 1).
+CREATE OR REPLACE PROCEDURE sp_GetLokacijeZaStampuByDokumentID(IN SifraPreduzeca INT, IN JezikID INT, IN OrgJedID INT,
+    IN Dokumenti VARCHAR(4000))
+BEGIN
+    SELECT DISTINCT ls.pk_id AS fk_lokacijeStampe, ls.sifra, ls.opis
+    FROM rt_ZalihaStavkaDok s JOIN m_Artikal a ON a.pk_id = s.fk_artikal JOIN s_LokacijaStampe ls ON ls.pk_id = a.fk_LokacijeStampe
+    WHERE fn_UListi(s.fk_dokument, Dokumenti) AND s.fk_preduzece = SifraPreduzeca
+    ORDER BY ls.pk_id;
+    SELECT st.fk_LokacijeStampe, st.sifra, st.prioritet
+    FROM s_Stampac st
+    WHERE st.fk_LokacijeStampe IN (SELECT a.fk_LokacijeStampe FROM rt_ZalihaStavkaDok s JOIN m_Artikal a ON a.pk_id = s.fk_artikal
+                                   WHERE fn_UListi(s.fk_dokument, Dokumenti) AND s.fk_preduzece = SifraPreduzeca)
+    ORDER BY st.fk_LokacijeStampe, st.prioritet;
+END//
+
+-- The open (not locked) documents of a kind in the year and org unit that wait to be printed.
+CREATE OR REPLACE PROCEDURE sp_GetDokumentaZaStampuShowRoom(IN SifraPreduzeca INT, IN JezikID INT, IN AlfaSifraVrste VARCHAR(20),
+    IN GodinaID INT, IN OrgJedID INT)
+BEGIN
+    SELECT d.pk_id AS id, d.Broj_dokumenta AS broj_dokumenta, d.Datum_dokumenta AS datum_dokumenta, pu.naziv AS nazivPartnera,
+           fn_VrednostDokumenta(d.pk_id) AS vrednost
+    FROM rt_Dokument_2 d
+    JOIN s_VrstaDokument vd ON vd.pk_id = d.fk_VrstaDokumenta AND vd.sifra_alfa = AlfaSifraVrste
+    LEFT JOIN m_Partner_u pu ON pu.fk_Partner = d.fk_Partner AND pu.jezik_id = JezikID
+    WHERE d.fk_preduzece = SifraPreduzeca AND d.fk_poslovnaGodina = GodinaID AND d.fk_orgJed = OrgJedID AND d.azuriran = 0
+    ORDER BY d.pk_id;
+END//
+
+-- The loading order of the listed documents for one print location: their lines whose articles are
+-- prepared there.
+CREATE OR REPLACE PROCEDURE sp_RptNalogZaOtremuByDokumentID(IN SifraPreduzeca INT, IN JezikID INT, IN OrgJedID INT,
+    IN Dokumenti VARCHAR(4000), IN LokacijaID INT)
+BEGIN
+    SELECT d.Broj_dokumenta AS broj_dokumenta, pu.naziv AS nazivPartnera, a.sifra AS sifraArtikla, au.naziv AS nazivArtikla,
+           s.kolicina_izlaz AS kolicina, ls.opis AS lokacija
+    FROM rt_ZalihaStavkaDok s
+    JOIN rt_Dokument_2 d ON d.pk_id = s.fk_dokument
+    JOIN m_Artikal a ON a.pk_id = s.fk_artikal AND a.fk_LokacijeStampe = LokacijaID
+    JOIN s_LokacijaStampe ls ON ls.pk_id = a.fk_LokacijeStampe
+    LEFT JOIN m_Artikal_U au ON au.FK_Artikal = a.pk_id AND au.jezik_id = JezikID
+    LEFT JOIN m_Partner_u pu ON pu.fk_Partner = d.fk_Partner AND pu.jezik_id = JezikID
+    WHERE fn_UListi(s.fk_dokument, Dokumenti) AND s.fk_preduzece = SifraPreduzeca
+    ORDER BY d.Broj_dokumenta, s.pk_id;
+END//
+
+-- ---------- customer balance ----------
+
+-- The analytic card of an account for a partner (by code) in a period: the partner's locked documents
+-- of the year, invoices on the debit side and reversals on the credit side.
+CREATE OR REPLACE PROCEDURE sp_RptAnalitickaKartica(IN SifraPreduzeca INT, IN JezikID INT, IN GodinaID INT, IN BrojKonta VARCHAR(20),
+    IN SifraAnalitike VARCHAR(30), IN Parametar6 INT, IN DatumOd VARCHAR(30), IN DatumDo VARCHAR(30), IN Parametar9 INT,
+    IN Parametar10 VARCHAR(50), IN Parametar11 INT, IN Parametar12 INT, IN Parametar13 INT, IN Parametar14 INT)
+BEGIN
+    SELECT pa.sifra AS fk_sifraAnalitike, d.Broj_dokumenta AS broj_dokumenta, d.Datum_dokumenta AS datum_dokumenta,
+           CAST(GREATEST(fn_VrednostDokumenta(d.pk_id), 0) AS DECIMAL(18,2)) AS duguje_GVal,
+           CAST(GREATEST(-fn_VrednostDokumenta(d.pk_id), 0) AS DECIMAL(18,2)) AS potrazuje_GVal,
+           CAST(0 AS DECIMAL(18,2)) AS duguje_SVal, CAST(0 AS DECIMAL(18,2)) AS potrazuje_SVal
+    FROM rt_Dokument_2 d JOIN m_Partner pa ON pa.pk_id = d.fk_Partner
+    WHERE d.fk_preduzece = SifraPreduzeca AND d.fk_poslovnaGodina = GodinaID AND d.azuriran = 1
+      AND CAST(pa.sifra AS CHAR) = SifraAnalitike
+      AND d.Datum_dokumenta >= fn_DatumIzTeksta(DatumOd) AND d.Datum_dokumenta < fn_DatumIzTeksta(DatumDo) + INTERVAL 1 DAY
+    ORDER BY d.Datum_dokumenta, d.pk_id;
+END//
+
+-- Value of a partner's (by id) open ShowRoom documents (the kind of configuration item 1125) in a period.
+CREATE OR REPLACE FUNCTION fn_GetVrednostNeobradjenogDokumentaShowRoomByPartnerID(SifraPreduzeca INT, DatumOd VARCHAR(30),
+    DatumDo VARCHAR(30), PartnerID INT) RETURNS DECIMAL(18,2)
+    READS SQL DATA
+BEGIN
+    RETURN (SELECT IFNULL(SUM(fn_VrednostDokumenta(d.pk_id)), 0)
+            FROM rt_Dokument_2 d
+            JOIN s_VrstaDokument vd ON vd.pk_id = d.fk_VrstaDokumenta
+            JOIN s_StaticneStavkeKonfiguracija k ON k.fk_staticneStavke = 1125 AND k.neaktivnost = 0 AND k.parametar1 = vd.sifra_alfa
+            WHERE d.fk_preduzece = SifraPreduzeca AND d.fk_Partner = PartnerID AND d.azuriran = 0
+              AND d.Datum_dokumenta >= fn_DatumIzTeksta(DatumOd) AND d.Datum_dokumenta < fn_DatumIzTeksta(DatumDo) + INTERVAL 1 DAY);
+END//
+
+-- ---------- lookups ----------
+
+CREATE OR REPLACE PROCEDURE sp_GetPoslovniPartnerBySifra(IN SifraPartnera VARCHAR(30), IN SifraPreduzeca INT, IN JezikID INT, IN Datum VARCHAR(30))
+BEGIN
+    CALL sp_GetPoslovniPartnerByID(IFNULL((SELECT pk_id FROM m_Partner WHERE CAST(sifra AS CHAR) = SifraPartnera AND s_neaktivan = 0 LIMIT 1), -1),
+                                   SifraPreduzeca, JezikID, Datum);
+END//
+
+CREATE OR REPLACE PROCEDURE sp_GetPoslovniPartnerByPIB(IN PIB VARCHAR(30), IN SifraPreduzeca INT, IN JezikID INT, IN Datum VARCHAR(30))
+BEGIN
+    CALL sp_GetPoslovniPartnerByID(IFNULL((SELECT pk_id FROM m_Partner WHERE Poreski_Broj = PIB AND s_neaktivan = 0 LIMIT 1), -1),
+                                   SifraPreduzeca, JezikID, Datum);
+END//
+
+-- The first partner whose name or short name starts with the text.
+CREATE OR REPLACE PROCEDURE sp_GetPoslovniPartnerByNaziv(IN Naziv VARCHAR(200), IN SifraPreduzeca INT, IN JezikID INT, IN Datum VARCHAR(30))
+BEGIN
+    CALL sp_GetPoslovniPartnerByID(IFNULL((SELECT pa.pk_id FROM m_Partner pa JOIN m_Partner_u pu ON pu.fk_Partner = pa.pk_id AND pu.jezik_id = JezikID
+                                           WHERE pa.s_neaktivan = 0 AND (pu.naziv LIKE CONCAT(Naziv, '%') OR pu.naziv_skr LIKE CONCAT(Naziv, '%'))
+                                           ORDER BY pa.sifra LIMIT 1), -1),
+                                   SifraPreduzeca, JezikID, Datum);
+END//
+
+-- The holder of an internal card; RETURN_VALUE 0.
+CREATE OR REPLACE PROCEDURE sp_GetNosiocKarticePoBrojuKartice(IN SifraPreduzeca INT, IN JezikID INT, IN BrojKartice VARCHAR(30),
+    OUT RETURN_VALUE INT)
+BEGIN
+    SELECT fk_partner, prezimeIIme, fk_kontaktOsoba AS fk_id, pk_id FROM m_InternaKartica
+    WHERE broj_kartice = BrojKartice AND s_neaktivan = 0;
+    SET RETURN_VALUE = 0;
+END//
+
+-- Card holders by surname and name.
+CREATE OR REPLACE PROCEDURE sp_GetNosiocKarticePoPrezimenu(IN SifraPreduzeca INT, IN JezikID INT, IN PrezimeIIme VARCHAR(100))
+BEGIN
+    SELECT k.fk_partner, k.prezimeIIme, k.broj_kartice, pu.naziv AS nazivPartnera, k.pk_id
+    FROM m_InternaKartica k LEFT JOIN m_Partner_u pu ON pu.fk_Partner = k.fk_partner AND pu.jezik_id = JezikID
+    WHERE k.prezimeIIme LIKE CONCAT(PrezimeIIme, '%') AND k.s_neaktivan = 0;
+END//
+
+-- An account of the company with its analytics.
+CREATE OR REPLACE PROCEDURE sp_VratiKonto1(IN SifraPreduzeca INT, IN JezikID INT, IN NivoPretrage INT, IN BrojKonta VARCHAR(20),
+    IN TipPretrage VARCHAR(5), IN BrojSlogova INT, IN GodinaID INT)
+BEGIN
+    SELECT k.broj_konta, k.naziv, k.vrstaAnalitike, IFNULL(ss.Naziv_stavke, '') AS Naziv_VrstaAnalitike,
+           '' AS parametar_Analitike1, '' AS parametar_Analitike2, '' AS parametar_Analitike3, '' AS parametar_Analitike4,
+           0 AS VrstaAnalitike1, '' AS Parametar_subAnalitike1, '' AS Parametar_subAnalitike2, '' AS Parametar_subAnalitike3,
+           '' AS Parametar_subAnalitike4, k.vrstaSubAnalitike AS VrstaSubAnalitike1
+    FROM fin_Konto k JOIN s_Preduzece p ON p.pk_id = k.fk_preduzece AND p.sifra = SifraPreduzeca
+    LEFT JOIN s_StaticneStavke ss ON ss.pk_id = k.vrstaAnalitike
+    WHERE k.broj_konta = BrojKonta;
+END//
+
+-- A worker's attendance card valid on a date, by its registration number / by the worker's code.
+CREATE OR REPLACE PROCEDURE sp_VratiKarticuEvidencijePrisustvaByRegBroj(IN SifraPreduzeca INT, IN JezikID INT, IN RegBroj VARCHAR(30),
+    IN Datum DATETIME)
+BEGIN
+    SELECT k.pk_id, k.regBroj, k.fk_radnik, CAST(r.sifra AS CHAR) AS sifraRadnika, CONCAT(r.ime, ' ', r.prezime) AS imeIPrezime
+    FROM kad_KarticaEvidencije k JOIN m_Radnik r ON r.pk_id = k.fk_radnik
+    WHERE k.regBroj = RegBroj AND k.datum_od <= Datum AND (k.datum_do IS NULL OR k.datum_do >= Datum);
+END//
+
+CREATE OR REPLACE PROCEDURE sp_VratiKarticuEvidencijePrisustvaBySifraRadnika(IN SifraPreduzeca INT, IN JezikID INT, IN SifraRadnika INT,
+    IN Datum DATETIME)
+BEGIN
+    SELECT k.pk_id, k.regBroj, k.fk_radnik, CAST(r.sifra AS CHAR) AS sifraRadnika, CONCAT(r.ime, ' ', r.prezime) AS imeIPrezime
+    FROM kad_KarticaEvidencije k JOIN m_Radnik r ON r.pk_id = k.fk_radnik
+    WHERE r.sifra = SifraRadnika AND k.datum_od <= Datum AND (k.datum_do IS NULL OR k.datum_do >= Datum);
+END//
+
+-- The items of a static table (0 = all) with the table (names are not translated here).
+CREATE OR REPLACE PROCEDURE sp_VratiStaticneStavkeJezik(IN SifraPreduzeca INT, IN JezikID INT, IN StaticnaTabelaID INT)
+BEGIN
+    SELECT pk_id AS fk_stat_stavke, Naziv_stavke AS naziv_stavke FROM s_StaticneStavke
+    WHERE StaticnaTabelaID = 0 OR fk_stat_tab = StaticnaTabelaID ORDER BY pk_id;
+    SELECT StaticnaTabelaID AS fk_sifra_stat_tab, CONCAT('Statička tabela ', StaticnaTabelaID) AS naziv_stat_tab
+    FROM DUAL WHERE StaticnaTabelaID <> 0;
+END//
+
+-- Every printer with its print location.
+CREATE OR REPLACE PROCEDURE sp_GetSveLokacijeStampe()
+BEGIN
+    SELECT st.sifra AS sifraStampaca, st.naziv AS nazivStampaca, ls.sifra AS sifraLokacije, ls.opis AS opisLokacija
+    FROM s_Stampac st JOIN s_LokacijaStampe ls ON ls.pk_id = st.fk_LokacijeStampe
+    ORDER BY ls.pk_id, st.prioritet;
+END//
+
+DELIMITER ;
+
+-- ---------- seed ----------
+
+INSERT IGNORE INTO m_RobnaGrupaArtikal (pk_id, sifra, naziv) VALUES (1, 10, 'Slatkiši'), (2, 20, 'Pića');
+INSERT IGNORE INTO s_LokacijaStampe (pk_id, sifra, opis) VALUES (1, 'MAG1', 'Magacin 1'), (2, 'HLAD', 'Hladnjača');
+INSERT IGNORE INTO s_Stampac (pk_id, fk_LokacijeStampe, sifra, naziv, prioritet) VALUES
+    (1, 1, '\\\\srv\\mag1-laser', 'Laser magacin 1', 1), (2, 1, '\\\\srv\\mag1-matricni', 'Matrični magacin 1', 2),
+    (3, 2, '\\\\srv\\hlad-laser', 'Laser hladnjača', 1);
+INSERT IGNORE INTO s_JedinicaMere (pk_id, naziv) VALUES (1, 'kom'), (2, 'lit');
+INSERT IGNORE INTO m_PoreskaStopa (pk_id, FiskalnaSifra, poreska_stopa, Datum_Vaznosti_OD) VALUES (1, 2, 20.00, '2020-01-01');
+
+-- Two goods: chocolate in boxes of 6 (EAN 8600000000017, old code CK-100) and juice (EAN 8600000000024).
+INSERT IGNORE INTO m_Artikal (pk_id, sifra, Sifra_Alfa, Stara_Sifra, Fk_RobnaGrupa, FK_St_22, fk_LokacijeStampe, fk_S_JedinicaMerenja, nabavna_cena) VALUES
+    (1, 101, 'COK', 'CK-100', 1, 104, 1, 1, 70.00), (2, 102, 'SOK', 'SK-200', 2, 104, 2, 2, 40.00);
+INSERT IGNORE INTO m_Artikal_U (pk_id, FK_Artikal, jezik_id, naziv) VALUES (1, 1, 1, 'Čokolada 100g'), (2, 2, 1, 'Sok od jabuke 1l');
+INSERT IGNORE INTO m_ArtikalEan (pk_id, fk_artikal, Ean_kod, vazi_za_kolicinu) VALUES (1, 1, '8600000000017', 1), (2, 2, '8600000000024', 1);
+INSERT IGNORE INTO m_ArtikalPakovanje (pk_id, fk_artikal, FK_ST_32, NazivPakovanje, Kolicina_U_Pakovanju) VALUES (1, 1, 157, 'Kutija', 6);
+INSERT IGNORE INTO p_ArtikalProdajnaCena (pk_id, fk_artikal, fk_preduzece, datum_cenavazi_od, prodajna_cena_BP, mp_cena, akciza_procenat, rabat_procenat, vazi_za_kolicinu, fk_poreskaStopa) VALUES
+    (1, 1, 1, '2026-01-01', 100.00, 150.00, 0, 5.00, 1, 1), (2, 2, 1, '2026-01-01', 50.00, 80.00, 0, 0, 1, 1);
+
+-- Calculation elements on the lines of the wholesale (VP) and ShowRoom (SR) kinds.
+INSERT IGNORE INTO s_StaticneStavke (pk_id, fk_stat_tab, Naziv_stavke, Opis_stavke) VALUES
+    (216, 43, 'FakturnaCena', 'Fakturna cena'), (217, 43, 'RabatKupca', 'Procenat rabata kupca'),
+    (218, 43, 'NetoFakturnaCena', 'Neto fakturna cena'), (219, 43, 'VPCena', 'VP cena bez akcize i poreza'),
+    (223, 43, 'NetoFakturnaSaPorezom', 'Neto fakturna cena sa porezom'), (274, 43, 'NabavnaCena', 'Nabavna cena'),
+    (281, 43, 'TarifniBrojProdaje', 'Poreska stopa prodaje'), (42, 44, 'Partner', 'Analitika po partnerima');
+INSERT IGNORE INTO r_VrstaDokumentKalElement (pk_id, fk_VrstaDokument, fk_st_43, Da_Li_Se_Prikazuje) VALUES
+    (1, 1, 216, 1), (2, 1, 217, 1), (3, 1, 218, 1), (4, 1, 219, 1), (5, 1, 223, 1), (6, 1, 274, 0), (7, 1, 281, 1),
+    (8, 2, 216, 1), (9, 2, 217, 1), (10, 2, 219, 1), (11, 2, 281, 1);
+
+-- Initial stock (kind PS) of both goods in both org units; a second customer with a small limit.
+INSERT IGNORE INTO s_VrstaDokument (pk_id, sifra, sifra_alfa, naziv, fk_preduzece, kontrolaZaliha) VALUES (4, 101, 'PS', 'Početno stanje', 1, 0);
+INSERT IGNORE INTO m_Partner (pk_id, sifra, fk_st_8, fk_mesto, Ulica_i_Broj, Maticni_Broj, Poreski_Broj, Registarski_Broj, Sifra_Delatnosti) VALUES
+    (4, 2002, 15, 1, 'Nemanjina 4', '08765433', '102345679', 'BD23457', '4711');
+INSERT IGNORE INTO m_Partner_u (pk_id, fk_Partner, jezik_id, naziv, naziv_skr, opis) VALUES (4, 4, 1, 'Kupac Drugi d.o.o.', 'Kupac Drugi', 'Domaći kupac');
+INSERT IGNORE INTO pcp_PartnerProdajaUslov (pk_id, fk_partner, fk_preduzece, datum_od, DaniDodatneValutacije, DaniFiksneValutacije,
+                                     ProcenatPopustaDokument, zabranaProdaje, procenattolerancijeKL, kreditnilimit, DaLiProsecnaValutacija) VALUES
+    (2, 4, 1, '2026-01-01', 0, 15, 0, 0, 10.00, 1000.00, 0);
+INSERT IGNORE INTO m_InternaKartica (pk_id, broj_kartice, fk_partner, fk_kontaktOsoba, prezimeIIme) VALUES (1, '1001', 2, 1, 'Jovanović Jovan');
+INSERT IGNORE INTO fin_Konto (pk_id, fk_preduzece, broj_konta, naziv, vrstaAnalitike) VALUES (1, 1, '2020', 'Kupci u zemlji', 42);
+INSERT IGNORE INTO kad_KarticaEvidencije (pk_id, regBroj, fk_radnik, datum_od, datum_do) VALUES (1, 'K-0002', 2, '2026-01-01', NULL);
+
+-- Documents: 1 initial stock of the centre, 2 of the shop; 3 a locked invoice of 1500 to the second
+-- customer (over its limit of 1000 + 10%); 4 an open ShowRoom order of the first customer in the shop.
+INSERT IGNORE INTO rt_Dokument_2 (pk_id, fk_preduzece, fk_poslovnaGodina, tip_dokumenta, fk_VrstaDokumenta, Broj_dokumenta, Datum_dokumenta,
+                           fk_orgJed, fk_Partner, fk_radnik1, azuriran) VALUES
+    (1, 1, 1, 215, 4, 1, '2026-01-01', 1, NULL, 1, 1), (2, 1, 1, 215, 4, 1, '2026-01-01', 2, NULL, 1, 1),
+    (3, 1, 1, 215, 1, 1, '2026-01-10', 2, 4, 2, 1), (4, 1, 1, 215, 2, 1, '2026-01-15', 2, 2, 2, 0);
+INSERT IGNORE INTO rt_ZalihaStavkaDok (pk_id, fk_dokument, fk_preduzece, fk_poslovnagodina, fk_VrstaDokumenta, fk_orgJed, broj_dokumenta,
+                                fk_artikal, kolicina_ulaz, kolicina_izlaz, kol_rezervisana, cena, datum) VALUES
+    (1, 1, 1, 1, 4, 1, 1, 1, 100000, 0, 0, 0, '2026-01-01'), (2, 1, 1, 1, 4, 1, 1, 2, 100000, 0, 0, 0, '2026-01-01'),
+    (3, 2, 1, 1, 4, 2, 1, 1, 100000, 0, 0, 0, '2026-01-01'), (4, 2, 1, 1, 4, 2, 1, 2, 100000, 0, 0, 0, '2026-01-01'),
+    (5, 3, 1, 1, 1, 2, 1, 1, 0, 12.5, 12.5, 120.00, '2026-01-10'),
+    (6, 4, 1, 1, 2, 2, 1, 1, 0, 6, 6, 120.00, '2026-01-15'), (7, 4, 1, 1, 2, 2, 1, 2, 0, 2, 2, 60.00, '2026-01-15');
+ALTER TABLE rt_Dokument_2 AUTO_INCREMENT = 100;
+ALTER TABLE rt_ZalihaStavkaDok AUTO_INCREMENT = 100;
+
+DELIMITER //
+
+-- Logs an approval when the approver holds the right; returns the new row's id, else 0.
+CREATE OR REPLACE PROCEDURE sp_InsertKorisnikOdoboravanje(IN KorisnikOdobrioID INT, IN PravoID INT, IN NazivRacunara VARCHAR(100),
+                                               IN KorisnikID INT)
+BEGIN
+    IF EXISTS (SELECT 1 FROM s_KorisnikPravo WHERE fk_KorisnikApl = KorisnikOdobrioID AND fk_pravo = PravoID) THEN
+        INSERT INTO s_KorisnikOdobravanje (fk_KorisnikOdobrio, fk_pravo, NazivRacunara, fk_KorisnikApl)
+        VALUES (KorisnikOdobrioID, PravoID, NazivRacunara, KorisnikID);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED) AS pk_id;
+    ELSE
+        SELECT CAST(0 AS SIGNED) AS pk_id;
+    END IF;
+END//
+
+DELIMITER ;

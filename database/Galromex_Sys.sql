@@ -63,15 +63,11 @@ INSERT INTO Podsistem (pk_id, naziv, skr_naziv) VALUES (1, 'Prodaja', 'PRD'), (2
 INSERT INTO Forma (forma_id, forma_naziv, FormaNamespace, FormaHelpTopic, sp_insert, sp_update, sp_delete, sp_select,
                    sp_global, sp_report, nazivglavnetabele, imebaze, nivoPristupaZaIzmenu, rptmodel) VALUES
     (1, 'ZenlaRix_LogFilePreview', 'epKontroleNew', 'PregledLoga', NULL, NULL, NULL, NULL, NULL, NULL, NULL, 'Galromex', 1, 0),
-    (2, 'ZenlaRix_DGV_Filter', 'epKontroleNew', 'FilterTabele', NULL, NULL, NULL, NULL, NULL, NULL, NULL, 'Galromex', 1, 0),
-    (3, 'IzlaznaFaktura', 'Albeno', 'IzlaznaFaktura', 'sp_UpdateRtDokument2n', 'sp_UpdateRtDokument2n', 'sp_DeleteRt_Dokument_2',
-        'sp_GetStavkeDokumentByDokumentID', 'sp_PageRT_Dokument', 'sp_RptNalogZaOtremuByDokumentID', 'rt_Dokument_2', 'Galromex', 2, 1),
-    (4, 'OrganizacioneJedinice', 'Albeno', 'OrganizacioneJedinice', NULL, NULL, NULL, 'sp_PageOrgJedinica', 'sp_PageOrgJedinica',
-        NULL, 'm_OrgJedinica', 'Galromex', 3, 0);
+    (2, 'ZenlaRix_DGV_Filter', 'epKontroleNew', 'FilterTabele', NULL, NULL, NULL, NULL, NULL, NULL, NULL, 'Galromex', 1, 0);
 
 INSERT INTO GrupaKorisnik (pk_id, naziv) VALUES (1, 'Administratori'), (2, 'Prodavci');
--- Sales staff may not open the org-unit form.
-INSERT INTO GrupaKorisnikForma (pk_id, fk_grupaKorisnik, fk_Forma) VALUES (1, 2, 4);
+-- Sales staff may not open the activity log.
+INSERT INTO GrupaKorisnikForma (pk_id, fk_grupaKorisnik, fk_Forma) VALUES (1, 2, 1);
 
 INSERT INTO Verzija (PK_ID, verzijaBaze, Neaktivnost) VALUES (1, '1.0.0', 1), (2, '1.0.1', 0);
 

@@ -50,9 +50,9 @@ namespace Albeno.Brokeri
         protected override void UcitajVrstuUObjekatKonkretna(DataRow dr, ref IDomenskiObjekat domObj)
         {
 
-            // This broker builds partners through UcitajPodatkeOPartneru, so the generic row
-            // loader always throws if called.
-            throw new Exception("UcitajVrstuUObjekatKonkretna - PoslovniPartner");
+            // This broker builds partners through UcitajPodatkeOPartneru, so a row found by the
+            // generic loader is loaded again by its id.
+            domObj = NadjiPartneraPoID(this, ((IVrednosniObjekat)domObj).Id) as IDomenskiObjekat;
             
         }
 

@@ -43,9 +43,9 @@ namespace Albeno.Tests
             FormaGalromex filter = Administracija.NadjiFormuPoNazivu("ZenlaRix_DGV_Filter");
             Assert.Equal("epKontroleNew", filter.NamespaceForme);
             Assert.Equal("FilterTabele", filter.HelpTopicForme);
-            FormaGalromex faktura = Administracija.NadjiFormuPoID(3);
-            Assert.Equal("IzlaznaFaktura", faktura.Naziv);
-            Assert.Equal("sp_GetStavkeDokumentByDokumentID", faktura.NazivSelectSP);
+            FormaGalromex log = Administracija.NadjiFormuPoID(1);
+            Assert.Equal("ZenlaRix_LogFilePreview", log.Naziv);
+            Assert.Equal("Galromex", log.NazivBaze);
             Assert.Null(Administracija.NadjiFormuPoNazivu("NepostojecaForma"));
 
             // FormFactory looks in the program's start folder; under the test runner that is the

@@ -34,8 +34,8 @@ namespace Albeno.Tests
             Assert.Equal(2026, AktivnaGodina.BrojGodine);
             Assert.Equal(100, AktivnoPreduzece.SifraOrgJedinice);
             Assert.Equal("Centrala", AktivnoPreduzece.OrganizacionaJedinica.Naziv.Originalni);
-            Assert.Equal("OrganizacioneJedinice", ((FormaGalromex)AktivanKorisnik.GetAktivniKorisnik.ZabranjeneForme[0]).Naziv);
-            Assert.NotNull(Administracija.NadjiFormuPoNazivu("IzlaznaFaktura"));
+            Assert.Equal("ZenlaRix_LogFilePreview", ((FormaGalromex)AktivanKorisnik.GetAktivniKorisnik.ZabranjeneForme[0]).Naziv);
+            Assert.NotNull(Administracija.NadjiFormuPoNazivu("ZenlaRix_DGV_Filter"));
             // IdeaInit (DefaultInit) opens the default document kind of static item 923.
             Assert.Equal("VP", AktivnaVrstaDokumenta.AktivnaVrsta.DopunskaSifra.SifraAlfa);
         }

@@ -339,7 +339,7 @@ namespace Albeno.SistemskeOperacije {
                 {
                     return resultStavkaDokumenta;
                 }
-                return (int) this.OpsteIzvrsenjeSO(izb, new BrokerSO.Operacija(this.AzurirajPodatak), dokument);
+                return (int) this.OpsteIzvrsenjeSO(izb, new BrokerSO.Operacija(izb.AzurirajStavku), novaStavka);
             }
             catch (KolicinaException)
             {
@@ -425,7 +425,8 @@ namespace Albeno.SistemskeOperacije {
                 // is returned.
                 if (auxStavkeDokumentaZaPoslednjiEanArtikla.Count > 0)
                 {
-                    resultStavkaDokumentaStorniraneUBazi = KontrolerHelper.StornirajStavkuDokumenta((auxStavkeDokumentaZaPoslednjiEanArtikla[0]).Id, AktivnoPreduzece.Sifra, AktivanKorisnik.ID);
+                    // The procedure answers with the reversing line's id, not a result code.
+                    KontrolerHelper.StornirajStavkuDokumenta((auxStavkeDokumentaZaPoslednjiEanArtikla[0]).Id, AktivnoPreduzece.Sifra, AktivanKorisnik.ID);
                 }
                 return resultStavkaDokumentaStorniraneUBazi;
             }

@@ -15,14 +15,13 @@ namespace Albeno.SistemskeOperacije.Robno
 
 
         /// <summary>
-        /// Company and user default to the active session. Note that this passes
-        /// AktivnoPreduzece.ID, while PorukaSO sends AktivnoPreduzece.Sifra.
+        /// Company and user default to the active session.
         /// </summary>
         public static int Execute(long dokumentID)
         {
             try
             {
-                return ObrisiDokumentSO.Execute(dokumentID, Albeno.Init.AktivnoPreduzece.ID, Albeno.Init.AktivanKorisnik.ID);
+                return ObrisiDokumentSO.Execute(dokumentID, Albeno.Init.AktivnoPreduzece.Sifra, Albeno.Init.AktivanKorisnik.ID);
             }
             catch
             {
