@@ -1360,13 +1360,13 @@ BEGIN
                                    SifraPreduzeca, JezikID, Datum);
 END//
 
--- The holder of an internal card; RETURN_VALUE 0.
+-- The holder of an internal card; RETURN_VALUE 0, or 15 (the code's PRAZNA_TABELA) for no such card.
 CREATE OR REPLACE PROCEDURE sp_GetNosiocKarticePoBrojuKartice(IN SifraPreduzeca INT, IN JezikID INT, IN BrojKartice VARCHAR(30),
     OUT RETURN_VALUE INT)
 BEGIN
     SELECT fk_partner, prezimeIIme, fk_kontaktOsoba AS fk_id, pk_id FROM m_InternaKartica
     WHERE broj_kartice = BrojKartice AND s_neaktivan = 0;
-    SET RETURN_VALUE = 0;
+    SET RETURN_VALUE = CASE WHEN FOUND_ROWS() = 0 THEN 15 ELSE 0 END;
 END//
 
 -- Card holders by surname and name.

@@ -1,0 +1,50 @@
+using System;
+using System.Collections;
+using Albeno.Init;
+using Albeno.Kontroleri;
+using Albeno.PoslovneKlase;
+using Albeno.SistemskeOperacije;
+using Albeno.Systems.Constants;
+using Albeno.Systems.ErrorHandling;
+using Albeno.Systems.Exceptions;
+using Xunit;
+
+namespace Albeno.Tests
+{
+    /// <summary>
+    /// Lookups: partner by id, tax number, name, card and code; account; worker; attendance card;
+    /// message text; static items; the user's org units; printers (E13).
+    /// </summary>
+    [Collection("Baza")]
+    public class PretragaTests
+    {
+        [Fact]
+        public void PretrageMaticnihPodataka()
+        {
+            Baza.Prijavi("admin", "admin");
+
+            Assert.Equal("Kupac Prvi d.o.o.", PartnerPretraga.NadjiPoID(2).Naziv.Originalni);
+            Assert.Equal(2001, PartnerPretraga.NadjiPoPIB("102345678").Sifra);
+            Assert.Null(PartnerPretraga.NadjiPoPIB("999999999"));
+            Assert.Equal(2002, PartnerPretraga.NadjiPoNazivu("Kupac Drugi").Sifra);
+            PoslovniPartner poKartici = PartnerPretraga.NadjiPoslovnogPartneraPoInternojKartici("1001");
+            Assert.Equal(2, poKartici.Id);
+            Assert.Equal("Jovanović Jovan", poKartici.NosiocKartice.Ime);
+            // The card procedure's return value tells an unknown card.
+            GalromexException nemaKartice = Assert.Throws<GalromexException>(() => PartnerPretraga.NadjiPoslovnogPartneraPoInternojKartici("9999"));
+            Assert.Equal(LastError.GetOpisGreske(BrojeviGresaka.PRAZNA_TABELA), nemaKartice.Message);
+            Assert.Equal(2, KontrolerNadji.NadjiPartneraPoSifri("2001").Id);
+            Assert.Equal("Kupac Prvi", NadjiSO.NadjiPoslovnoPartnerPoSifri(2001).Naziv.Skraceni);
+
+            Assert.Equal(VrsteAnalitikeStaticnaStavka.Partner, KontrolerNadji.NadjiKontoPoBroju("2020").VrstaAnalitike);
+            Assert.Equal("Marko", KontrolerNadji.NadjiPoSifriRadnika(2).Ime);
+            Assert.Equal("Marko Marković", KontrolerNadji.NadjiKarticuPoRegBroj("K-0002", new DateTime(2026, 3, 1)).ImeIPrezime);
+            Assert.Equal("Obavezno polje nije uneto", KontrolerNadji.NadjiPorukuPoID(14).Naziv.Originalni);
+            Assert.Equal(7, StaticnaStavkaPretraga.GetStaticneStavke(43).Count);
+            ArrayList orgJedinice = KontrolerHelper.GetListuOrganizacionihJedinicaZaKorisnika(AktivanKorisnik.ID);
+            Assert.Equal(2, orgJedinice.Count);
+            Assert.Equal("Centrala", ((OrganizacionaJedinica)orgJedinice[0]).Naziv.Originalni);
+            Assert.Equal(4, KontrolerHelper.GetSveStampaceNaSvimLokacijama().Count);
+        }
+    }
+}
