@@ -657,21 +657,25 @@ CREATE TABLE IF NOT EXISTS s_JedinicaMere (
     naziv VARCHAR(50) NOT NULL
 );
 
--- Goods (FK_St_22 = 104) with their group, print location, base unit and purchase price.
+-- Goods (FK_St_22 = 104) with their group, print location, base unit and purchase price (the columns
+-- are added when another part already made the table).
 CREATE TABLE IF NOT EXISTS m_Artikal (
     pk_id INT NOT NULL PRIMARY KEY,
-    sifra INT NOT NULL,
-    Sifra_Alfa VARCHAR(30) NULL,
-    Stara_Sifra VARCHAR(30) NULL,
-    Fk_RobnaGrupa INT NULL,
-    FK_St_22 INT NOT NULL DEFAULT 104,
-    fk_LokacijeStampe INT NULL,
-    fk_S_JedinicaMerenja INT NULL,
-    nabavna_cena DECIMAL(18,2) NOT NULL DEFAULT 0,
-    s_neaktivan SMALLINT NOT NULL DEFAULT 0,
-    K_Ins INT NOT NULL DEFAULT 1, K_Upd INT NOT NULL DEFAULT 1,
-    D_Ins DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, D_Upd DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+    sifra INT NOT NULL
 );
+ALTER TABLE m_Artikal
+    ADD COLUMN IF NOT EXISTS Sifra_Alfa VARCHAR(30) NULL,
+    ADD COLUMN IF NOT EXISTS Stara_Sifra VARCHAR(30) NULL,
+    ADD COLUMN IF NOT EXISTS Fk_RobnaGrupa INT NULL,
+    ADD COLUMN IF NOT EXISTS FK_St_22 INT NOT NULL DEFAULT 104,
+    ADD COLUMN IF NOT EXISTS fk_LokacijeStampe INT NULL,
+    ADD COLUMN IF NOT EXISTS fk_S_JedinicaMerenja INT NULL,
+    ADD COLUMN IF NOT EXISTS nabavna_cena DECIMAL(18,2) NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS s_neaktivan SMALLINT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS K_Ins INT NOT NULL DEFAULT 1,
+    ADD COLUMN IF NOT EXISTS K_Upd INT NOT NULL DEFAULT 1,
+    ADD COLUMN IF NOT EXISTS D_Ins DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+    ADD COLUMN IF NOT EXISTS D_Upd DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP;
 
 CREATE TABLE IF NOT EXISTS m_Artikal_U (
     pk_id INT NOT NULL PRIMARY KEY,
@@ -1438,12 +1442,12 @@ INSERT IGNORE INTO m_PoreskaStopa (pk_id, FiskalnaSifra, poreska_stopa, Datum_Va
 
 -- Two goods: chocolate in boxes of 6 (EAN 8600000000017, old code CK-100) and juice (EAN 8600000000024).
 INSERT IGNORE INTO m_Artikal (pk_id, sifra, Sifra_Alfa, Stara_Sifra, Fk_RobnaGrupa, FK_St_22, fk_LokacijeStampe, fk_S_JedinicaMerenja, nabavna_cena) VALUES
-    (1, 101, 'COK', 'CK-100', 1, 104, 1, 1, 70.00), (2, 102, 'SOK', 'SK-200', 2, 104, 2, 2, 40.00);
-INSERT IGNORE INTO m_Artikal_U (pk_id, FK_Artikal, jezik_id, naziv) VALUES (1, 1, 1, 'Čokolada 100g'), (2, 2, 1, 'Sok od jabuke 1l');
-INSERT IGNORE INTO m_ArtikalEan (pk_id, fk_artikal, Ean_kod, vazi_za_kolicinu) VALUES (1, 1, '8600000000017', 1), (2, 2, '8600000000024', 1);
-INSERT IGNORE INTO m_ArtikalPakovanje (pk_id, fk_artikal, FK_ST_32, NazivPakovanje, Kolicina_U_Pakovanju) VALUES (1, 1, 157, 'Kutija', 6);
+    (101, 101, 'COK', 'CK-100', 1, 104, 1, 1, 70.00), (102, 102, 'SOK', 'SK-200', 2, 104, 2, 2, 40.00);
+INSERT IGNORE INTO m_Artikal_U (pk_id, FK_Artikal, jezik_id, naziv) VALUES (1, 101, 1, 'Čokolada 100g'), (2, 102, 1, 'Sok od jabuke 1l');
+INSERT IGNORE INTO m_ArtikalEan (pk_id, fk_artikal, Ean_kod, vazi_za_kolicinu) VALUES (1, 101, '8600000000017', 1), (2, 102, '8600000000024', 1);
+INSERT IGNORE INTO m_ArtikalPakovanje (pk_id, fk_artikal, FK_ST_32, NazivPakovanje, Kolicina_U_Pakovanju) VALUES (1, 101, 157, 'Kutija', 6);
 INSERT IGNORE INTO p_ArtikalProdajnaCena (pk_id, fk_artikal, fk_preduzece, datum_cenavazi_od, prodajna_cena_BP, mp_cena, akciza_procenat, rabat_procenat, vazi_za_kolicinu, fk_poreskaStopa) VALUES
-    (1, 1, 1, '2026-01-01', 100.00, 150.00, 0, 5.00, 1, 1), (2, 2, 1, '2026-01-01', 50.00, 80.00, 0, 0, 1, 1);
+    (1, 101, 1, '2026-01-01', 100.00, 150.00, 0, 5.00, 1, 1), (2, 102, 1, '2026-01-01', 50.00, 80.00, 0, 0, 1, 1);
 
 -- Calculation elements on the lines of the wholesale (VP) and ShowRoom (SR) kinds.
 INSERT IGNORE INTO s_StaticneStavke (pk_id, fk_stat_tab, Naziv_stavke, Opis_stavke) VALUES
@@ -1456,13 +1460,13 @@ INSERT IGNORE INTO r_VrstaDokumentKalElement (pk_id, fk_VrstaDokument, fk_st_43,
     (8, 2, 216, 1), (9, 2, 217, 1), (10, 2, 219, 1), (11, 2, 281, 1);
 
 -- Initial stock (kind PS) of both goods in both org units; a second customer with a small limit.
-INSERT IGNORE INTO s_VrstaDokument (pk_id, sifra, sifra_alfa, naziv, fk_preduzece, kontrolaZaliha) VALUES (4, 101, 'PS', 'Početno stanje', 1, 0);
+INSERT IGNORE INTO s_VrstaDokument (pk_id, sifra, sifra_alfa, naziv, fk_preduzece, kontrolaZaliha) VALUES (10, 101, 'PS', 'Početno stanje', 1, 0);
 INSERT IGNORE INTO m_Partner (pk_id, sifra, fk_st_8, fk_mesto, Ulica_i_Broj, Maticni_Broj, Poreski_Broj, Registarski_Broj, Sifra_Delatnosti) VALUES
-    (4, 2002, 15, 1, 'Nemanjina 4', '08765433', '102345679', 'BD23457', '4711');
-INSERT IGNORE INTO m_Partner_u (pk_id, fk_Partner, jezik_id, naziv, naziv_skr, opis) VALUES (4, 4, 1, 'Kupac Drugi d.o.o.', 'Kupac Drugi', 'Domaći kupac');
+    (20, 2002, 15, 1, 'Nemanjina 4', '08765433', '102345679', 'BD23457', '4711');
+INSERT IGNORE INTO m_Partner_u (pk_id, fk_Partner, jezik_id, naziv, naziv_skr, opis) VALUES (20, 20, 1, 'Kupac Drugi d.o.o.', 'Kupac Drugi', 'Domaći kupac');
 INSERT IGNORE INTO pcp_PartnerProdajaUslov (pk_id, fk_partner, fk_preduzece, datum_od, DaniDodatneValutacije, DaniFiksneValutacije,
                                      ProcenatPopustaDokument, zabranaProdaje, procenattolerancijeKL, kreditnilimit, DaLiProsecnaValutacija) VALUES
-    (2, 4, 1, '2026-01-01', 0, 15, 0, 0, 10.00, 1000.00, 0);
+    (20, 20, 1, '2026-01-01', 0, 15, 0, 0, 10.00, 1000.00, 0);
 INSERT IGNORE INTO m_InternaKartica (pk_id, broj_kartice, fk_partner, fk_kontaktOsoba, prezimeIIme) VALUES (1, '1001', 2, 1, 'Jovanović Jovan');
 INSERT IGNORE INTO fin_Konto (pk_id, fk_preduzece, broj_konta, naziv, vrstaAnalitike) VALUES (1, 1, '2020', 'Kupci u zemlji', 42);
 INSERT IGNORE INTO kad_KarticaEvidencije (pk_id, regBroj, fk_radnik, datum_od, datum_do) VALUES (1, 'K-0002', 2, '2026-01-01', NULL);
@@ -1471,14 +1475,14 @@ INSERT IGNORE INTO kad_KarticaEvidencije (pk_id, regBroj, fk_radnik, datum_od, d
 -- customer (over its limit of 1000 + 10%); 4 an open ShowRoom order of the first customer in the shop.
 INSERT IGNORE INTO rt_Dokument_2 (pk_id, fk_preduzece, fk_poslovnaGodina, tip_dokumenta, fk_VrstaDokumenta, Broj_dokumenta, Datum_dokumenta,
                            fk_orgJed, fk_Partner, fk_radnik1, azuriran) VALUES
-    (1, 1, 1, 215, 4, 1, '2026-01-01', 1, NULL, 1, 1), (2, 1, 1, 215, 4, 1, '2026-01-01', 2, NULL, 1, 1),
-    (3, 1, 1, 215, 1, 1, '2026-01-10', 2, 4, 2, 1), (4, 1, 1, 215, 2, 1, '2026-01-15', 2, 2, 2, 0);
+    (1, 1, 1, 215, 10, 1, '2026-01-01', 1, NULL, 1, 1), (2, 1, 1, 215, 10, 1, '2026-01-01', 2, NULL, 1, 1),
+    (3, 1, 1, 215, 1, 1, '2026-01-10', 2, 20, 2, 1), (4, 1, 1, 215, 2, 1, '2026-01-15', 2, 2, 2, 0);
 INSERT IGNORE INTO rt_ZalihaStavkaDok (pk_id, fk_dokument, fk_preduzece, fk_poslovnagodina, fk_VrstaDokumenta, fk_orgJed, broj_dokumenta,
                                 fk_artikal, kolicina_ulaz, kolicina_izlaz, kol_rezervisana, cena, datum) VALUES
-    (1, 1, 1, 1, 4, 1, 1, 1, 100000, 0, 0, 0, '2026-01-01'), (2, 1, 1, 1, 4, 1, 1, 2, 100000, 0, 0, 0, '2026-01-01'),
-    (3, 2, 1, 1, 4, 2, 1, 1, 100000, 0, 0, 0, '2026-01-01'), (4, 2, 1, 1, 4, 2, 1, 2, 100000, 0, 0, 0, '2026-01-01'),
-    (5, 3, 1, 1, 1, 2, 1, 1, 0, 12.5, 12.5, 120.00, '2026-01-10'),
-    (6, 4, 1, 1, 2, 2, 1, 1, 0, 6, 6, 120.00, '2026-01-15'), (7, 4, 1, 1, 2, 2, 1, 2, 0, 2, 2, 60.00, '2026-01-15');
+    (1, 1, 1, 1, 10, 1, 1, 101, 100000, 0, 0, 0, '2026-01-01'), (2, 1, 1, 1, 10, 1, 1, 102, 100000, 0, 0, 0, '2026-01-01'),
+    (3, 2, 1, 1, 10, 2, 1, 101, 100000, 0, 0, 0, '2026-01-01'), (4, 2, 1, 1, 10, 2, 1, 102, 100000, 0, 0, 0, '2026-01-01'),
+    (5, 3, 1, 1, 1, 2, 1, 101, 0, 12.5, 12.5, 120.00, '2026-01-10'),
+    (6, 4, 1, 1, 2, 2, 1, 101, 0, 6, 6, 120.00, '2026-01-15'), (7, 4, 1, 1, 2, 2, 1, 102, 0, 2, 2, 60.00, '2026-01-15');
 ALTER TABLE rt_Dokument_2 AUTO_INCREMENT = 100;
 ALTER TABLE rt_ZalihaStavkaDok AUTO_INCREMENT = 100;
 

@@ -24,7 +24,7 @@ namespace Albeno.Tests
             Konto stanje = FinansijskeTransakcijeFacade.GetStanjeDomacegKupca(2002);
             Assert.Equal(1500m, stanje.KontoDomaci.Duguje);
             Assert.Equal(0m, stanje.KontoDomaci.Potrazuje);
-            PoslovniPartner drugi = PartnerPretraga.NadjiPoID(4);
+            PoslovniPartner drugi = PartnerPretraga.NadjiPoID(20);
             Assert.Equal(-1500m, drugi.Bonitet);
             Assert.False(PartnerKomercijalniUsloviProdaje.JeBonitetDomacegKupcaValidan(drugi));
 

@@ -38,7 +38,7 @@ namespace Albeno.Tests
             k.SetKupcaNaFakturi(PartnerPretraga.NadjiPoID(2));
 
             Assert.True(k.UbaciStavku(EanCokolade, 6));
-            k.NadjiArtikalPoID(2);
+            k.NadjiArtikalPoID(102);
             Assert.True(k.UbaciStavku(3m));
             Assert.True(k.NadjiGotovProizvodPoStarojSifri("CK-100"));
             Assert.True(k.UbaciStavku(12m));
@@ -46,7 +46,7 @@ namespace Albeno.Tests
             // An unknown EAN and a quantity that is not a whole box (answered No) add nothing.
             Assert.False(k.UbaciStavku("8600000009999", 1));
             Assert.Equal((int)BrojeviGresaka.ArtikalNijeNadjen, LastError.GetLastError());
-            k.NadjiArtikalPoID(1);
+            k.NadjiArtikalPoID(101);
             Dijalog.Odgovori(DialogResult.No);
             Assert.False(k.UbaciStavku(5m));
             Assert.Equal((int)BrojeviGresaka.KolicinaNeOdgovaraKomercijalnomPakovanju, LastError.GetLastError());
@@ -70,7 +70,7 @@ namespace Albeno.Tests
             // A customer over its credit limit gets no line.
             IzlaznaFakturaKontroler drugi = new IzlaznaFakturaKontroler();
             drugi.KreirajNovuIzlaznuFakturu();
-            drugi.SetKupcaNaFakturi(PartnerPretraga.NadjiPoID(4));
+            drugi.SetKupcaNaFakturi(PartnerPretraga.NadjiPoID(20));
             Assert.False(drugi.UbaciStavku(EanCokolade, 6));
             Assert.Equal((int)BrojeviGresaka.PartnerJePrekoracioBonitet, LastError.GetLastError());
         }

@@ -21,7 +21,7 @@ namespace Albeno.Tests
             IzlaznaFaktura faktura = new IzlaznaFaktura();
             faktura.VrstaDokumenta = AktivnaVrstaDokumenta.AktivnaVrsta;
             faktura.OrganizacionaJedinica = AktivnoPreduzece.OrganizacionaJedinica;
-            StavkaDokumenta stavka = new StavkaDokumenta(MagacinSO.NadjiArtikalPoID(1, true), faktura);
+            StavkaDokumenta stavka = new StavkaDokumenta(MagacinSO.NadjiArtikalPoID(101, true), faktura);
 
             KalkulativniElement k = RobnoKontroler.GetKalkulacijuZaStavku(stavka);
 
