@@ -1887,3 +1887,26 @@ BEGIN
 END//
 
 DELIMITER ;
+
+-- ==== a11u: AltaZo authorization dialog (EpAuthorization) ====
+-- Right 1101 (Galromex_Sys.PravaPristupa): approving a sale over the partner's credit limit; admin holds it.
+INSERT IGNORE INTO s_KorisnikPravo (pk_id, fk_KorisnikApl, fk_pravo) VALUES (1101, 1, 1101);
+
+DELIMITER //
+
+-- The approver: an active user of the company with this login, password and right; no row when any fails.
+CREATE OR REPLACE PROCEDURE sp_getAutentifikacijaBonitet(IN sifra_Preduzeca INT, IN jezik_id INT, IN `user` VARCHAR(50),
+                                               IN passw VARCHAR(128), IN fk_Pravo INT)
+BEGIN
+    SELECT k.pk_id AS ID_USER, k.fk_radnik AS FK_RADNIK, k.User_Name AS KORISNIK,
+           COALESCE(r.ime, k.ime) AS IME, COALESCE(r.prezime, k.prezime) AS PREZIME
+    FROM s_KorisnikApl k
+    JOIN s_KorisnikPreduzece kp ON kp.fk_KorisnikApl = k.pk_id
+    JOIN s_Preduzece p ON p.pk_id = kp.fk_preduzece AND p.sifra = sifra_Preduzeca
+    JOIN s_KorisnikPravo kpr ON kpr.fk_KorisnikApl = k.pk_id AND kpr.fk_pravo = fk_Pravo
+    LEFT JOIN m_Radnik r ON r.pk_id = k.fk_radnik
+    WHERE k.User_Name = `user` AND k.User_pasw = CAST(passw AS BINARY) AND k.s_neaktivan = 0
+    LIMIT 1;
+END//
+
+DELIMITER ;

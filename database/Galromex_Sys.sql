@@ -113,3 +113,10 @@ BEGIN
 END//
 
 DELIMITER ;
+
+-- ==== a11u: AltaZo authorization dialog (EpAuthorization): names of the rights ====
+CREATE TABLE IF NOT EXISTS PravaPristupa (
+    pk_id INT NOT NULL PRIMARY KEY,
+    NazivPrava VARCHAR(200) NOT NULL
+);
+INSERT IGNORE INTO PravaPristupa (pk_id, NazivPrava) VALUES (1101, 'Odobrenje prekoračenja kreditnog limita');

@@ -15,7 +15,8 @@ namespace BazneKlase
         /// </summary>
         public static bool pRazvoj = false;
 
-        public static string pImeUsera = string.Empty;
+        /// <summary>Korisnicko ime aktivnog korisnika sesije (Albeno.Init).</summary>
+        public static string pImeUsera { get { return AktivanKorisnik.GetAktivniKorisnik == null ? string.Empty : AktivanKorisnik.GetAktivniKorisnik.KorisnickoIme; } }
         public static int pNivoUsera = 0;
         public static int pDefaultJezikFirme = 1;
         /// <summary>

@@ -169,7 +169,6 @@ namespace AltaZo.Util.ObdaNia
                 WriteString(client.GetStream(), "Subject: " + RemoveLineBreaks(emailinfo.Subject));
                 WriteString(client.GetStream(), "To:" + RemoveLineBreaks(emailinfo.ToName) + "<" + RemoveLineBreaks(emailinfo.To) + ">");
                 WriteString(client.GetStream(), "Cc:" + RemoveLineBreaks(emailinfo.CC) + "<" + RemoveLineBreaks(emailinfo.CC) + ">");
-                WriteString(client.GetStream(), "Bcc:" + RemoveLineBreaks(emailinfo.BCC) + "<" + RemoveLineBreaks(emailinfo.BCC) + ">");
 
                 // The outer multipart/mixed boundary is declared even without attachments. In that
                 // case the body part sits directly under boundary 1.
