@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Albeno.Factory;
 using Albeno.Windows.Controls.GalromexDialogs;
@@ -148,18 +149,25 @@ namespace Ui.Tests
                 rpt.DetaljniRedovi.Add(red);
             }
 
-            List<Bitmap> strane = new List<Bitmap>();
-            Dijalozi.Odgovori<PrintPreviewDialog>(f =>
-            {
-                try {
-                PreviewPrintController pregled = new PreviewPrintController();
-                f.Document.PrintController = pregled;
-                f.Document.Print();
-                strane.AddRange(pregled.GetPreviewPageInfo().Select(p => new Bitmap(p.Image)));
-                } catch (Exception ex) { Console.WriteLine("GRESKA " + ex); }
-                f.Close();
-            });
+            PrintDocument dokument = null;
+            Dijalozi.Odgovori<PrintPreviewDialog>(f => { dokument = f.Document; f.Close(); });
             rpt.ReportExecute(PrintPreview.Preview, PrintOrientation.Portrait);
+            // Mono prints and previews only on an installed printer (else InvalidPrinterException): the test
+            // runs the document's page loop itself on A4 bitmaps (1/100 inch).
+            MethodInfo stampaj = typeof(PrintDocument).GetMethod("OnPrintPage", BindingFlags.NonPublic | BindingFlags.Instance);
+            List<Bitmap> strane = new List<Bitmap>();
+            PrintPageEventArgs strana;
+            do
+            {
+                Bitmap b = new Bitmap(827, 1169);
+                strane.Add(b);
+                using (Graphics g = Graphics.FromImage(b))
+                {
+                    g.Clear(Color.White);
+                    strana = new PrintPageEventArgs(g, new Rectangle(50, 50, 727, 1069), new Rectangle(0, 0, 827, 1169), dokument.DefaultPageSettings);
+                    stampaj.Invoke(dokument, new object[] { strana });
+                }
+            } while (strana.HasMorePages && strane.Count < 10);
 
             Assert.True(strane.Count >= 2, "strana: " + strane.Count + " " + string.Join(",", strane.Select(b => b.Size)));
             Assert.Equal(225m, (decimal)rpt.ReportFooter.Kolone[1].Value);

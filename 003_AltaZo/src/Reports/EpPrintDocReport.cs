@@ -475,7 +475,8 @@ namespace AltaZo.Reports
 
     private void OnPrintPage(object sender, PrintPageEventArgs e)
     {
-      if (ReportFooter.Kolone.Count > 0)
+      // The totals restart with the first page of a run only: they add up the rows of every page.
+      if (mI == 0 && ReportFooter.Kolone.Count > 0)
       {
         foreach (EpKolona col in ReportFooter.Kolone)
         {
