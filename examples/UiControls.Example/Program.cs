@@ -1,6 +1,7 @@
 // Example: a BaznaForma screen with the UI libraries' controls: a locked tab control, a grid with the context
 // menu (copy, export, column layout) and the column filter (right click on a header), and the data-entry
-// controls writing into the form's insert command.
+// controls writing into the form's insert command; the tab "AltaZo" holds AltaZo's label, buttons and invoice-lines
+// panel (argument "altazo" opens it; its button asks for right 1101 in the authorization dialog).
 // Captions and messages are lexemes from the database: start it first (bash stubs/SqlServer/start.sh); the
 // example signs in as the seed user admin.
 // MONO_IOMAP=all mono UiControls.Example.exe
@@ -18,7 +19,7 @@ using BibliotekaKlasa;
 class Program
 {
     [STAThread]
-    static void Main()
+    static void Main(string[] args)
     {
         InitFactory.KreirajKontroler().UcitajInicijalnePodatkeAplikacije("admin", "admin");
         DataSet ds = new DataSet();
@@ -53,6 +54,26 @@ class Program
         Button zakljucaj = new Button { Text = "Zaključaj unos", Location = new Point(10, 70), Width = 150 };
         zakljucaj.Click += delegate { if (tabovi.EpIsLocked) tabovi.EpLockCancel(); else tabovi.EpLockTab(1); };
         unos.Controls.AddRange(new Control[] { naziv, parametar, zakljucaj });
+
+        TabPage altazo = new TabPage("AltaZo");
+        tabovi.TabPages.Add(altazo);
+        AltaZo.Racun.EpPanelStavke stavke = new AltaZo.Racun.EpPanelStavke { Location = new Point(10, 40) };
+        foreach (string s in new[] { "101   Brasno T-500              2", "102   Secer kristal               1", "103   So morska                    4" })
+        {
+            AltaZo.Racun.EpStavka red = new AltaZo.Racun.EpStavka();
+            red.Controls.Add(new Label { Text = s, Dock = DockStyle.Fill, BackColor = Color.Transparent, TextAlign = ContentAlignment.MiddleLeft });
+            stavke.StavkeRacuna.Add(red);
+        }
+        AltaZo.Base.EpDugmeBase odobri = new AltaZo.Base.EpDugmeBase { Text = "Odobrenje", Location = new Point(470, 40), Width = 120 };
+        odobri.Click += delegate
+        {
+            AltaZo.Controls.EpAuthorization dlg = new AltaZo.Controls.EpAuthorization(1101);
+            dlg.ShowDialog();
+            forma.Text = dlg.JE_ODUSTANI ? "Artikli" : "Artikli - odobrio: " + dlg.PARAMETAR_IME + " " + dlg.PARAMETAR_PREZIME;
+        };
+        altazo.Controls.AddRange(new Control[] { new AltaZo.Base.EpLabelaBase { pIdLexeme = 1017, Location = new Point(10, 10) }, stavke, odobri,
+            new AltaZo.Base.EpDugmeBase { pIdLexeme = 1085, Location = new Point(470, 75), Width = 120 } });
+        if (args.Length > 0 && args[0] == "altazo") tabovi.SelectedTab = altazo;
 
         forma.Controls.Add(tabovi);
         Application.Run(forma);

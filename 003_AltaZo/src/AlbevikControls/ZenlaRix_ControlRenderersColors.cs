@@ -61,6 +61,7 @@ namespace AltaZo.AlbevikControls
                     case EpColorStyle.Ruzicasta:
                         OnRenderButton07(g, rnd);
                         break;
+                    case EpColorStyle.Galromex:
                     case EpColorStyle.Modern:
                     case EpColorStyle.Bjelasica:
                     case EpColorStyle.Toplica:
