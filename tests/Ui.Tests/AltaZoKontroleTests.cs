@@ -169,7 +169,7 @@ namespace Ui.Tests
                 }
             } while (strana.HasMorePages && strane.Count < 10);
 
-            Assert.True(strane.Count >= 2, "strana: " + strane.Count + " " + string.Join(",", strane.Select(b => b.Size)));
+            Assert.True(strane.Count >= 2);
             Assert.Equal(225m, (decimal)rpt.ReportFooter.Kolone[1].Value);
             Assert.True(strane.All(s => Enumerable.Range(0, s.Height / 4).Any(y => s.GetPixel(s.Width / 2, y).ToArgb() != Color.White.ToArgb())));
 
