@@ -1889,8 +1889,8 @@ END//
 DELIMITER ;
 
 -- ==== a11u: AltaZo authorization dialog (EpAuthorization) ====
--- Right 1101 (Galromex_Sys.PravaPristupa): approving a sale over the partner's credit limit; admin holds it.
-INSERT IGNORE INTO s_KorisnikPravo (pk_id, fk_KorisnikApl, fk_pravo) VALUES (1101, 1, 1101);
+-- Right 1101 (Galromex_Sys.PravaPristupa): approving a sale over the partner's credit limit; prodavac holds it.
+INSERT IGNORE INTO s_KorisnikPravo (pk_id, fk_KorisnikApl, fk_pravo) VALUES (1101, 2, 1101);
 
 DELIMITER //
 

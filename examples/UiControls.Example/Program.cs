@@ -1,7 +1,7 @@
 // Example: a BaznaForma screen with the UI libraries' controls: a locked tab control, a grid with the context
 // menu (copy, export, column layout) and the column filter (right click on a header), and the data-entry
 // controls writing into the form's insert command; the tab "AltaZo" holds AltaZo's label, buttons and invoice-lines
-// panel (argument "altazo" opens it; its button asks for right 1101 in the authorization dialog).
+// panel (argument "altazo" opens it; its button asks for right 1101, held by prodavac, in the authorization dialog).
 // Captions and messages are lexemes from the database: start it first (bash stubs/SqlServer/start.sh); the
 // example signs in as the seed user admin.
 // MONO_IOMAP=all mono UiControls.Example.exe

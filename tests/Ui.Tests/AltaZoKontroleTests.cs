@@ -79,15 +79,15 @@ namespace Ui.Tests
                 TextBox login = (TextBox)f.Controls.Find("tbLogin", true)[0];
                 TextBox lozinka = (TextBox)f.Controls.Find("tbPassword", true)[0];
                 Button nastavi = (Button)f.Controls.Find("button3", true)[0];
-                login.Focus(); login.Text = "prodavac";
-                lozinka.Focus(); lozinka.Text = "prodavac";
+                login.Focus(); login.Text = "admin";
+                lozinka.Focus(); lozinka.Text = "admin";
                 nastavi.Focus();
-                // prodavac lacks the right: the boxes are cleared and Continue refuses
+                // admin lacks the right: the boxes are cleared and Continue refuses
                 Assert.Equal("", login.Text);
                 Dijalozi.Odgovori<PorukaDlg>(p => { poruka = p.Poruka; p.Close(); });
                 nastavi.PerformClick();
-                login.Text = "admin";
-                lozinka.Focus(); lozinka.Text = "admin";
+                login.Text = "prodavac";
+                lozinka.Focus(); lozinka.Text = "prodavac";
                 nastavi.Focus();
                 nastavi.PerformClick();
             });
@@ -96,10 +96,10 @@ namespace Ui.Tests
             Assert.Equal("Odobrenje prekoračenja kreditnog limita", dlg.Controls.Find("labTextPrava", true)[0].Text);
             Assert.Equal("Opcija nije dostupna. nije izvršena autentifikacija...", poruka);
             Assert.False(dlg.JE_ODUSTANI);
-            Assert.Equal(1, dlg.PARAMETAR_KOR_ID);
-            Assert.Equal(1, dlg.PARAMETAR_FK_RADNIk);
-            Assert.Equal("admin", dlg.PARAMETAR_USERNAME);
-            Assert.Equal("Petrović", dlg.PARAMETAR_PREZIME);
+            Assert.Equal(2, dlg.PARAMETAR_KOR_ID);
+            Assert.Equal(2, dlg.PARAMETAR_FK_RADNIk);
+            Assert.Equal("prodavac", dlg.PARAMETAR_USERNAME);
+            Assert.Equal("Marković", dlg.PARAMETAR_PREZIME);
         }
 
         [Fact]
