@@ -1887,3 +1887,150 @@ BEGIN
 END//
 
 DELIMITER ;
+
+-- ==== a11d: AltaZo data jobs (A2 org-unit block, product-group tree; A3 linked units; A5 static items;
+-- ==== A11 users' rights for the credit check; A12 lookups by code) ====
+USE Galromex;
+
+-- Periods in which an org unit is blocked, for goods (DaliRobno 1) or other (0) documents.
+CREATE TABLE IF NOT EXISTS m_OrgJedinicaBlokada (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_orgJed INT NOT NULL,
+    datum_od DATETIME NOT NULL,
+    datum_do DATETIME NULL,
+    DaliRobno SMALLINT NOT NULL DEFAULT 1
+);
+-- Retail (maloprodajni) units and warehouses, for fn_DaLiMpVpMagacin.
+ALTER TABLE m_OrgJedinica ADD COLUMN IF NOT EXISTS DaLiMaloprodaja SMALLINT NOT NULL DEFAULT 0;
+
+DELIMITER //
+
+-- 1 when the org unit of the company is blocked on the day for the kind of documents, else 0.
+CREATE OR REPLACE FUNCTION fn_GetOrganizacionaJedinicaBlokirana(Sifra_preduzeca INT, Fk_OrgJed INT, Datum DATETIME,
+    DaliRobno SMALLINT) RETURNS SMALLINT
+    RETURN EXISTS (SELECT 1 FROM m_OrgJedinicaBlokada b JOIN m_OrgJedinica o ON o.pk_id = b.fk_orgJed
+                   JOIN s_Preduzece p ON p.pk_id = o.fk_preduzece AND p.sifra = Sifra_preduzeca
+                   WHERE b.fk_orgJed = Fk_OrgJed AND b.DaliRobno = DaliRobno AND b.datum_od <= Datum
+                     AND (b.datum_do IS NULL OR b.datum_do >= Datum))//
+
+-- The id of the company's org unit with the code.
+CREATE OR REPLACE FUNCTION fn_GetIdSifraOrgJedinica(Sifra_preduzeca INT, Sifra INT) RETURNS INT
+    RETURN (SELECT o.pk_id FROM m_OrgJedinica o JOIN s_Preduzece p ON p.pk_id = o.fk_preduzece
+            WHERE p.sifra = Sifra_preduzeca AND o.sifra = Sifra)//
+
+-- 1 when the org unit is a retail (MP) unit, 0 a wholesale (VP) warehouse.
+CREATE OR REPLACE FUNCTION fn_DaLiMpVpMagacin(Sifra_preduzeca INT, Fk_OrgJed INT) RETURNS INT
+    RETURN (SELECT o.DaLiMaloprodaja FROM m_OrgJedinica o JOIN s_Preduzece p ON p.pk_id = o.fk_preduzece
+            WHERE p.sifra = Sifra_preduzeca AND o.pk_id = Fk_OrgJed)//
+
+-- The product groups (tree rows: id, code, name, parent) holding goods of the article kind Fk_St_22 (all
+-- groups for 0 or none), from @id on in the direction @smer ('D' down the codes), whose name holds @naziv.
+CREATE OR REPLACE PROCEDURE sp_VratiRobneGrupeDrvo(IN sifra_preduzeca INT, IN jezik_id INT, IN id INT, IN naziv VARCHAR(200),
+    IN smer VARCHAR(1), IN broj INT, IN Fk_St_22 INT, IN SviPodredjeni INT, IN kor_id INT)
+BEGIN
+    SELECT g.pk_id AS Pk_Id, g.sifra AS Sifra, g.naziv AS Naziv, g.Nadredjen, g.DaLi_Nivo_Artikla
+    FROM m_RobnaGrupaArtikal g
+    WHERE (IFNULL(Fk_St_22, 0) = 0 OR EXISTS (SELECT 1 FROM m_Artikal a WHERE a.Fk_RobnaGrupa = g.pk_id AND a.FK_St_22 = Fk_St_22))
+      AND (IFNULL(naziv, '') = '' OR g.naziv LIKE CONCAT('%', naziv, '%'))
+      AND (IFNULL(id, 0) = 0 OR (smer = 'D' AND g.sifra >= (SELECT x.sifra FROM m_RobnaGrupaArtikal x WHERE x.pk_id = id))
+                             OR (smer <> 'D' AND g.sifra <= (SELECT x.sifra FROM m_RobnaGrupaArtikal x WHERE x.pk_id = id)))
+    ORDER BY g.sifra;
+END//
+
+-- The items of a static table (0 = all) with the table's name, as EpStStCollection and the 008 lookup read them.
+CREATE OR REPLACE PROCEDURE sp_VratiStaticneStavkeJezik(IN Sifra_Preduzeca INT, IN jezik_id INT, IN sifra INT)
+BEGIN
+    SELECT fk_stat_tab AS Fk_stat_tab, pk_id AS Fk_stat_Stavke, pk_id AS Pk_id, Naziv_stavke AS Naziv_Stavke,
+           Opis_stavke AS Opis_Stavke, Parametar_Stavke, Parametar_Stavke1, Parametar_Stavke2, Parametar_Stavke3,
+           Parametar_Stavke4, pk_id AS Sifra_stat_Stav, CAST(pk_id AS CHAR) AS Sifra_stat_Stav_alfa
+    FROM s_StaticneStavke WHERE sifra = 0 OR fk_stat_tab = sifra ORDER BY pk_id;
+    SELECT sifra AS fk_sifra_stat_tab, CONCAT('Statička tabela ', sifra) AS naziv_stat_tab FROM DUAL WHERE sifra <> 0;
+END//
+
+-- The application user of a worker (by id, or by code when the id is 0), else 0.
+CREATE OR REPLACE FUNCTION fn_GetKorisnikAplikacijeOdRadnika(Sifra_Preduzeca INT, Fk_Radnik INT, Sifra_Radnik INT) RETURNS INT
+    RETURN IFNULL((SELECT k.pk_id FROM s_KorisnikApl k JOIN m_Radnik r ON r.pk_id = k.fk_radnik
+                   WHERE (r.pk_id = Fk_Radnik OR (Fk_Radnik = 0 AND r.sifra = Sifra_Radnik)) AND k.s_neaktivan = 0
+                   ORDER BY k.pk_id LIMIT 1), 0)//
+
+-- 1 when the user holds the access right (in a company he works in), else 0.
+CREATE OR REPLACE FUNCTION fn_GetKorisnikImaPravo(sifra_preduzeca INT, fk_korisnik INT, fk_pravoPristupa INT) RETURNS INT
+    RETURN EXISTS (SELECT 1 FROM s_KorisnikPravo kp JOIN s_KorisnikPreduzece kpr ON kpr.fk_KorisnikApl = kp.fk_KorisnikApl
+                   JOIN s_Preduzece p ON p.pk_id = kpr.fk_preduzece AND p.sifra = sifra_preduzeca
+                   WHERE kp.fk_KorisnikApl = fk_korisnik AND kp.fk_pravo = fk_pravoPristupa)//
+
+-- A partner by its code (sifra_nvar) or its id: id, code, alpha code, name.
+CREATE OR REPLACE PROCEDURE sp_VratiRSPartner_ID_SIFRA(IN Sifra_Preduzeca INT, IN jezik_id INT, IN sifra_nvar VARCHAR(30), IN Id INT)
+BEGIN
+    SELECT p.pk_id, p.sifra, CAST(p.sifra AS CHAR) AS sifra_alfa, u.naziv
+    FROM m_Partner p JOIN m_Partner_u u ON u.fk_Partner = p.pk_id AND u.jezik_id = jezik_id
+    WHERE (IFNULL(Id, 0) <> 0 AND p.pk_id = Id) OR (IFNULL(Id, 0) = 0 AND CAST(p.sifra AS CHAR) = TRIM(sifra_nvar));
+END//
+
+-- A record of the table KojaTabela by its code (numeric or alpha): id, code, alpha code, name, short name and
+-- one more value (partner: tax number; org unit: company code; article: old code). No row for an unknown code.
+CREATE OR REPLACE PROCEDURE sp_VratiRSKips(IN Sifra_Preduzeca INT, IN jezik_id INT, IN Kor_Id INT, IN sifra_nvar VARCHAR(50),
+    IN KojaTabela VARCHAR(100), IN FkStSt INT, IN Fk_St_195 INT)
+BEGIN
+    DECLARE s VARCHAR(50) DEFAULT TRIM(IFNULL(sifra_nvar, ''));
+    IF KojaTabela = 'm_Partner' THEN
+        SELECT p.pk_id, p.sifra, CAST(p.sifra AS CHAR), u.naziv, u.naziv_skr, p.Poreski_Broj
+        FROM m_Partner p JOIN m_Partner_u u ON u.fk_Partner = p.pk_id AND u.jezik_id = jezik_id
+        WHERE CAST(p.sifra AS CHAR) = s;
+    ELSEIF KojaTabela = 'm_OrgJedinica' THEN
+        SELECT o.pk_id, o.sifra, CAST(o.sifra AS CHAR), u.naziv, u.Naziv_Skr, CAST(pr.sifra AS CHAR)
+        FROM m_OrgJedinica o JOIN m_OrgJedinica_u u ON u.fk_orgJed = o.pk_id AND u.jezik_id = jezik_id
+        JOIN s_Preduzece pr ON pr.pk_id = o.fk_preduzece AND pr.sifra = Sifra_Preduzeca
+        WHERE CAST(o.sifra AS CHAR) = s;
+    ELSEIF KojaTabela = 'm_Artikal' THEN
+        SELECT a.pk_id, a.sifra, a.Sifra_Alfa, u.naziv, u.naziv, a.Stara_Sifra
+        FROM m_Artikal a JOIN m_Artikal_U u ON u.FK_Artikal = a.pk_id AND u.jezik_id = jezik_id
+        WHERE CAST(a.sifra AS CHAR) = s OR a.Sifra_Alfa = s;
+    ELSE
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'Nepoznata tabela';
+    END IF;
+END//
+
+CREATE OR REPLACE PROCEDURE sp_VratiRS(IN Sifra_Preduzeca INT, IN jezik_id INT, IN Kor_Id INT, IN sifra_nvar VARCHAR(50),
+    IN KojaTabela VARCHAR(100), IN FkStSt INT, IN Fk_St_195 INT)
+BEGIN
+    CALL sp_VratiRSKips(Sifra_Preduzeca, jezik_id, Kor_Id, sifra_nvar, KojaTabela, FkStSt, Fk_St_195);
+END//
+
+-- FOR XML and a stored PDF for epDataObjects' exports: a document's header as XML, and a file of s_EksterniFajl.
+CREATE OR REPLACE PROCEDURE sp_VratiDokumentXml(IN Fk_Dokument BIGINT)
+BEGIN
+    SELECT CONCAT('<Dokument Id="', d.pk_id, '" Broj="', d.Broj_dokumenta, '" Datum="', DATE_FORMAT(d.Datum_dokumenta, '%Y-%m-%d'),
+                  '"><OrgJed>', d.fk_orgJed, '</OrgJed></Dokument>') AS `XML_F52E2B61-18A1-11d1-B105-00805F49916B`
+    FROM rt_Dokument_2 d WHERE d.pk_id = Fk_Dokument;
+END//
+
+-- The lines of a goods document with their count (output BrojStavki); RETURN_VALUE 0, or 15 (no lines).
+CREATE OR REPLACE PROCEDURE sp_VratiStavkeDokumentaBroj(IN Fk_Dokument BIGINT, INOUT BrojStavki INT, OUT RETURN_VALUE INT)
+BEGIN
+    SELECT s.pk_id, s.fk_artikal, s.kolicina_ulaz, s.kolicina_izlaz FROM rt_ZalihaStavkaDok s
+    WHERE s.fk_dokument = Fk_Dokument ORDER BY s.pk_id;
+    SET BrojStavki = (SELECT COUNT(*) FROM rt_ZalihaStavkaDok s WHERE s.fk_dokument = Fk_Dokument);
+    SET RETURN_VALUE = CASE WHEN BrojStavki = 0 THEN 15 ELSE 0 END;
+END//
+
+CREATE OR REPLACE PROCEDURE sp_VratiPdfEksternogFajla(IN id INT)
+BEGIN
+    SELECT f.Fajl FROM s_EksterniFajl f WHERE f.pk_id = id;
+END//
+
+DELIMITER ;
+
+-- Org unit 2 (Prodavnica 1) is a retail unit; its non-goods documents are blocked from 1 December 2026.
+UPDATE m_OrgJedinica SET DaLiMaloprodaja = 1 WHERE pk_id = 2;
+INSERT IGNORE INTO m_OrgJedinicaBlokada (pk_id, fk_orgJed, datum_od, datum_do, DaliRobno) VALUES (1100, 2, '2026-12-01', NULL, 0);
+-- 8877: stock at linked remote units through the web-select service is on (2).
+INSERT IGNORE INTO s_StaticneStavke (pk_id, fk_stat_tab, Naziv_stavke, Opis_stavke) VALUES
+    (8877, 50, 'StanjeUdaljeneOJ', 'Stanje artikla u povezanoj udaljenoj org. jedinici (2 = ukljuceno)');
+INSERT IGNORE INTO s_StaticneStavkeKonfiguracija (pk_id, fk_staticneStavke, parametar1) VALUES (8877, 8877, '2');
+-- A stored PDF (a minimal one-page document).
+INSERT IGNORE INTO s_EksterniFajl (pk_id, Putanja, NazivFajla, DatumPoslednjeIzmeneFajla, Fajl) VALUES
+    (1100, 'Dokumenti\\', 'Racun.pdf', '2026-01-15 10:00:00', '%PDF-1.4\n1 0 obj<</Type/Catalog/Pages 2 0 R>>endobj\n2 0 obj<</Type/Pages/Kids[]/Count 0>>endobj\ntrailer<</Root 1 0 R>>\n%%EOF\n');
+-- Article 1 at the Centrala (org unit 1), year 2026: 20 in.
+INSERT IGNORE INTO wms_PrometArtikla (pk_id, fk_preduzece, fk_orgJed, fk_poslovnaGodina, fk_artikal, datum, ulaz, izlaz) VALUES
+    (1100, 1, 1, 1, 1, '2026-01-05', 20, 0);

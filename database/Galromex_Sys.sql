@@ -113,3 +113,8 @@ BEGIN
 END//
 
 DELIMITER ;
+
+-- ==== a11d: captions and messages of the AltaZo data jobs (A2 blocked org unit, A12 lookup without a table) ====
+USE Galromex_Sys;
+INSERT IGNORE INTO Leksema (pk_id, fk_jezik, naziv) VALUES (142, 1, 'Organizaciona jedinica'), (2822, 1, 'blokirana za rad');
+INSERT IGNORE INTO Poruka (pk_id, fk_jezik, poruka) VALUES (409, 1, 'Nije zadata tabela za pretragu po šifri');

@@ -44,9 +44,9 @@ namespace AltaZo.Data
                 xRowAfeccted = data.RecordsAffected;
                 xFieldsCount = data.FieldCount;
 
-                // RecordsAffected is -1 for plain SELECT statements, so a query that only reads
-                // rows is marked as an error here.
-                if (xRowAfeccted > 0)
+                // RecordsAffected is -1 for plain SELECT statements, so whether there is a row
+                // to load is asked of the reader itself.
+                if (data.HasRows)
                 {
                     xFields = new object[data.FieldCount];
 

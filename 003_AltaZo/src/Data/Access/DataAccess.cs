@@ -28,12 +28,11 @@ namespace AltaZo.Data.Access
         }
 
         /// <summary>
-        /// The check is on the tree data set and not the table, so with the query constructor the
-        /// query runs again on every read.
+        /// The first read runs the query; later reads return the same cached table.
         /// </summary>
         private DataTable TabelaSqlUpit()
         {
-            if (xDataAccess_RobnaGrupaTreeView == null)
+            if (xDataAccess_DataTable == null)
             {
                 DataTable dataTable = epDataObjects.VratiTableExecuteText(xSqlUpit);
                 xDataAccess_DataTable = dataTable;
