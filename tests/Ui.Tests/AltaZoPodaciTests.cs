@@ -1,0 +1,121 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using Albeno.Factory;
+using Albeno.Windows.Controls.GalromexDialogs;
+using AltaZo.Data;
+using AltaZo.Data.Access;
+using AltaZo.Util;
+using BazneKlase;
+using Tests.Zajednicko;
+using Xunit;
+
+namespace Ui.Tests
+{
+    /// <summary>
+    /// 003 AltaZo data jobs that show dialogs, against the database: the SQL helper library (A1), the
+    /// blocked org unit and the product-group tree (A2) and the lookup by code (A12).
+    /// </summary>
+    public class AltaZoPodaciTests
+    {
+        static void Prijavi()
+        {
+            PokretanjeBaze.Pokreni();
+            Assert.True(InitFactory.KreirajKontroler().UcitajInicijalnePodatkeAplikacije("admin", "admin"));
+        }
+
+        [Fact]
+        public void A1_SqlPomocnaBibliotekaTabeleVrednostiGreskeIIzvoz()
+        {
+            Prijavi();
+
+            DataTable t = epDataObjects.VratiTableExecuteText("SELECT sifra, fk_preduzece FROM m_OrgJedinica WHERE pk_id = 2");
+            Assert.Equal("200", t.Rows[0]["Kolona1"].ToString());
+            Assert.Equal("sifra", epDataObjects.VratiTableExecuteText_Kolone("SELECT sifra FROM m_OrgJedinica WHERE pk_id = 2").Columns[0].ColumnName);
+            Assert.Equal(2, Convert.ToInt32(epDataObjects.VratiPodatakExecuteProcedure("sp_VratiRSPartner_ID_SIFRA",
+                new object[,] { { "@Sifra_Preduzeca", 1 }, { "@jezik_id", 1 }, { "@sifra_nvar", "2001" }, { "@Id", 0 } })));
+
+            // Output parameter: the initial stock document 1 has two lines.
+            ZenlaRix_OutputParameter broj = new ZenlaRix_OutputParameter { PARAMETER_NAME = "@BrojStavki" };
+            DataSetErrorInfo stavke = epDataObjects.KreirajDatasetErrorInfoPodaci("sp_VratiStavkeDokumentaBroj",
+                new object[,] { { "@Fk_Dokument", 1L }, { "@BrojStavki", 0 } }, true, true, "GALROMEX", ref broj);
+            Assert.Equal(2, stavke.Tables[0].Rows.Count);
+            Assert.Equal(2, Convert.ToInt32(broj.OUTPUT_VALUE));
+            // Return value: 15 (no rows) for an unknown internal card.
+            Assert.Equal(15, epDataObjects.ReturnValueExecuteProcedure_ExecuteNonQuery("sp_GetNosiocKarticePoBrojuKartice",
+                new object[,] { { "@SifraPreduzeca", 1 }, { "@JezikID", 1 }, { "@BrojKartice", "0000" } }));
+
+            // A database error graded by its severity, without a dialog.
+            Errors greska = epDataObjects.AzurirajPodatakRaisErrorLevelSeverity("sp_VratiRSKips", new object[,] {
+                { "@Sifra_Preduzeca", 1 }, { "@jezik_id", 1 }, { "@Kor_Id", 1 }, { "@sifra_nvar", "1" }, { "@KojaTabela", "x" }, { "@FkStSt", 0 }, { "@Fk_St_195", 1062 } });
+            Assert.Contains("Nepoznata tabela", greska.Message);
+            Assert.Equal(ErrorState.GeneralErrorsCausedByUser, greska.ErrorSeverityLevel);
+
+            // XML (FOR XML) and a stored PDF written to a file for the viewer (here there is none to start:
+            // its error dialog is closed).
+            string xml = Path.Combine(Path.GetTempPath(), "a11d_" + Guid.NewGuid().ToString("N") + ".xml");
+            Timer dlg = Dijalozi.Odgovori<PorukaDlg>(f => f.Close());
+            epDataObjects.DisplayXmlEncoding("sp_VratiDokumentXml", new object[,] { { "@Fk_Dokument", 3L } }, Encoding.UTF8, xml);
+            dlg.Stop();
+            Assert.Contains("Broj=\"1\"", File.ReadAllText(xml));
+
+            string pdf = Path.Combine(Path.GetTempPath(), "a11d_" + Guid.NewGuid().ToString("N") + ".pdf");
+            dlg = Dijalozi.Odgovori<PorukaDlg>(f => f.Close());
+            epDataObjects.DisplayPDF("sp_VratiPdfEksternogFajla", new object[,] { { "@id", 1100 } }, pdf);
+            dlg.Stop();
+            Assert.StartsWith("%PDF-1.4", File.ReadAllText(pdf));
+        }
+
+        [Fact]
+        public void A2_BlokiranaOrgJedinicaIDrvoRobnihGrupa()
+        {
+            Prijavi();
+
+            // Prodavnica 1 (2) is blocked for non-goods documents only.
+            Assert.False(epDataBaseAuthorization.DaLiOrganizacionaJedinicaBlokiranaStatus(2));
+            string poruka = null;
+            Dijalozi.Odgovori<PorukaDlg>(f => { poruka = f.Poruka; f.Close(); });
+            Assert.True(epDataBaseAuthorization.DaLiOrganizacionaJedinicaBlokirana(2, string.Empty, 0));
+            Assert.Equal("Organizaciona jedinica: blokirana za rad", poruka);
+
+            Setuj.pPomocnaPromenljiva = "104";
+            DataAccess drvo = new DataAccess(false, "sp_VratiRobneGrupeDrvo");
+            Assert.Equal(new[] { "Slatkiši", "Pića" }, drvo.Podaci.Tables[0].Rows.Cast<DataRow>().Select(r => r["Naziv"].ToString()).ToArray());
+            Assert.Same(drvo.Podaci, drvo.Podaci);
+
+            // The text query is read once and kept.
+            DataAccess upit = new DataAccess("SELECT sifra FROM m_OrgJedinica ORDER BY sifra");
+            Assert.Same(upit.TabelaSqlUpita, upit.TabelaSqlUpita);
+        }
+
+        [Fact]
+        public void A12_PodaciPoSifri()
+        {
+            Prijavi();
+
+            SetujOpstePodatke podaci = new SetujOpstePodatke();
+            podaci.SetOpstiPodaci("2001", "m_Partner");
+            Assert.Equal(2, podaci.PkId);
+            Assert.Equal("Kupac Prvi d.o.o.", podaci.Naziv);
+            Assert.Equal("102345678", podaci.NekiValue);
+
+            podaci.SetOpstiPodaci("9999", "m_Partner");
+            Assert.Equal(0, podaci.PkId);
+
+            // Without a table the lookup stops with message 409.
+            string poruka = null;
+            Dijalozi.Odgovori<PorukaDlg>(f => { poruka = f.Poruka; f.Close(); });
+            new SetujOpstePodatke().SetOpstiPodaci("2001");
+            Assert.Equal("Nije zadata tabela za pretragu po šifri", poruka);
+
+            SetujOpstePodatkePartner partner = new SetujOpstePodatkePartner();
+            partner.SetOpstiPodaci("2001");
+            Assert.Equal("Kupac Prvi d.o.o.", partner.Naziv);
+            partner.SetOpstiPodaci(20);
+            Assert.Equal(2002, partner.Sifra);
+        }
+    }
+}
