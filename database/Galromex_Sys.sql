@@ -120,3 +120,8 @@ CREATE TABLE IF NOT EXISTS PravaPristupa (
     NazivPrava VARCHAR(200) NOT NULL
 );
 INSERT IGNORE INTO PravaPristupa (pk_id, NazivPrava) VALUES (1101, 'Odobrenje prekoračenja kreditnog limita');
+
+-- ==== a11d: captions and messages of the AltaZo data jobs (A2 blocked org unit, A12 lookup without a table) ====
+USE Galromex_Sys;
+INSERT IGNORE INTO Leksema (pk_id, fk_jezik, naziv) VALUES (142, 1, 'Organizaciona jedinica'), (2822, 1, 'blokirana za rad');
+INSERT IGNORE INTO Poruka (pk_id, fk_jezik, poruka) VALUES (409, 1, 'Nije zadata tabela za pretragu po šifri');
