@@ -1,4 +1,6 @@
 using System;
+using System.Configuration;
+using System.Reflection;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -8,6 +10,7 @@ using Albeno.Factory;
 using Albeno.Windows.Controls.GalromexDialogs;
 using AltaZo.Data;
 using AltaZo.Data.Access;
+using AltaZo.Controls;
 using AltaZo.Util;
 using BazneKlase;
 using Tests.Zajednicko;
@@ -89,6 +92,46 @@ namespace Ui.Tests
             // The text query is read once and kept.
             DataAccess upit = new DataAccess("SELECT sifra FROM m_OrgJedinica ORDER BY sifra");
             Assert.Same(upit.TabelaSqlUpita, upit.TabelaSqlUpita);
+        }
+
+        [Fact]
+        public void A11_BonitetPartneraRezervacijaIOslobadjanje()
+        {
+            Prijavi();
+            BaznaForma forma = new BaznaForma();
+            forma.Show();
+            // Under Mono the first web-service proxy puts System.Web's configuration system in place,
+            // which in the test host (it has no entry assembly) no longer sees the test's appSettings;
+            // a program keeps its own. The test puts the client one back.
+            FieldInfo konfiguracija = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+            object klijentska = konfiguracija.GetValue(null);
+            new AltaZo.WebReference1.Service();
+            konfiguracija.SetValue(null, klijentska);
+            EpProveraBonitetaPartneraWebSer bonitet = new EpProveraBonitetaPartneraWebSer(forma);
+
+            // Kupac Prvi (2): limit 500,000, debt 100,000; the dialog shows them and the check passes.
+            string prikaz = null;
+            Dijalozi.Odgovori<EpPrikazBonitet>(f => { prikaz = f.Controls.OfType<Label>().First().Text; ((Button)f.AcceptButton).PerformClick(); });
+            bool webGreska = false;
+            string porukaGreske = null;
+            Assert.True(bonitet.GetPartnerPodaciBonitetProsiren(2, false, ref webGreska, ref porukaGreske));
+            Assert.False(webGreska);
+            Assert.Contains("2001 - Kupac Prvi d.o.o.", prikaz);
+            Assert.Contains(string.Format("{0:N2}", 500000m), prikaz);
+            Assert.Contains(string.Format("{0:N2}", 100000m), prikaz);
+
+            // An unknown partner is refused with the code's message.
+            string poruka = null;
+            Dijalozi.Odgovori<PorukaDlg>(f => { poruka = f.Poruka; f.Close(); });
+            Assert.False(bonitet.GetPartnerPodaciBonitetProsiren(999, false, ref webGreska, ref porukaGreske));
+            Assert.Contains("Nepoznat poslovni partner", poruka);
+
+            // Hold an amount of a document against the credit, then release it.
+            Assert.True(bonitet.RezervacijaSredstava(2, 2, 1, 1100, new DateTime(2026, 12, 1), 1100, 250m, ref porukaGreske));
+            Assert.Equal(250m, Convert.ToDecimal(epDataObjects.VratiPodatakExecuteText("SELECT iznos FROM pb_RezervacijaSredstava WHERE fk_dokument = 1100")));
+            Assert.True(bonitet.OslobadjanjeSredstava(2, 2, 1100, ref webGreska, ref porukaGreske));
+            Assert.Null(epDataObjects.VratiPodatakExecuteText("SELECT iznos FROM pb_RezervacijaSredstava WHERE fk_dokument = 1100"));
+            forma.Close();
         }
 
         [Fact]
