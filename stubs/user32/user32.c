@@ -42,3 +42,12 @@ int GetClassName(intptr_t hwnd, void *className, int maxCount)
 {
     return 0;
 }
+
+/* The non-working-days calendar (003) turns a mouse position from client to screen coordinates; this
+   stand-in knows no window positions, so the point stays as given (a window at the screen's origin). */
+typedef struct { int x; int y; } POINT;
+
+int ClientToScreen(intptr_t hwnd, POINT *point)
+{
+    return point != 0;
+}

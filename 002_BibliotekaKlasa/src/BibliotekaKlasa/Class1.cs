@@ -32,6 +32,12 @@ namespace BibliotekaKlasa
             }
             return occurrence < 1 ? 0 : pozicija + 1;
         }
+
+        /// <summary>
+        /// Kada je true, forma je u rezimu kontrole dugmica: celije satnice (EpEvidencijaRada) propustaju
+        /// poruke misa.
+        /// </summary>
+        public static bool pKontrolaDugmica = false;
     }
 
     /// <summary>

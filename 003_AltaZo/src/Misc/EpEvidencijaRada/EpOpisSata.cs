@@ -4,7 +4,6 @@ using System.Globalization;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using Sollalin.Gen;
 
 namespace AltaZo.Misc.EpEvidencijaRada
 {

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using BazneKlase;
 using System.Globalization;
-using EpSatiUtil;
+using static AltaZo.Misc.EpEvidencijaRada.EpSatiUtil;
 using BibliotekaKlasa;
 
 namespace AltaZo.Misc.EpEvidencijaRada

@@ -1,4 +1,4 @@
-using EpSatiUtil;
+using static AltaZo.Misc.EpEvidencijaRada.EpSatiUtil;
 using System;
 using System.ComponentModel;
 using System.Drawing;

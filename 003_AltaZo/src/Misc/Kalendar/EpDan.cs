@@ -10,6 +10,7 @@ using AltaZo.Base.Kolekcije;
 using AltaZo.Data;
 using AltaZo.Util;
 using AltaZo.Kalkulacija;
+using DataSet = System.Data.DataSet;
 
 using Albeno.Systems.ErrorHandling;
 using Albeno.Windows.Controls;

@@ -16,6 +16,7 @@ using System.Data.SqlClient;
 using Albeno.Init;
 using System.Drawing.Imaging;
 using System.Linq;
+using Albeno.Kontroleri.Utils;
 
 namespace AltaZo.Misc.EpBrziMeni.Util
 {
