@@ -1887,3 +1887,179 @@ BEGIN
 END//
 
 DELIMITER ;
+
+-- ==== i14: 003 Misc (work-hours plan, non-working days, quick menu) ====
+
+-- Work types of the work-hours grid (EpVrsteRada); Boja is a packed ARGB colour.
+CREATE TABLE IF NOT EXISTS hr_VrstaRada (
+    pk_id INT NOT NULL PRIMARY KEY,
+    sifra INT NOT NULL,
+    naziv VARCHAR(100) NOT NULL,
+    boja INT NOT NULL
+);
+
+-- A worker's planned (Fk_St_204) or recorded work: one row per run of hours (hhmm) of one work type and shift.
+CREATE TABLE IF NOT EXISTS hr_PlanRadaRaspored (
+    pk_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    fk_preduzece INT NOT NULL,
+    fk_PlanRada INT NOT NULL,
+    fk_Radnik INT NOT NULL,
+    fk_St_60 INT NOT NULL,
+    fk_VrstaRada INT NOT NULL,
+    RadniDan DATE NOT NULL,
+    DatumOd DATE NOT NULL,
+    VremeOd SMALLINT NOT NULL,
+    DatumDo DATE NOT NULL,
+    VremeDo SMALLINT NOT NULL,
+    fk_St_204 INT NOT NULL,
+    kor_id INT NULL
+);
+
+-- The non-working-days calendar (Fk_St_147 = 617: a non-working day in the work record) and the day's kinds (St 203).
+CREATE TABLE IF NOT EXISTS hr_KalendarNeradnihDana (
+    pk_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    fk_preduzece INT NOT NULL,
+    Godina INT NOT NULL,
+    Datum DATE NOT NULL,
+    Fk_St_147 INT NOT NULL,
+    Opis VARCHAR(200) NULL
+);
+CREATE TABLE IF NOT EXISTS hr_KalendarNeradnihDanaDetalji (
+    pk_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    fk_KalendarNeradnihDana INT NOT NULL,
+    Fk_St_203 INT NOT NULL,
+    Opis VARCHAR(200) NULL
+);
+
+-- A user's quick menu: header and icons (columns in the order EpBrziMeniHandle bulk-copies them).
+CREATE TABLE IF NOT EXISTS s_KorisnikAplBrziMeniDefault (
+    Fk_KorisnikApl INT NOT NULL,
+    DaLIDefault TINYINT(1) NOT NULL DEFAULT 0,
+    DatumPoslednjePostavke DATETIME NULL
+);
+CREATE TABLE IF NOT EXISTS s_KorisnikAplBrziMeniStavka (
+    Fk_KorisnikApl INT NOT NULL,
+    ObjectName VARCHAR(100) NULL,
+    Forma_ID INT NOT NULL,
+    Forma_Namespace VARCHAR(200) NULL,
+    Forma_Naziv VARCHAR(200) NULL,
+    Icon_Text VARCHAR(100) NULL,
+    Icon_location_X INT NOT NULL DEFAULT 0,
+    Icon_location_Y INT NOT NULL DEFAULT 0,
+    Icon_Image VARBINARY(8000) NULL
+);
+
+DELIMITER //
+
+-- Shifts (static table 60): code, hours from/to, colour, name, id; in the order of the working day.
+CREATE OR REPLACE PROCEDURE sp_VratiStStKonfiguracija_Tab60(IN JezikID INT)
+BEGIN
+    SELECT CAST(Parametar_Stavke3 AS INT) AS Sifra_Stat_Stav, CAST(Parametar_Stavke AS INT) AS Od,
+           CAST(Parametar_Stavke1 AS INT) AS Do, CAST(Parametar_Stavke2 AS INT) AS Boja,
+           Naziv_stavke AS naziv_stavke, pk_id AS Pk_Id
+    FROM s_StaticneStavke WHERE fk_stat_tab = 60 ORDER BY CAST(Parametar_Stavke3 AS INT);
+END//
+
+CREATE OR REPLACE PROCEDURE sp_VratiVrsteRada(IN JezikID INT)
+BEGIN
+    SELECT pk_id AS Pk_Id, sifra AS Sifra, naziv AS Naziv, boja AS Boja FROM hr_VrstaRada ORDER BY sifra;
+END//
+
+-- The saved plan of one worker, with the shift's and the work type's code, name and colour.
+CREATE OR REPLACE PROCEDURE sp_PagePlanRadaRasporedHR(IN SifraPreduzeca INT, IN JezikID INT, IN FkRadnik INT,
+                                                     IN FkPlanRada INT, IN Fk_St_204 INT)
+BEGIN
+    SELECT p.fk_PlanRada AS FkPlanRada, p.fk_Radnik AS FkRadnik, p.fk_St_60 AS Fk_St_60,
+           CAST(s.Parametar_Stavke3 AS INT) AS Sifra_Fk_St_60, s.Naziv_stavke AS Naziv_Fk_St_60,
+           p.DatumOd, p.DatumDo, p.fk_VrstaRada AS Fk_VrstaRada, v.sifra AS Sifra_VrstaRada,
+           v.naziv AS Naziv_VrstaRada, v.boja AS Color_VrstaRada, p.RadniDan, p.pk_id AS Id,
+           p.fk_St_204 AS Fk_St_204, p.VremeOd AS RadniSatOd, p.VremeDo AS RadniSatDo
+    FROM hr_PlanRadaRaspored p
+    JOIN s_StaticneStavke s ON s.pk_id = p.fk_St_60
+    JOIN hr_VrstaRada v ON v.pk_id = p.fk_VrstaRada
+    WHERE p.fk_preduzece = SifraPreduzeca AND p.fk_Radnik = FkRadnik AND p.fk_PlanRada = FkPlanRada
+      AND p.fk_St_204 = Fk_St_204
+    ORDER BY p.RadniDan, p.DatumOd, p.VremeOd;
+END//
+
+-- Deletes a worker's plan; RETURN_VALUE 0.
+CREATE OR REPLACE PROCEDURE sp_DeletePlanRadaRasporedHR(OUT RETURN_VALUE INT, IN Sifra_preduzeca INT, IN kor_id INT,
+                                                       IN FK_PlanRada INT, IN FK_Radnik INT, IN Fk_ST_204 INT)
+BEGIN
+    DELETE FROM hr_PlanRadaRaspored WHERE fk_preduzece = Sifra_preduzeca AND fk_PlanRada = FK_PlanRada
+        AND fk_Radnik = FK_Radnik AND fk_St_204 = Fk_ST_204;
+    SET RETURN_VALUE = 0;
+END//
+
+-- Inserts one run of hours; RETURN_VALUE 0, or 1 when the shift or the work type does not exist or the run ends before it starts.
+CREATE OR REPLACE PROCEDURE sp_InsertPlanRadaRasporedHR(OUT RETURN_VALUE INT, IN Sifra_preduzeca INT, IN kor_id INT,
+        IN FK_PlanRada INT, IN FK_Radnik INT, IN Fk_St_60 INT, IN Fk_VrstaRada INT, IN RadniDan DATETIME,
+        IN OdDatuma DATETIME, IN VremeOd SMALLINT, IN DoDatuma DATETIME, IN VremeDo SMALLINT, IN Fk_ST_204 INT)
+BEGIN
+    IF NOT EXISTS (SELECT 1 FROM s_StaticneStavke WHERE pk_id = Fk_St_60 AND fk_stat_tab = 60)
+       OR NOT EXISTS (SELECT 1 FROM hr_VrstaRada WHERE pk_id = Fk_VrstaRada)
+       OR DATE(DoDatuma) * 10000 + VremeDo < DATE(OdDatuma) * 10000 + VremeOd THEN
+        SET RETURN_VALUE = 1;
+    ELSE
+        INSERT INTO hr_PlanRadaRaspored (fk_preduzece, fk_PlanRada, fk_Radnik, fk_St_60, fk_VrstaRada, RadniDan, DatumOd,
+                                         VremeOd, DatumDo, VremeDo, fk_St_204, kor_id)
+        VALUES (Sifra_preduzeca, FK_PlanRada, FK_Radnik, Fk_St_60, Fk_VrstaRada, DATE(RadniDan), DATE(OdDatuma), VremeOd,
+                DATE(DoDatuma), VremeDo, Fk_ST_204, kor_id);
+        SET RETURN_VALUE = 0;
+    END IF;
+END//
+
+-- The calendar's days between two dates.
+CREATE OR REPLACE PROCEDURE sp_PageKalendarNeradnihDanaPeriod(IN SifraPreduzeca INT, IN JezikID INT, IN DatumOd DATETIME,
+                                                             IN DatumDo DATETIME)
+BEGIN
+    SELECT pk_id AS Pk_Id, Godina, Datum, Fk_St_147 AS Fk_st_147, Opis FROM hr_KalendarNeradnihDana
+    WHERE fk_preduzece = SifraPreduzeca AND Datum BETWEEN DATE(DatumOd) AND DATE(DatumDo) ORDER BY Datum;
+END//
+
+-- The kinds (St 203) of one calendar day, with their names and descriptions.
+CREATE OR REPLACE PROCEDURE sp_PageKalendarNeradnihDanaDetalji(IN sifra_preduzeca INT, IN Jezik_id INT,
+                                                              IN Fk_KalendarNeradnihDana INT)
+BEGIN
+    SELECT d.Fk_St_203, s.Naziv_stavke AS Naziv_Stavke, d.Opis, d.pk_id AS Pk_Id
+    FROM hr_KalendarNeradnihDanaDetalji d JOIN s_StaticneStavke s ON s.pk_id = d.Fk_St_203
+    WHERE d.fk_KalendarNeradnihDana = Fk_KalendarNeradnihDana ORDER BY d.pk_id;
+END//
+
+-- A user's quick menu: the header, then the icons.
+CREATE OR REPLACE PROCEDURE sp_GetKorisnikAplBrziMeni(IN kor_id INT)
+BEGIN
+    SELECT DaLIDefault, DatumPoslednjePostavke, Fk_KorisnikApl FROM s_KorisnikAplBrziMeniDefault WHERE Fk_KorisnikApl = kor_id;
+    SELECT ObjectName, Forma_ID, Forma_Namespace, Forma_Naziv, Icon_Text, Icon_location_X, Icon_location_Y, Icon_Image
+    FROM s_KorisnikAplBrziMeniStavka WHERE Fk_KorisnikApl = kor_id;
+END//
+
+CREATE OR REPLACE PROCEDURE sp_DeleteKorAplBrziMeni(IN kor_id INT)
+BEGIN
+    DELETE FROM s_KorisnikAplBrziMeniStavka WHERE Fk_KorisnikApl = kor_id;
+    DELETE FROM s_KorisnikAplBrziMeniDefault WHERE Fk_KorisnikApl = kor_id;
+END//
+
+DELIMITER ;
+
+-- Shifts (static table 60: from hour, to hour, ARGB colour, code), the day kinds (St 203) and the work types.
+INSERT IGNORE INTO s_StaticneStavke (pk_id, fk_stat_tab, Naziv_stavke, Opis_stavke, Parametar_Stavke, Parametar_Stavke1,
+                                     Parametar_Stavke2, Parametar_Stavke3) VALUES
+    (14001, 60, 'Prva smena', 'Prva smena', '6', '13', '-7278960', '1'),
+    (14002, 60, 'Druga smena', 'Druga smena', '14', '21', '-2894893', '2'),
+    (14003, 60, 'Treća smena', 'Treća smena', '22', '5', '-5192482', '3'),
+    (14011, 203, 'Državni praznik', 'Državni praznik', NULL, NULL, NULL, NULL),
+    (14012, 203, 'Verski praznik', 'Verski praznik', NULL, NULL, NULL, NULL);
+INSERT IGNORE INTO hr_VrstaRada (pk_id, sifra, naziv, boja) VALUES
+    (12133, 1, 'Redovan rad', -16744448), (12134, 2, 'Bolovanje', -65536), (12135, 3, 'Godišnji odmor', -16776961);
+-- New Year's day 2026: a non-working day (617) of the state-holiday kind.
+INSERT IGNORE INTO hr_KalendarNeradnihDana (pk_id, fk_preduzece, Godina, Datum, Fk_St_147, Opis) VALUES
+    (14001, 1, 2026, '2026-01-01', 617, 'Nova godina');
+INSERT IGNORE INTO hr_KalendarNeradnihDanaDetalji (pk_id, fk_KalendarNeradnihDana, Fk_St_203, Opis) VALUES
+    (14001, 14001, 14011, 'Nova godina, prvi dan');
+-- admin's quick menu: one icon (the activity-log viewer of the form catalogue).
+INSERT INTO s_KorisnikAplBrziMeniDefault (Fk_KorisnikApl, DaLIDefault, DatumPoslednjePostavke)
+SELECT 1, 0, '2026-01-02 08:00:00' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM s_KorisnikAplBrziMeniDefault WHERE Fk_KorisnikApl = 1);
+INSERT INTO s_KorisnikAplBrziMeniStavka (Fk_KorisnikApl, ObjectName, Forma_ID, Forma_Namespace, Forma_Naziv, Icon_Text, Icon_location_X, Icon_location_Y, Icon_Image)
+SELECT 1, 'bmiPregledLoga', 1, 'epKontroleNew', 'ZenlaRix_LogFilePreview', 'Pregled loga', 0, 0, NULL FROM DUAL
+WHERE NOT EXISTS (SELECT 1 FROM s_KorisnikAplBrziMeniStavka WHERE Fk_KorisnikApl = 1);

@@ -623,9 +623,8 @@ namespace AltaZo.Misc.EpBrziMeni
 			bool success = false;
 			if (!DesignMode)
 			{
-				EpProcedureBrzogMenia.BrziMeniItemRemove(this, it);
+				success = EpProcedureBrzogMenia.BrziMeniItemRemove(this, it);
 			}
-			// Always returns false; the outcome of the remove call is not reported.
 			return success;
 		}
 		#endregion //BrziMeni Ikonice

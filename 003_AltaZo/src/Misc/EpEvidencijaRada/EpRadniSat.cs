@@ -292,8 +292,8 @@ namespace AltaZo.Misc.EpEvidencijaRada
             if (EpFn.EpWndProc(ref m, this.FrmControlMode) == true)
             {
                 // Tab is intercepted and never passed to base, so focus does not move from here by
-                // Tab.
-                if (m.WParam.ToInt32() == (int)System.Windows.Forms.Keys.Tab)
+                // Tab (WM_KEYDOWN only: other messages may carry 9 in WParam).
+                if (m.Msg == 0x100 && m.WParam.ToInt32() == (int)System.Windows.Forms.Keys.Tab)
                 {
                     if (this.Radi == true)
                     {

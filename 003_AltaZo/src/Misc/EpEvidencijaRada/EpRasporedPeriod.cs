@@ -445,15 +445,13 @@ namespace AltaZo.Misc.EpEvidencijaRada
 
 				try
 				{
-					// The dates are passed as quoted short-date strings, so their format follows
-					// the current thread culture.
 					ds= new Albeno.SistemskeOperacije.BrokerPomocnaSO().IzvrsiStoredProceduru("GALROMEX",
 						"sp_PageKalendarNeradnihDanaPeriod",
 						new object[] {
 										 Albeno.Init.AktivnoPreduzece.Sifra, 
 										 Albeno.Init.AktivanJezik.ID, 
-										 "'"+DatumOd.ToShortDateString()+"'",
-										 "'"+DatumDo.ToShortDateString()+"'"
+										 DatumOd.Date,
+										 DatumDo.Date
 										 });
 					
 					// Only the first result table is used; SetNeradniDani reads RowsNeradni, so it

@@ -214,9 +214,8 @@ namespace AltaZo.Misc.Reports
     }
               
     jsScript += this.Clumns[columnIndex].EpColumnFormula.Trim();
-    // Decimal.Parse uses the current culture, so the script result must match its decimal
-    // separator.
-    result = Decimal.Parse(this.epEval.DoEval(jsScript));
+    // The script's result is a JScript number ("." decimal separator).
+    result = Decimal.Parse(this.epEval.DoEval(jsScript), System.Globalization.CultureInfo.InvariantCulture);
     this.Clumns[columnIndex].EpSetValue = result;
    }
    catch(Exception cachedException)

@@ -225,13 +225,13 @@ namespace AltaZo.Misc.Reports
    {
     foreach (EpColumn column in this.EpTitleHeaderColumns)
     {
-     // Values are written with ToString in the current culture, so a decimal with a comma
-     // separator or a text value would not be a plain number in the script.
-     jsScript += "var " +  column.EpColumnName.Trim() + " = " + column.EpValue.ToString()  + ";\n";
+     // Values are written in the invariant culture, so a decimal is a plain script number; a
+     // text value would not be one.
+     jsScript += "var " +  column.EpColumnName.Trim() + " = " + System.Convert.ToString(column.EpValue, System.Globalization.CultureInfo.InvariantCulture)  + ";\n";
     }
               
     jsScript += this.EpTitleHeaderColumns[columnIndex].EpColumnFormula.Trim();
-    result = Decimal.Parse(this.epEval.DoEval(jsScript));
+    result = Decimal.Parse(this.epEval.DoEval(jsScript), System.Globalization.CultureInfo.InvariantCulture);
     this.EpTitleHeaderColumns[columnIndex].EpSetValue = result;
    }
    catch(Exception cachedException)
