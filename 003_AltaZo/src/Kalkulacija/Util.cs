@@ -36,5 +36,19 @@ namespace AltaZo.Kalkulacija
         {
             return podatak == "1" || ec.Convert2Boolean(podatak);
         }
+
+        /// <summary>Maske polja (AltaZo.Util.TbMask) pod imenom Util.TbMask.</summary>
+        public static class TbMask
+        {
+            public const global::AltaZo.Util.TbMask Tekst = global::AltaZo.Util.TbMask.Tekst;
+            public const global::AltaZo.Util.TbMask Decimal = global::AltaZo.Util.TbMask.Decimal;
+            public const global::AltaZo.Util.TbMask NumerikInt = global::AltaZo.Util.TbMask.NumerikInt;
+            public const global::AltaZo.Util.TbMask NumerikInt16 = global::AltaZo.Util.TbMask.NumerikInt16;
+            public const global::AltaZo.Util.TbMask NumerikInt32 = global::AltaZo.Util.TbMask.NumerikInt32;
+            public const global::AltaZo.Util.TbMask NumerikInt64 = global::AltaZo.Util.TbMask.NumerikInt64;
+            public const global::AltaZo.Util.TbMask Datum = global::AltaZo.Util.TbMask.Datum;
+            public const global::AltaZo.Util.TbMask DateTime = global::AltaZo.Util.TbMask.DateTime;
+            public const global::AltaZo.Util.TbMask Vreme = global::AltaZo.Util.TbMask.Vreme;
+        }
     }
 }

@@ -7,4 +7,5 @@ namespace AltaZo.Util.EpEventHandlers
     public delegate void EpPanelStavkiCurrentStavkaChangeEventHandler(object sender, EpPanelStavkiCurrentStavkaChangeEventArgs e);
     public delegate void EpPanelStavkiStavkaClickEventHandler(object sender, EpPanelStavkiStavkaClickEventArgs e);
     public delegate void EpPanelStavkiStavkaKeyEventHandler(object sender, EpPanelStavkiStavkaKeyEventArgs e);
+    public delegate void EpCheckBoxEventHandler(object sender, EpCheckBoxEventArgs e);
 }

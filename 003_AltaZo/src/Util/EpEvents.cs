@@ -80,4 +80,15 @@ namespace AltaZo.Util.EpEvents
         public readonly EpStavka stavka;
         public bool MozeBrisanje;
     }
+
+    /// <summary>Promena stanja EpCheckBox-a: DaLiTrue je novo stanje.</summary>
+    public class EpCheckBoxEventArgs : System.EventArgs
+    {
+        public EpCheckBoxEventArgs(bool daLiTrue)
+        {
+            DaLiTrue = daLiTrue;
+        }
+
+        public bool DaLiTrue { get; private set; }
+    }
 }

@@ -4,12 +4,13 @@ using System.Windows.Forms;
 using System.Drawing;
 using AltaZo.Util;
 
-namespace AltaZo.Misc.EpEvidencijaRada
+namespace AltaZo.Kontrole
 {
     /// <summary>
-    /// Summary description for Dugme.
+    /// Dugme koje crta jednu sliku iz trake ScrollCaptions.bmp (pImageIndex), sa bojom pozadine
+    /// DefBackColor i DefHoverColor dok je mis iznad njega.
     /// </summary>
-    public class EpImageButton : System.Windows.Forms.UserControl
+    public class EpImageButton : System.Windows.Forms.Button
     {
         /// <summary> 
         /// Required designer variable.
@@ -30,11 +31,51 @@ namespace AltaZo.Misc.EpEvidencijaRada
             // Loads 10x10 images starting at the top left of the embedded bitmap.
             xImages = ResourceHelper.LoadBitmapStrip(
                                           Type.GetType(
-                                              "AltaZo.Misc.EpEvidencijaRada.EpImageButton"
+                                              "AltaZo.Kontrole.EpImageButton"
                                           ),
                                           "AltaZo.Resources.ScrollCaptions.bmp", new System.Drawing.Size(10, 10),
                                           new System.Drawing.Point(0, 0)
                                          );
+        }
+
+        private Color xDefBackColor = SystemColors.Control;
+        private Color xDefHoverColor = SystemColors.Control;
+
+        public Color DefBackColor
+        {
+            get { return xDefBackColor; }
+            set { xDefBackColor = value; this.BackColor = value; }
+        }
+
+        public Color DefHoverColor
+        {
+            get { return xDefHoverColor; }
+            set { xDefHoverColor = value; }
+        }
+
+        /// <summary>Svaki klik menja sliku na drugu iz para (0/1, 2/3, ...).</summary>
+        public bool MenjamImageIndexNaClick { get; set; }
+
+        protected override void OnClick(EventArgs e)
+        {
+            if (MenjamImageIndexNaClick)
+            {
+                pImageIndex = xImageIndex ^ 1;
+                Invalidate();
+            }
+            base.OnClick(e);
+        }
+
+        protected override void OnMouseEnter(EventArgs e)
+        {
+            this.BackColor = xDefHoverColor;
+            base.OnMouseEnter(e);
+        }
+
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            this.BackColor = xDefBackColor;
+            base.OnMouseLeave(e);
         }
 
         public int pImageIndex
@@ -116,11 +157,13 @@ namespace AltaZo.Misc.EpEvidencijaRada
         protected override void OnMouseDown(MouseEventArgs e)
         {
             this.Location = new Point(this.Location.X + 1, this.Location.Y + 1);
+            base.OnMouseDown(e);
         }
 
         protected override void OnMouseUp(MouseEventArgs e)
         {
             this.Location = new Point(this.Location.X - 1, this.Location.Y - 1);
+            base.OnMouseUp(e);
         }
 
 
