@@ -2,7 +2,8 @@
 // ("encryption not supported"), LOGIN7 (logs in to MariaDB with the same user and password),
 // SQL batches, RPC calls (stored procedures with input/output parameters and a return value,
 // sp_executesql, the parameter discovery of SqlCommandBuilder.DeriveParameters), transaction-manager
-// requests and attention. MariaDB errors (also SIGNAL) go back as TDS errors, warnings as info messages.
+// requests, attention, and SqlBulkCopy (its table query, "insert bulk", then the rows in a BULK LOAD
+// message, each inserted on MariaDB). MariaDB errors (also SIGNAL) go back as TDS errors, warnings as info messages.
 // A procedure's return value is its OUT parameter named RETURN_VALUE, if it has one (else 0).
 using System;
 using System.Collections.Generic;
@@ -18,7 +19,7 @@ namespace SqlServerStandIn
 {
     public sealed class TdsSession
     {
-        const byte PKT_BATCH = 1, PKT_RPC = 3, PKT_REPLY = 4, PKT_ATTENTION = 6, PKT_TRANSACTION = 14, PKT_LOGIN7 = 16, PKT_PRELOGIN = 18;
+        const byte PKT_BATCH = 1, PKT_RPC = 3, PKT_REPLY = 4, PKT_ATTENTION = 6, PKT_BULK = 7, PKT_TRANSACTION = 14, PKT_LOGIN7 = 16, PKT_PRELOGIN = 18;
         const byte TOK_ENVCHANGE = 0xE3, TOK_LOGINACK = 0xAD, TOK_ERROR = 0xAA, TOK_INFO = 0xAB, TOK_COLMETADATA = 0x81,
             TOK_ROW = 0xD1, TOK_DONE = 0xFD, TOK_DONEPROC = 0xFE, TOK_DONEINPROC = 0xFF, TOK_RETURNSTATUS = 0x79, TOK_RETURNVALUE = 0xAC;
         const ushort DONE_MORE = 0x01, DONE_ERROR = 0x02, DONE_INXACT = 0x04, DONE_COUNT = 0x10, DONE_ATTN = 0x20;
@@ -38,6 +39,11 @@ namespace SqlServerStandIn
         readonly System.Collections.Concurrent.BlockingCollection<Tuple<byte, byte, byte[]>> requests =
             new System.Collections.Concurrent.BlockingCollection<Tuple<byte, byte, byte[]>>();
         volatile MySqlCommand running;
+        // the destination of the "insert bulk" whose rows come in the next BULK LOAD message
+        string bulkTable;
+        // SqlBulkCopy's first query: transaction count, the table's columns and their collations
+        static readonly Regex BulkCopyQuery = new Regex(@"^\s*select @@trancount; SET FMTONLY ON select \* from (.+?) SET FMTONLY OFF exec \S*sp_tablecollations_\d+ N'.*'\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        static readonly Regex InsertBulk = new Regex(@"^\s*insert\s+bulk\s+(.+?)\s*\(", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
         sealed class ProcParam { public string Name, Mode, DataType; public int? CharLen; public int Precision, Scale; }
         sealed class RpcParam { public string Name; public byte Status; public TdsType Type; public object Value; public string Variable; }
@@ -66,6 +72,7 @@ namespace SqlServerStandIn
                         case PKT_LOGIN7: if (!Login(msg)) return; break;
                         case PKT_BATCH: Batch(msg); break;
                         case PKT_RPC: Rpc(msg); break;
+                        case PKT_BULK: BulkLoad(msg); break;
                         case PKT_TRANSACTION: TransactionRequest(msg); break;
                         case PKT_ATTENTION: Done(TOK_DONE, DONE_ATTN, 0, 0); Send(); break;
                         default: throw new NotSupportedException("TDS packet type " + type);
@@ -299,10 +306,13 @@ namespace SqlServerStandIn
             int start = SkipAllHeaders(m);
             string sql = Encoding.Unicode.GetString(m, start, m.Length - start);
             Match use = Regex.Match(sql, @"^\s*use\s+\[?(\w+)\]?\s*;?\s*$", RegexOptions.IgnoreCase);
+            Match bulkQuery = BulkCopyQuery.Match(sql), insertBulk = InsertBulk.Match(sql);
             long mark = Mark();
             try
             {
-                if (use.Success)
+                if (bulkQuery.Success) BulkCopyTable(bulkQuery.Groups[1].Value);
+                else if (insertBulk.Success) bulkTable = insertBulk.Groups[1].Value;
+                else if (use.Success)
                 {
                     db.ChangeDatabase(use.Groups[1].Value);
                     EnvChange(1, use.Groups[1].Value, currentDb);
@@ -322,6 +332,68 @@ namespace SqlServerStandIn
                 SendError(e, mark, "");
                 Done(TOK_DONE, DONE_ERROR, 0, 0);
             }
+            Send();
+        }
+
+        // ---------- bulk copy (SqlBulkCopy) ----------
+
+        /// <summary>
+        /// SqlBulkCopy's first query: @@trancount, the table's columns (metadata, no rows) and, like
+        /// sp_tablecollations_100, one row per column (colid, name, tds_collation_100, collation_100).
+        /// MariaDB's collations are not SQL Server's, so the collation is NULL (no COLLATE in "insert bulk").
+        /// </summary>
+        void BulkCopyTable(string table)
+        {
+            string dbName, name;
+            TsqlRewriter.SplitName(table, currentDb, out dbName, out name);
+            using (MySqlCommand c = new MySqlCommand(
+                "SELECT @trancount; SELECT * FROM " + TsqlRewriter.Rewrite(table, IsProcedure) + " LIMIT 0; " +
+                "SELECT ORDINAL_POSITION AS colid, COLUMN_NAME AS name, CAST(NULL AS BINARY(5)) AS tds_collation_100, " +
+                "CAST(NULL AS CHAR(128)) AS collation_100 FROM information_schema.COLUMNS " +
+                "WHERE TABLE_SCHEMA = @db AND TABLE_NAME = @name ORDER BY ORDINAL_POSITION", db))
+            {
+                c.Parameters.AddWithValue("@trancount", inTransaction ? 1 : 0);
+                c.Parameters.AddWithValue("@db", dbName);
+                c.Parameters.AddWithValue("@name", name);
+                WriteResults(c, TOK_DONE);
+            }
+        }
+
+        /// <summary>
+        /// The rows of the last "insert bulk": COLMETADATA (the columns sent), ROW tokens, DONE. Each row is
+        /// inserted into the table on MariaDB (inside the open transaction, if any); the answer counts them.
+        /// </summary>
+        void BulkLoad(byte[] m)
+        {
+            BinaryReader r = new BinaryReader(new MemoryStream(m), Encoding.Unicode);
+            long mark = Mark(), rows = 0;
+            try
+            {
+                if (bulkTable == null || r.ReadByte() != TOK_COLMETADATA) throw new InvalidDataException("BULK LOAD without insert bulk and column metadata");
+                TdsType[] types = new TdsType[r.ReadUInt16()];
+                string[] names = new string[types.Length];
+                for (int i = 0; i < types.Length; i++)
+                {
+                    r.ReadUInt32(); r.ReadUInt16(); // user type, flags
+                    types[i] = TdsType.Read(r);
+                    names[i] = Encoding.Unicode.GetString(r.ReadBytes(r.ReadByte() * 2));
+                }
+                string insert = "INSERT INTO " + TsqlRewriter.Rewrite(bulkTable, IsProcedure) + " (" + string.Join(", ", names.Select(n => "[" + n + "]")) +
+                    ") VALUES (" + string.Join(", ", names.Select((n, i) => "@p" + i)) + ")";
+                while (r.ReadByte() == TOK_ROW)
+                    using (MySqlCommand c = new MySqlCommand(insert, db))
+                    {
+                        for (int i = 0; i < types.Length; i++) c.Parameters.AddWithValue("@p" + i, types[i].ReadValue(r));
+                        rows += c.ExecuteNonQuery();
+                    }
+                Done(TOK_DONE, DONE_COUNT, 0, rows);
+            }
+            catch (Exception e)
+            {
+                SendError(e, mark, "");
+                Done(TOK_DONE, DONE_ERROR, 0, 0);
+            }
+            bulkTable = null;
             Send();
         }
 

@@ -32,8 +32,11 @@ namespace Albeno.Kontroleri.Utils
                           : string.Format("{0:00}:{1:00}:{2:00}", (int)time.TotalHours, time.Minutes, time.Seconds);
         }
 
+        /// <summary>Slika iz niza bajtova; bez bajtova (NULL ili prazan niz) nema slike (null).</summary>
         public static Image ZenlaRix_ByteArrayToImage(byte[] bytes)
         {
+            if (bytes == null || bytes.Length == 0)
+                return null;
             using (MemoryStream ms = new MemoryStream(bytes))
                 return new Bitmap(Image.FromStream(ms));
         }

@@ -1222,7 +1222,7 @@ namespace AltaZo.Misc.EpBrziMeni.Util
                         DataRow red = DB_Util.tBrziMeniZaglavlje.NewRow();
                         red["DaLIDefault"] = AspExt.AspToBoolean(brziMeniUsera.DaLIDefault);
                         red["DatumPoslednjePostavke"] = brziMeniUsera.DatumPoslednjePostavke;
-                        red["Fk_KorisnikApl"] = brziMeniUsera.Fk_KorisnikApl;
+                        red["Fk_KorisnikApl"] = AspExt.AspToInt32(AktivanKorisnik.ID);
 
                         DB_Util.tBrziMeniZaglavlje.Rows.Add(red);
                         // AcceptChanges is called before the bulk copy. This matters because
@@ -1235,7 +1235,7 @@ namespace AltaZo.Misc.EpBrziMeni.Util
                         foreach (EpBMItemXMLObject itBrzogMenia in brziMeniUsera.ObjektiBrzogMenia)
                         {
                             red = DB_Util.tBrziMeniStavke.NewRow();
-                            red["Fk_KorisnikApl"] = AspExt.AspToInt32(itBrzogMenia.Fk_KorisnikApl);                            
+                            red["Fk_KorisnikApl"] = AspExt.AspToInt32(AktivanKorisnik.ID);                            
                             red["ObjectName"] = itBrzogMenia.ObjectName.ToString();
                             red["Forma_ID"] = AspExt.AspToInt32(itBrzogMenia.Forma_ID);
                             red["Forma_Namespace"] = itBrzogMenia.Forma_Namespace.ToString();
