@@ -122,5 +122,22 @@ namespace BazneKlase
         {
             return AktivanKorisnik.GetAktivniKorisnik.ImaPravo(Convert.ToInt32(pravo));
         }
+
+        /// <summary>
+        /// Otvara (modalno) formu naziv iz biblioteke nazivBiblioteke (i namespace forme) preko
+        /// FormFactory; izbor forma vraca kroz Setuj.pGlavniVratioSam.
+        /// </summary>
+        public static void bfStartujFormu(string nazivBiblioteke, string naziv, params object[] parametri)
+        {
+            Form forma = Albeno.Factory.FormFactory.KreirajFormu(nazivBiblioteke, nazivBiblioteke + "." + naziv, parametri) as Form;
+            if (forma == null)
+            {
+                throw new ArgumentException("Forma " + nazivBiblioteke + "." + naziv + " nije nadjena.");
+            }
+            using (forma)
+            {
+                forma.ShowDialog();
+            }
+        }
     }
 }

@@ -70,5 +70,13 @@ namespace BazneKlase
         /// </summary>
         public static string pPomocnaPromenljiva = string.Empty;
         public static string pGlavniVratioSam = string.Empty;
+
+        /// <summary>Forma (sa svojim skladistenim procedurama) koja se sledeca otvara.</summary>
+        public static Albeno.PoslovneKlase.FormaGalromex pUskladiteneProcedure = null;
+
+        public static void SetUskladiteneProcedure(Albeno.PoslovneKlase.FormaGalromex forma)
+        {
+            pUskladiteneProcedure = forma;
+        }
     }
 }

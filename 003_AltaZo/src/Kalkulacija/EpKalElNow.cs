@@ -1,8 +1,3 @@
-using RBaza;
-using Baza;
-using Erp;
-using Krediti;
-
 namespace AltaZo.Kalkulacija
 {
     /// <summary>

@@ -80,9 +80,9 @@ namespace AltaZo.Kalkulacija
         }
 
         /// <summary>
-        /// For elements whose PROCENAT is not "T", the value is treated as a percentage. Anything
-        /// outside -99.99 to 99.99 is reset to zero, both here and on the element, before the other
-        /// fields are recomputed.
+        /// For a percentage element (PROCENAT "%") anything outside -99.99 to 99.99 is reset to
+        /// zero, both here and on the element; for every element but "T" the other fields are then
+        /// recomputed.
         /// </summary>
         private decimal xGlCena = 0.00000000m;
         public decimal EpGlCena
@@ -94,11 +94,11 @@ namespace AltaZo.Kalkulacija
                 if (!this.DesignMode)
                 {
                     // The element data gets the raw value first, then gets overwritten with zero
-                    // if the range check fails.
+                    // if the percentage range check fails.
                     KalkEl.EpKalElNow.EpGlCena = value;
                     if ( KalkEl.PROCENAT != "T")
                     {
-                        if (!(xGlCena >= -99.99m && xGlCena <= 99.99m))
+                        if (KalkEl.PROCENAT == "%" && !(xGlCena >= -99.99m && xGlCena <= 99.99m))
                         {
                             xGlCena = 0;
                             KalkEl.EpKalElNow.EpGlCena = 0;
@@ -236,8 +236,8 @@ namespace AltaZo.Kalkulacija
 
         /// <summary>
         /// Pushes the current four amounts into every field on the parent's parent form whose Name
-        /// matches this control. The form may be either UnosKalkulacije or UnosKalkulacijeNew; any
-        /// other grandparent will fail on the cast.
+        /// matches this control. The form may be UnosKalkulacije, UnosKalkulacijeNew or one derived
+        /// from BaseUnosKalkulacije; any other grandparent will fail on the cast.
         /// </summary>
         private void meAzuMatrica()
         {
@@ -248,7 +248,21 @@ namespace AltaZo.Kalkulacija
                     bool lNewVersion = false;
                     try { if (this.Parent.Parent is UnosKalkulacijeNew) { lNewVersion = true; } }
                     catch { }
-                    if (!lNewVersion)
+                    Base.BaseUnosKalkulacije bazna = this.Parent.Parent as Base.BaseUnosKalkulacije;
+                    if (bazna != null)
+                    {
+                        foreach (KalElementObject kalNeki in bazna.EpPoljaKalkulacije)
+                        {
+                            if (kalNeki.Name == this.Name)
+                            {
+                                kalNeki.KalkEl.EpKalElNow.EpGlCena = EpGlCena;
+                                kalNeki.KalkEl.EpKalElNow.EpGlVrednost = EpGlVrednost;
+                                kalNeki.KalkEl.EpKalElNow.EpSpCena = EpSpCena;
+                                kalNeki.KalkEl.EpKalElNow.EpSpVrednost = EpSpVrednost;
+                            }
+                        }
+                    }
+                    else if (!lNewVersion)
                     {
                         for (int it1 = 0; it1 < ((UnosKalkulacije)this.Parent.Parent).EpPoljaKalkulacije.Count; it1++)
                         {

@@ -6,9 +6,6 @@ using System.Windows.Forms;
 using AltaZo.Base;
 
 using AltaZo.Kontrole;
-using AltaZo.DODESTI;
-using AltaZo.DODESTI.AllInOne;
-using RelDat = AltaZo.DODESTI.RelacionaDatumi;
 
 namespace AltaZo.Kalkulacija
 {
@@ -118,7 +115,7 @@ namespace AltaZo.Kalkulacija
             this.btnBws = new AltaZo.Kontrole.EpDugme();
             this.btnAzu = new AltaZo.Kontrole.EpDugme();
             this.tbNaziv = new AltaZo.Base.EpLabelaBase();
-            this.tbSifra = new RControls.EpTextBoxBaseKalk();
+            this.tbSifra = new EpTextBoxBaseKalk();
             this.SuspendLayout();
             // 
             // labCaption
@@ -242,7 +239,7 @@ namespace AltaZo.Kalkulacija
         private EpDugme btnBws;
         private EpDugme btnAzu;
         private EpLabelaBase tbNaziv;
-        private RControls.EpTextBoxBaseKalk tbSifra;
+        private EpTextBoxBaseKalk tbSifra;
         /// <summary>
         /// The buttons' resting colour follows the foreign-currency panel while foreign prices are
         /// entered, and the control's own background otherwise.
@@ -461,7 +458,20 @@ namespace AltaZo.Kalkulacija
 
 
                     EpObjectCollection temp;
-                    if (!MojNoviFom)
+                    if (this.Parent.Parent is Base.BaseUnosKalkulacije)
+                    {
+                        temp = ((Base.BaseUnosKalkulacije)this.Parent.Parent).EpPoljaKalkulacije;
+
+                        if (temp.Count > this.EpKalkElIndex + 2)
+                        {
+                            ((PoljeProcenat)temp[this.EpKalkElIndex + 1]).EpGlCena = this.EpStopa;
+                            ((Base.BaseUnosKalkulacije)this.Parent.Parent).EpJavaVS.meVarScript(this.EpKalkElIndex + 1);
+
+                            ((PoljeProcenat)temp[this.EpKalkElIndex + 2]).EpGlCena = this.EpStopaPreracunata;
+                            ((Base.BaseUnosKalkulacije)this.Parent.Parent).EpJavaVS.meVarScript(this.EpKalkElIndex + 2);
+                        }
+                    }
+                    else if (!MojNoviFom)
                     {
                         temp = ((UnosKalkulacije)this.Parent.Parent).EpPoljaKalkulacije;
 

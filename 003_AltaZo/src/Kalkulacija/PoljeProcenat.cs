@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using AltaZo;
 using AltaZo.Kalkulacija;
-using AltaZo.Util.EpExceptions;
 
 namespace AltaZo.Kalkulacija
 {
@@ -212,7 +211,7 @@ namespace AltaZo.Kalkulacija
         /// <summary>
         /// After validation, stores the entered percentage, which triggers recalculation, then runs
         /// the form's script for this element index. This assumes the box Value is a decimal and
-        /// that the grandparent is one of the two calculation forms.
+        /// that the grandparent is one of the calculation forms.
         /// </summary>
         private void tbProcenat_EpTextBoxBaseValidating(object sender, AltaZo.Util.EpEvents.EpTextBoxBaseCancelEventArgs e)
         {
@@ -222,7 +221,11 @@ namespace AltaZo.Kalkulacija
                 bool lNewVersion=false;
                 try { if (this.Parent.Parent is UnosKalkulacijeNew) { lNewVersion = true; } }
                 catch { }
-                if (!lNewVersion)
+                if (this.Parent.Parent is Base.BaseUnosKalkulacije)
+                {
+                    ((Base.BaseUnosKalkulacije)this.Parent.Parent).EpJavaVS.meVarScript(EpKalkElIndex);
+                }
+                else if (!lNewVersion)
                 {
                     ((UnosKalkulacije)this.Parent.Parent).EpJavaVS.meVarScript(EpKalkElIndex);
                 }

@@ -494,7 +494,7 @@ namespace AltaZo.Kalkulacija
                         break;
                 }
 
-                // The row can sit inside either of two calculation forms, two levels up. Any
+                // The row can sit inside one of the calculation forms, two levels up. Any
                 // exception during the type test, such as a missing parent, is swallowed and leads
                 // to the older form type.
                 YesIam = false;
@@ -511,7 +511,11 @@ namespace AltaZo.Kalkulacija
 
                 // After the stored value changes, the calculation script is rerun for this row's
                 // index, which can then recompute the other rows.
-                if (!YesIam)
+                if (Parent.Parent is Base.BaseUnosKalkulacije)
+                {
+                    ((Base.BaseUnosKalkulacije)(Parent.Parent)).EpJavaVS.meVarScript(EpKalkElIndex);
+                }
+                else if (!YesIam)
                 {
                     ((UnosKalkulacije)(Parent.Parent)).EpJavaVS.meVarScript(EpKalkElIndex);
                 }

@@ -9,7 +9,6 @@ using AltaZo.Base;
 using BazneKlase;
 using BibliotekaKlasa;
 using AltaZo.Kalkulacija.Events;
-using AltaZo.Kalkulacija.Data;
 namespace AltaZo.Kalkulacija
 {
     public class UnosKalkulacije : UserControl

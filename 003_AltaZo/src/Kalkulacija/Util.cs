@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using AltaZo.Util;
 
 namespace AltaZo.Kalkulacija
@@ -36,6 +37,20 @@ namespace AltaZo.Kalkulacija
         {
             return podatak == "1" || ec.Convert2Boolean(podatak);
         }
+
+        /// <summary>Font natpisa polja kalkulacije.</summary>
+        public static Font LabelFont = new Font("Tahoma", 6.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(238)));
+
+        /// <summary>Font polja za unos kalkulacije.</summary>
+        public static Font TextBoxFont = new Font("Tahoma", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(238)));
+
+        /// <summary>Boje polja koje se ne unosi (samo citanje).</summary>
+        public static Color EpReadOnlyBackColorTextBox = Color.Gainsboro;
+        public static Color EpReadOnlyForeColorTextBox = Color.DimGray;
+
+        /// <summary>Boje polja za unos.</summary>
+        public static Color EpDef1BackColorTextBox = Color.White;
+        public static Color EpDef1ForeColorTextBox = Color.Black;
 
         /// <summary>Maske polja (AltaZo.Util.TbMask) pod imenom Util.TbMask.</summary>
         public static class TbMask

@@ -1,7 +1,8 @@
 // Stand-in for Microsoft Office (host program): the members of Word's automation interface that the project's
 // code uses. There is no Word window: a document lives in memory as an Open XML document (DocumentFormat.OpenXml)
 // and SaveAs/Close with wdSaveChanges write it as .docx content under the name given. Documents.Add reads the
-// template if it exists (an Open XML document or template), else starts an empty document. Fields are the
+// template if it exists (an Open XML document or template), else starts an empty document. Closing a document
+// (Close, or Quit) first raises the application's DocumentBeforeClose, whose Cancel keeps it open. Fields are the
 // document's simple fields in order; asking for a field past the last one adds it in a new paragraph at the end,
 // so the code can fill a document whose template could not be read. Visible and WindowState only hold values.
 using System.Collections.Generic;
@@ -17,9 +18,27 @@ namespace Microsoft.Office.Interop.Word
 
     public enum WdWindowState { wdWindowStateMinimize = 2 }
 
+    public delegate void ApplicationEvents4_DocumentBeforeCloseEventHandler(Document Doc, ref bool Cancel);
+
+    /// <summary>Word's application events: DocumentBeforeClose comes before a document closes; Cancel keeps it open.</summary>
+    public interface ApplicationEvents4_Event
+    {
+        event ApplicationEvents4_DocumentBeforeCloseEventHandler DocumentBeforeClose;
+    }
+
     public class _Application
     {
-        public Documents Documents { get; } = new Documents();
+        public Documents Documents { get; }
+
+        public _Application()
+        {
+            Documents = new Documents(this);
+        }
+
+        internal virtual bool PreZatvaranja(_Document dokument)
+        {
+            return true;
+        }
 
         public bool Visible { get; set; }
 
@@ -33,13 +52,28 @@ namespace Microsoft.Office.Interop.Word
         }
     }
 
-    public class Application : _Application
+    public class Application : _Application, ApplicationEvents4_Event
     {
+        public event ApplicationEvents4_DocumentBeforeCloseEventHandler DocumentBeforeClose;
+
+        internal override bool PreZatvaranja(_Document dokument)
+        {
+            bool odustani = false;
+            if (DocumentBeforeClose != null && dokument is Document)
+                DocumentBeforeClose((Document)dokument, ref odustani);
+            return !odustani;
+        }
     }
 
     public class Documents
     {
         internal readonly List<_Document> Dokumenti = new List<_Document>();
+        internal readonly _Application Aplikacija;
+
+        internal Documents(_Application aplikacija)
+        {
+            Aplikacija = aplikacija;
+        }
 
         public int Count => Dokumenti.Count;
 
@@ -105,6 +139,8 @@ namespace Microsoft.Office.Interop.Word
         /// <summary>Closes the document; with wdSaveChanges it is first written to the file it was opened from or saved as.</summary>
         public void Close(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument)
         {
+            if (!dokumenti.Dokumenti.Contains(this) || !dokumenti.Aplikacija.PreZatvaranja(this))
+                return;
             if (putanja != null && (SaveChanges is WdSaveOptions opcija && opcija == WdSaveOptions.wdSaveChanges || SaveChanges is bool da && da))
                 Upisi();
             dokumenti.Dokumenti.Remove(this);

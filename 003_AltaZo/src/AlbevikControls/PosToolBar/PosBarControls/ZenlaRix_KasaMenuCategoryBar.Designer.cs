@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using BibliotekaKlasa;
-using BazneKontrole;
-using EP.Globalno;
 
 
 namespace AltaZo.AlbevikControls.PosToolBar.PosBarControls
@@ -43,7 +41,7 @@ namespace AltaZo.AlbevikControls.PosToolBar.PosBarControls
             this.butNextLayer = new AltaZo.AlbevikControls.PosToolBar.PosBarControls.ZenlaRix_KasaToolBarMoveButton();
             this.butBack = new AltaZo.AlbevikControls.PosToolBar.PosBarControls.ZenlaRix_KasaToolBarMoveButton();
             this.tlp = new System.Windows.Forms.TableLayoutPanel();
-            this.toolBar = new AltaZo.AlbevikControls.PosToolBar.PosBarControls.EpBasePosToolBar();
+            this.toolBar = new AltaZo.AlbevikControls.PosToolBar.EpBasePosToolBar();
             this.panButtonsMove.SuspendLayout();
             this.tlp.SuspendLayout();
             this.SuspendLayout();
@@ -72,7 +70,7 @@ namespace AltaZo.AlbevikControls.PosToolBar.PosBarControls
             this.butPreviousLayer.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(128)))), ((int)(((byte)(128)))));
             this.butPreviousLayer.DefColor = false;
             this.butPreviousLayer.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.butPreviousLayer.EpMoveButtonType = EP.Globalno.EpToolBarMoveButtonsAction.GetPreviousLayer;
+            this.butPreviousLayer.EpMoveButtonType = BibliotekaKlasa.EpToolBarMoveButtonsAction.GetPreviousLayer;
             this.butPreviousLayer.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.butPreviousLayer.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
             this.butPreviousLayer.ForeColor = System.Drawing.Color.White;
@@ -100,7 +98,7 @@ namespace AltaZo.AlbevikControls.PosToolBar.PosBarControls
             this.butNextLayer.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(128)))), ((int)(((byte)(128)))));
             this.butNextLayer.DefColor = false;
             this.butNextLayer.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.butNextLayer.EpMoveButtonType = EP.Globalno.EpToolBarMoveButtonsAction.GetNextLayer;
+            this.butNextLayer.EpMoveButtonType = BibliotekaKlasa.EpToolBarMoveButtonsAction.GetNextLayer;
             this.butNextLayer.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.butNextLayer.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
             this.butNextLayer.ForeColor = System.Drawing.Color.White;
@@ -128,7 +126,7 @@ namespace AltaZo.AlbevikControls.PosToolBar.PosBarControls
             this.butBack.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(128)))), ((int)(((byte)(128)))));
             this.butBack.DefColor = false;
             this.butBack.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.butBack.EpMoveButtonType = EP.Globalno.EpToolBarMoveButtonsAction.LayOutReturnToParent;
+            this.butBack.EpMoveButtonType = BibliotekaKlasa.EpToolBarMoveButtonsAction.LayOutReturnToParent;
             this.butBack.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.butBack.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
             this.butBack.ForeColor = System.Drawing.Color.White;
