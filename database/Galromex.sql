@@ -1910,3 +1910,102 @@ BEGIN
 END//
 
 DELIMITER ;
+
+-- ==== i12: AltaZo price calculation (Kalkulacija): elements, tax-rate lookup, saved calculations ====
+-- The calculation elements of a document kind: r_VrstaDokumentKalElement gets the entry rules and the
+-- formula of each element (EpJava evaluates Formula / If_* as JScript over the elements' short names).
+ALTER TABLE r_VrstaDokumentKalElement ADD COLUMN IF NOT EXISTS Redni_Broj_KalEle SMALLINT NOT NULL DEFAULT 0;
+ALTER TABLE r_VrstaDokumentKalElement ADD COLUMN IF NOT EXISTS Duzina_Polja SMALLINT NOT NULL DEFAULT 15;
+ALTER TABLE r_VrstaDokumentKalElement ADD COLUMN IF NOT EXISTS Duzina_Decimala SMALLINT NOT NULL DEFAULT 2;
+ALTER TABLE r_VrstaDokumentKalElement ADD COLUMN IF NOT EXISTS Zaokruzenje_Na SMALLINT NOT NULL DEFAULT 2;
+ALTER TABLE r_VrstaDokumentKalElement ADD COLUMN IF NOT EXISTS Da_Li_Obavezno_Polje SMALLINT NOT NULL DEFAULT 0;
+ALTER TABLE r_VrstaDokumentKalElement ADD COLUMN IF NOT EXISTS Da_Li_Se_unosi SMALLINT NOT NULL DEFAULT 0;
+ALTER TABLE r_VrstaDokumentKalElement ADD COLUMN IF NOT EXISTS Default_Vrednost DECIMAL(18,4) NOT NULL DEFAULT 0;
+ALTER TABLE r_VrstaDokumentKalElement ADD COLUMN IF NOT EXISTS If_Polje VARCHAR(50) NOT NULL DEFAULT '';
+ALTER TABLE r_VrstaDokumentKalElement ADD COLUMN IF NOT EXISTS If_Operator VARCHAR(5) NOT NULL DEFAULT '';
+ALTER TABLE r_VrstaDokumentKalElement ADD COLUMN IF NOT EXISTS If_Uslov VARCHAR(200) NOT NULL DEFAULT '';
+ALTER TABLE r_VrstaDokumentKalElement ADD COLUMN IF NOT EXISTS If_Then VARCHAR(200) NOT NULL DEFAULT '';
+ALTER TABLE r_VrstaDokumentKalElement ADD COLUMN IF NOT EXISTS If_Else VARCHAR(200) NOT NULL DEFAULT '';
+ALTER TABLE r_VrstaDokumentKalElement ADD COLUMN IF NOT EXISTS Formula VARCHAR(500) NOT NULL DEFAULT '';
+ALTER TABLE r_VrstaDokumentKalElement ADD COLUMN IF NOT EXISTS PROCENAT VARCHAR(1) NOT NULL DEFAULT '';
+
+-- A saved calculation of an article (header) and the value of each element.
+CREATE TABLE IF NOT EXISTS rt_Kalkulacija (
+    pk_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    sifra_preduzeca INT NOT NULL,
+    fk_VrstaDokument INT NOT NULL,
+    fk_artikal INT NOT NULL,
+    datum DATETIME NOT NULL,
+    kor_id INT NOT NULL
+);
+CREATE TABLE IF NOT EXISTS rt_KalkulacijaStavka (
+    pk_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    fk_Kalkulacija INT NOT NULL,
+    Redni_Broj_KalEle SMALLINT NOT NULL,
+    fk_st_43 INT NOT NULL,
+    vrednost DECIMAL(18,4) NOT NULL
+);
+
+DELIMITER //
+-- The elements of a document kind for one article, in the 28 columns UnosKalkulacije* read by position
+-- (column 0 is not read). Vrednost is the article's last saved value, else the element's default; the
+-- second table (the saved calculation and its date) comes only when there is one.
+CREATE OR REPLACE PROCEDURE sp_VratiKalkulativneElemente(IN sifra_preduzeca INT, IN jezik_id INT, IN fk_VrstaDokument INT, IN fk_artikal INT)
+BEGIN
+    DECLARE kalk INT DEFAULT (SELECT MAX(pk_id) FROM rt_Kalkulacija k WHERE k.sifra_preduzeca = sifra_preduzeca
+        AND k.fk_VrstaDokument = fk_VrstaDokument AND k.fk_artikal = fk_artikal);
+    SELECT e.pk_id AS Red, e.pk_id AS Id, e.fk_VrstaDokument AS Fk_VrstaDokumentSet, e.Redni_Broj_KalEle, e.fk_st_43 AS Fk_St_43,
+           IFNULL(ss.Opis_stavke, '') AS NazivFk_St_43, e.Da_Li_Se_Prikazuje, e.Duzina_Polja, e.Duzina_Decimala, e.Zaokruzenje_Na,
+           e.Da_Li_Obavezno_Polje, e.Da_Li_Se_unosi, e.Default_Vrednost, '' AS Procedura_Def_Vred, '' AS Procedura_Vraca_Vrednost,
+           '' AS Procedura_Browse, e.If_Polje, e.If_Operator, e.If_Uslov, e.If_Then, e.If_Else, e.Formula,
+           IFNULL(ss.Naziv_stavke, '') AS SkrNazivFk_St_43,
+           IFNULL((SELECT s.vrednost FROM rt_KalkulacijaStavka s WHERE s.fk_Kalkulacija = kalk AND s.Redni_Broj_KalEle = e.Redni_Broj_KalEle),
+                  e.Default_Vrednost) AS Vrednost,
+           e.PROCENAT, 0 AS DaliMozeNegativno, 0 AS OpsegOd, 0 AS OpsegDo
+    FROM r_VrstaDokumentKalElement e LEFT JOIN s_StaticneStavke ss ON ss.pk_id = e.fk_st_43
+    WHERE e.fk_VrstaDokument = fk_VrstaDokument
+    ORDER BY e.Redni_Broj_KalEle;
+    IF kalk IS NOT NULL THEN
+        SELECT pk_id AS FkSlogaKalkulacije, datum AS DatumSlogaKalkulacije FROM rt_Kalkulacija WHERE pk_id = kalk;
+    END IF;
+END //
+
+-- Saves a calculation's header; the elements follow through sp_SacuvajKalkulacijaStavka.
+CREATE OR REPLACE PROCEDURE sp_SacuvajKalkulaciju(IN sifra_preduzeca INT, IN fk_VrstaDokument INT, IN fk_artikal INT,
+    IN datum DATETIME, IN kor_id INT, OUT Pk_Id INT)
+BEGIN
+    INSERT INTO rt_Kalkulacija (sifra_preduzeca, fk_VrstaDokument, fk_artikal, datum, kor_id)
+    VALUES (sifra_preduzeca, fk_VrstaDokument, fk_artikal, datum, kor_id);
+    SET Pk_Id = LAST_INSERT_ID();
+END //
+
+CREATE OR REPLACE PROCEDURE sp_SacuvajKalkulacijaStavka(IN fk_Kalkulacija INT, IN Redni_Broj_KalEle SMALLINT, IN fk_st_43 INT, IN vrednost DECIMAL(18,4))
+BEGIN
+    INSERT INTO rt_KalkulacijaStavka (fk_Kalkulacija, Redni_Broj_KalEle, fk_st_43, vrednost)
+    VALUES (fk_Kalkulacija, Redni_Broj_KalEle, fk_st_43, vrednost);
+END //
+
+-- Tax rate by code (PoljeKonsult): the rate valid on the date and the rate recalculated on a price with tax.
+CREATE OR REPLACE PROCEDURE sp_VratiPoreskaStopa(IN sifra_preduzeca INT, IN jezik_id INT, IN sifra INT, IN fk_st_20 INT, IN datum DATETIME)
+BEGIN
+    SELECT ps.pk_id AS sifra, CONCAT('Stopa ', ps.poreska_stopa, '%') AS Naziv, ps.poreska_stopa,
+           CAST(ROUND(ps.poreska_stopa * 100 / (100 + ps.poreska_stopa), 4) AS DECIMAL(18,4)) AS preracunata_stopa
+    FROM m_PoreskaStopa ps WHERE ps.pk_id = sifra AND ps.Datum_Vaznosti_OD <= datum;
+END //
+DELIMITER ;
+
+-- Seed: document kind 1200 with the elements of a retail calculation (ids from 1200 up).
+INSERT IGNORE INTO s_StaticneStavke (pk_id, fk_stat_tab, Naziv_stavke, Opis_stavke) VALUES
+    (1201, 43, 'NC', 'Nabavna cena'), (1202, 43, 'RUC', 'Razlika u ceni %'), (1203, 43, 'VPC', 'VP cena'),
+    (1204, 43, 'TB', 'Tarifni broj'), (1205, 43, 'PS', 'Poreska stopa'), (1206, 43, 'PPS', 'Preracunata stopa'),
+    (1207, 43, 'MPC', 'MP cena'), (1208, 43, 'KOR', 'Zaokruzenje MP cene');
+INSERT IGNORE INTO r_VrstaDokumentKalElement (pk_id, fk_VrstaDokument, fk_st_43, Da_Li_Se_Prikazuje, Redni_Broj_KalEle,
+    Da_Li_Obavezno_Polje, Da_Li_Se_unosi, Default_Vrednost, If_Polje, If_Operator, If_Uslov, If_Then, If_Else, Formula, PROCENAT) VALUES
+    (1201, 1200, 1201, 1, 1, 1, 1, 0, '', '', '', '', '', '', ''),
+    (1202, 1200, 1202, 1, 2, 0, 1, 0, '', '', '', '', '', '', '%'),
+    (1203, 1200, 1203, 1, 3, 0, 0, 0, '', '', '', '', '', 'NC * (1 + RUC / 100)', ''),
+    (1204, 1200, 1204, 1, 4, 1, 1, 1, '', '', '', '', '', '', 'T'),
+    (1205, 1200, 1205, 1, 5, 0, 0, 20, '', '', '', '', '', '', '%'),
+    (1206, 1200, 1206, 1, 6, 0, 0, 16.67, '', '', '', '', '', '', '%'),
+    (1207, 1200, 1207, 1, 8, 0, 0, 0, '', '', '', '', '', 'VPC * (1 + PS / 100) + KOR', ''),
+    (1208, 1200, 1208, 0, 7, 0, 0, 0, 'VPC', '>', '100', '0.5', '0', '', '');

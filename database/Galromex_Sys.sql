@@ -120,3 +120,7 @@ CREATE TABLE IF NOT EXISTS PravaPristupa (
     NazivPrava VARCHAR(200) NOT NULL
 );
 INSERT IGNORE INTO PravaPristupa (pk_id, NazivPrava) VALUES (1101, 'Odobrenje prekoračenja kreditnog limita');
+
+-- ==== i12: AltaZo price calculation: message and captions ====
+INSERT IGNORE INTO Poruka (pk_id, fk_jezik, poruka) VALUES (4158, 1, 'Niste uneli obavezna polja');
+INSERT IGNORE INTO Leksema (pk_id, fk_jezik, naziv) VALUES (9153, 1, 'Cenovnik'), (21, 1, 'Poništi'), (22, 1, 'Sačuvaj');

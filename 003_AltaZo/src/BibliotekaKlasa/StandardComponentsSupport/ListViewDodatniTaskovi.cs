@@ -292,12 +292,11 @@ namespace BibliotekaKlasa.StandardComponentsSupport
             {
                 FkTask_Prijava = "FK_PRIJAVA";
             }
-            // Both branches pass idTaskDodatak, so the value is the same whether the key is for a
-            // task or for a report.
+            // A report's document is keyed by the report (idPrijaveDodatak), a task's by the task.
             int FkTask_PrijavaValue = idTaskDodatak;
             if (idPrijaveDodatak > 0)
             {
-                FkTask_PrijavaValue = idTaskDodatak;
+                FkTask_PrijavaValue = idPrijaveDodatak;
             }
             cmd.Parameters.Add("@" + FkTask_Prijava.Trim(), SqlDbType.Int).Value = FkTask_PrijavaValue;
             cmd.Parameters.Add("@Datum", SqlDbType.DateTime).Value = datum;

@@ -120,12 +120,12 @@ namespace BibliotekaKlasa.StandardComponentsSupport{
 			}
 			else if(jezik==Jezici.ENGLESKI_US)
 			{
-				datum= danStr+"/"+mesecStr+"/"+godinaStr;
+				// Month first with slashes, for example "07/05/" followed by the year.
+				datum= mesecStr+"/"+danStr+"/"+godinaStr;
 			}
 			else if(jezik==Jezici.ENGLESKI_GB)
 			{
-				// Month first with slashes, for example "07/05/" followed by the year.
-				datum= mesecStr+"/"+danStr+"/"+godinaStr;
+				datum= danStr+"/"+mesecStr+"/"+godinaStr;
 			}
 			return datum;
 		}
@@ -154,21 +154,12 @@ namespace BibliotekaKlasa.StandardComponentsSupport{
 		{
 			string vreme="";
 			bool am=false; //PM je po difoltu
-			// The hour is not padded and runs from 1 to 12. For example, 13 gives "1:MM:SS PM" and
-			// 09 gives "9:MM:SS AM".
+			// The hour is not padded and runs from 1 to 12. For example, 13 gives "1:MM:SS PM",
+			// 09 gives "9:MM:SS AM", 00 gives "12:MM:SS AM" and 12 gives "12:MM:SS PM".
 			int sat= int.Parse(satStr);
-			//PM je posle 12-noon do 24h
-			if(sat<=12 && sat>=1)
-			{
-				am=true;
-			}
-			else
-			{
-				if(sat>12)
-				{
-					sat=sat-12;
-				}
-			}
+			//PM je od 12-noon do 24h
+			am = sat < 12;
+			sat = sat % 12 == 0 ? 12 : sat % 12;
 			string satUAMPM=sat.ToString();
 			vreme=satUAMPM+":"+minutStr+":"+sekundStr+" ";
 			if(am)
