@@ -163,6 +163,8 @@ namespace AltaZo.AlbevikControls.PosToolBar
                 // control still gets its index.
                 if ((((EpPosToolBarControl)cea.Control).EpDaLiJeCheckBox) || ((((EpPosToolBarControl)cea.Control).EpDaLiJeRadioButton)))
                 {
+                    // A layer is filled again on every page change: the handler is attached once.
+                    ((EpPosToolBarControl)cea.Control).EpCheckedChange -= AkcijaChecked;
                     ((EpPosToolBarControl)cea.Control).EpCheckedChange +=
                         new ZenlaRix_CheckedChangeEventHandler(AkcijaChecked);
                 }
