@@ -1994,11 +1994,12 @@ BEGIN
 END //
 DELIMITER ;
 
--- Seed: document kind 1200 with the elements of a retail calculation (ids from 1200 up).
+-- Seed: document kind 1200 with the elements of a retail calculation (ids from 1200 up; their names are static
+-- items of a table of their own, 1200, so the shared table 43 keeps its seeded count).
 INSERT IGNORE INTO s_StaticneStavke (pk_id, fk_stat_tab, Naziv_stavke, Opis_stavke) VALUES
-    (1201, 43, 'NC', 'Nabavna cena'), (1202, 43, 'RUC', 'Razlika u ceni %'), (1203, 43, 'VPC', 'VP cena'),
-    (1204, 43, 'TB', 'Tarifni broj'), (1205, 43, 'PS', 'Poreska stopa'), (1206, 43, 'PPS', 'Preracunata stopa'),
-    (1207, 43, 'MPC', 'MP cena'), (1208, 43, 'KOR', 'Zaokruzenje MP cene');
+    (1201, 1200, 'NC', 'Nabavna cena'), (1202, 1200, 'RUC', 'Razlika u ceni %'), (1203, 1200, 'VPC', 'VP cena'),
+    (1204, 1200, 'TB', 'Tarifni broj'), (1205, 1200, 'PS', 'Poreska stopa'), (1206, 1200, 'PPS', 'Preracunata stopa'),
+    (1207, 1200, 'MPC', 'MP cena'), (1208, 1200, 'KOR', 'Zaokruzenje MP cene');
 INSERT IGNORE INTO r_VrstaDokumentKalElement (pk_id, fk_VrstaDokument, fk_st_43, Da_Li_Se_Prikazuje, Redni_Broj_KalEle,
     Da_Li_Obavezno_Polje, Da_Li_Se_unosi, Default_Vrednost, If_Polje, If_Operator, If_Uslov, If_Then, If_Else, Formula, PROCENAT) VALUES
     (1201, 1200, 1201, 1, 1, 1, 1, 0, '', '', '', '', '', '', ''),
