@@ -125,3 +125,7 @@ INSERT IGNORE INTO PravaPristupa (pk_id, NazivPrava) VALUES (1101, 'Odobrenje pr
 USE Galromex_Sys;
 INSERT IGNORE INTO Leksema (pk_id, fk_jezik, naziv) VALUES (142, 1, 'Organizaciona jedinica'), (2822, 1, 'blokirana za rad');
 INSERT IGNORE INTO Poruka (pk_id, fk_jezik, poruka) VALUES (409, 1, 'Nije zadata tabela za pretragu po šifri');
+
+-- ==== i12: AltaZo price calculation: message and captions ====
+INSERT IGNORE INTO Poruka (pk_id, fk_jezik, poruka) VALUES (4158, 1, 'Niste uneli obavezna polja');
+INSERT IGNORE INTO Leksema (pk_id, fk_jezik, naziv) VALUES (9153, 1, 'Cenovnik'), (21, 1, 'Poništi'), (22, 1, 'Sačuvaj');
