@@ -70,5 +70,15 @@ namespace BazneKlase
         /// </summary>
         public static string pPomocnaPromenljiva = string.Empty;
         public static string pGlavniVratioSam = string.Empty;
+
+        /// <summary>
+        /// Naziv, adresa (ulica i broj) i mesto aktivnog preduzeca iz sesije (Albeno.Init), za zaglavlja izvestaja.
+        /// </summary>
+        public static string pNazivAktivnogPreduzeca { get { return AktivnoPreduzece.Partner.Naziv.Originalni; } }
+        public static string pAdresaAktivnogPreduzeca { get { return AktivnoPreduzece.Partner.Adresa.UlicaIBroj; } }
+        public static string pMestoAktivnogPreduzeca
+        {
+            get { return AktivnoPreduzece.Partner.Adresa.Grad == null ? string.Empty : AktivnoPreduzece.Partner.Adresa.Grad.Naziv.Originalni; }
+        }
     }
 }

@@ -47,6 +47,20 @@ namespace AltaZo.Util
             private EpRefreshAfterExcel _EpDelegat4OnClose;
             private bool UradioSave;
 
+            /// <summary>
+            /// Starts Excel for this object's document. activeControl (a DataGrid) is refreshed through
+            /// delegat4OnClose when the document is closed; a document from the database is written to
+            /// EpTemp.xls in the startup folder and saved back from EpTemp1.xls.
+            /// </summary>
+            public EpMSExcelObject(object activeControl, EpRefreshAfterExcel delegat4OnClose)
+            {
+                _oEpExcel = new Excel.Application();
+                _EpActiveControl = activeControl;
+                _EpDelegat4OnClose = delegat4OnClose;
+                oEpTempFile = Application.StartupPath + "\\EpTemp.xls";
+                oEpTemp1File = Application.StartupPath + "\\EpTemp1.xls";
+            }
+
             public void EpOpenExistingDocument(string putanja, string nazivDokumenta)
             {
                 try
@@ -106,8 +120,36 @@ namespace AltaZo.Util
                 }
             }
 
+            /// <summary>
+            /// Stores a copy of the open workbook through the insert procedure (a new document) or the
+            /// update procedure (a document loaded from the database, by its @Pk_Id); false when the copy
+            /// could not be read.
+            /// </summary>
             public bool EpSaveDocument2SqlDB(DateTime datum, string opis)
             {
+                _oEpExcelWorkBook.SaveCopyAs(oEpTemp1File);
+                byte[] documentBinary = EpConvert2Binary(oEpTemp1File.ToString());
+                if (documentBinary == null)
+                    return false;
+
+                bool noviDokument = _EpUpdateProcedura == string.Empty;
+                using (System.Data.SqlClient.SqlConnection conn = new System.Data.SqlClient.SqlConnection(_EpGalromex_MM_ConnectionString))
+                {
+                    System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand(noviDokument ? _EpInsertProcedura : _EpUpdateProcedura, conn);
+                    cmd.CommandType = System.Data.CommandType.StoredProcedure;
+                    cmd.Parameters.Add("@sifra_preduzeca", System.Data.SqlDbType.Int).Value = BazneKlase.Setuj.pAktivnoPreduzece;
+                    cmd.Parameters.Add(_EpFkPrijava > 0 ? "@FK_PRIJAVA" : "@Fk_Task", System.Data.SqlDbType.Int).Value = _EpFkPrijava > 0 ? _EpFkPrijava : _EpFkTask;
+                    cmd.Parameters.Add("@Datum", System.Data.SqlDbType.DateTime).Value = datum;
+                    cmd.Parameters.Add("@opis", System.Data.SqlDbType.NVarChar).Value = opis.Trim();
+                    // 2334 is the Excel document type (the task list shows it with the Excel icon).
+                    cmd.Parameters.Add("@Fk_St_431", System.Data.SqlDbType.Int).Value = 2334;
+                    cmd.Parameters.Add("@Dokument", System.Data.SqlDbType.Image, 0).Value = documentBinary;
+                    cmd.Parameters.Add("@Kor_Id", System.Data.SqlDbType.Int).Value = BazneKlase.Setuj.pSifraUsera;
+                    if (!noviDokument)
+                        cmd.Parameters.Add("@Pk_Id", System.Data.SqlDbType.Int).Value = _EpFkPrijava > 0 ? _EpCurrPrijavaObj_Pk_Id : _EpCurrTaskObj_Pk_Id;
+                    conn.Open();
+                    cmd.ExecuteNonQuery();
+                }
                 return true;
             }
 
@@ -148,7 +190,9 @@ namespace AltaZo.Util
                 bw.Write(docBinary);
                 _EpFileStrem.Close();
 
-                oEpExcel.Visible = true;
+                // Opened as a template, like EpOpenExistingDocument: the temp file stays as written.
+                _oEpExcelWorkBook = oEpExcel.Workbooks.Add(oEpTempFile);
+                opend = true;
                 try
                 {
                     oEpExcel.Visible = true;
@@ -157,8 +201,6 @@ namespace AltaZo.Util
                 {
                 }
 
-                // opend is never set to true, so callers always get false here even when the bytes
-                // were written.
                 return opend;
             }
 

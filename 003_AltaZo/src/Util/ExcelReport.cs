@@ -317,10 +317,10 @@ namespace AltaZo.Util
             {
                 try
                 {
-                    if (ExApp != null && ExWsheet != null && ExWbook != null)
+                    if (ExApp != null && ExWsheet != null && ExWbook != null && Marshal.IsComObject(ExApp))
                     {
                         // Only these COM references are released. The release runs only when all
-                        // three are non-null, but the fields are cleared either way, so Excel
+                        // three are non-null COM objects, but the fields are cleared either way, so Excel
                         // stays open for the user once the form no longer holds it.
                         Marshal.ReleaseComObject(ExApp);
                         Marshal.ReleaseComObject(ExWsheet);

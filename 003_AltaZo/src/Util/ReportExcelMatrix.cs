@@ -460,7 +460,7 @@ namespace AltaZo.Util
 
             try
             {
-                if (this.ExApp != null && this.ExWsheet != null && this.ExWbook != null)
+                if (this.ExApp != null && this.ExWsheet != null && this.ExWbook != null && System.Runtime.InteropServices.Marshal.IsComObject(this.ExApp))
                 {
                     System.Runtime.InteropServices.Marshal.ReleaseComObject(this.ExApp);
                     System.Runtime.InteropServices.Marshal.ReleaseComObject(this.ExWsheet);

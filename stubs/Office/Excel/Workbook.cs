@@ -1,5 +1,6 @@
 // Stand-in for Microsoft Office (host program): Excel's workbook and its sheets, held in memory in a ClosedXML
-// workbook. Close(true[, file]) writes the workbook as .xlsx to the given file or to the one it came from.
+// workbook. Close(true[, file]) writes the workbook as .xlsx to the given file or to the one it came from,
+// SaveCopyAs(file) writes a copy.
 using System.Collections.Generic;
 using System.IO;
 using ClosedXML.Excel;
@@ -47,6 +48,14 @@ namespace Microsoft.Office.Interop.Excel
                 Aplikacija.AktivnaKnjiga = Aplikacija.Workbooks.Knjige.Count > 0 ? Aplikacija.Workbooks.Knjige[Aplikacija.Workbooks.Knjige.Count - 1] : null;
         }
 
+        /// <summary>Writes a copy of the workbook as .xlsx to the file; the workbook keeps its own file.</summary>
+        public void SaveCopyAs(object Filename)
+        {
+            string putanja = Putanja;
+            Upisi((string)Filename);
+            Putanja = putanja;
+        }
+
         internal void Upisi(string putanja)
         {
             using (FileStream tok = File.Create(putanja))
@@ -90,6 +99,22 @@ namespace Microsoft.Office.Interop.Excel
                 string naziv = Index as string;
                 return knjiga.List(naziv != null ? knjiga.Xl.Worksheet(naziv) : knjiga.Xl.Worksheet(System.Convert.ToInt32(Index)));
             }
+        }
+
+        /// <summary>
+        /// A new empty sheet ("SheetN") before the sheet Before, else after the sheet After, else before the active
+        /// sheet; it becomes the active sheet.
+        /// </summary>
+        public object Add(object Before = null, object After = null, object Count = null, object Type = null)
+        {
+            _Worksheet pre = Before as _Worksheet, posle = After as _Worksheet;
+            int pozicija = pre != null ? pre.Index : posle != null ? posle.Index + 1 : knjiga.AktivniList.Index;
+            int n = this.Count + 1;
+            while (knjiga.Xl.Worksheets.Contains("Sheet" + n))
+                n++;
+            _Worksheet list = knjiga.List(knjiga.Xl.Worksheets.Add("Sheet" + n, pozicija));
+            list.Activate();
+            return list;
         }
     }
 }
