@@ -359,7 +359,7 @@ namespace Albeno.Brokeri
                     bl = dr.IsNull("fk_mesto");
                     if (!bl)
                     {
-                        pd.Adresa = new Adresa("",GradBroker.Instance().NadjiPoID(Convert.ToInt64((dr["fk_mesto"]))));
+                        pd.Adresa = new Adresa(pd.Adresa.UlicaIBroj,GradBroker.Instance().NadjiPoID(Convert.ToInt64((dr["fk_mesto"]))));
                     }
                     try
                     {

@@ -22,8 +22,8 @@ namespace Microsoft.Office.Interop.Excel
             Naziv = naziv;
             if (sablon != null)
             {
-                using (MemoryStream tok = new MemoryStream(File.ReadAllBytes(sablon)))
-                    Xl = new XLWorkbook(tok);
+                // ClosedXML reads the stream it was loaded from again when it saves, so it stays open.
+                Xl = new XLWorkbook(new MemoryStream(File.ReadAllBytes(sablon)));
             }
             else
             {
@@ -58,8 +58,10 @@ namespace Microsoft.Office.Interop.Excel
 
         internal void Upisi(string putanja)
         {
-            using (FileStream tok = File.Create(putanja))
-                Xl.SaveAs(tok);
+            // ClosedXML reads the stream it last saved to again when it saves once more, so it stays open.
+            MemoryStream tok = new MemoryStream();
+            Xl.SaveAs(tok);
+            File.WriteAllBytes(putanja, tok.ToArray());
             Putanja = putanja;
         }
 
