@@ -5,7 +5,8 @@
 # Idempotent: if the stand-in already answers, nothing is done; if MariaDB already runs, it is kept.
 # Ports come from stubs/SqlServer/settings.json. Run by .ci/run and the program start commands.
 # Then it starts the stand-ins for the outside web services and mail server (stubs/Services, ports in its
-# settings.json) the same way, unless they already answer.
+# settings.json) the same way, unless they already answer. First it starts the printer stand-in
+# (stubs/Printer/start.sh).
 set -e
 HERE=$(cd "$(dirname "$0")" && pwd)
 ROOT=$(cd "$HERE/../.." && pwd)
@@ -20,6 +21,8 @@ SERVICES=$ROOT/stubs/Services
 SPORT=$(grep -o '"HttpPort": *[0-9]*' "$SERVICES/settings.json" | grep -o '[0-9]*$')
 
 listening() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
+
+bash "$ROOT/stubs/Printer/start.sh" || echo "printer stand-in not started (printing tests will fail)" >&2
 
 start_services() {
     listening "$SPORT" && return 0

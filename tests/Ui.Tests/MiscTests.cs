@@ -113,15 +113,78 @@ namespace Ui.Tests
                 red.Clumns[3].EpColumnFormula = "B * C";
                 Assert.Equal(12.5m, decimal.Parse(red.FormulaExecute(3)));
                 rpt.DetaliRows.Add(red);
-
-                // Mono prints and previews only through an installed (CUPS) printer; with none the
-                // report can only be filled here (see the report of branch i14).
                 Assert.Equal(12.5m, (decimal)rpt.DetaliRows[0].Clumns[3].EpValue);
+
+                // Printed to the default printer: the printer stand-in (stubs/Printer) writes the job to a file.
+                string izlaz = Stampac();
+                rpt.ReportExecute(EpPrintPreview.Print);
+                string ps = Odstampano(izlaz);
+                Assert.StartsWith("%!PS", ps);
+                Assert.Contains("%%Pages: 1", ps);
             }
             finally
             {
                 System.Threading.Thread.CurrentThread.CurrentCulture = stara;
             }
+        }
+
+        [Fact]
+        public void A8_import_errors_list_previewed_through_the_print_document_report()
+        {
+            Prijava();
+            Stampac();
+            DataSet greske = new DataSet();
+            DataTable t = greske.Tables.Add();
+            t.Columns.Add("Sifra"); t.Columns.Add("Naziv"); t.Columns.Add("ErrorMessage");
+            for (int i = 1; i <= 150; i++) t.Rows.Add("A" + i, "Artikal " + i, "Nepoznata jedinica mere");
+            EpErrorMessagesPreview forma = new EpErrorMessagesPreview(greske, "Uvoz cenovnika");
+            forma.Show();
+            int strana = 0;
+            string naslov = null;
+            Dijalozi.Odgovori<PrintPreviewDialog>(d =>
+            {
+                // The preview's document rendered again through a preview controller, to count its pages.
+                PreviewPrintController pregled = new PreviewPrintController();
+                d.Document.PrintController = pregled;
+                d.Document.Print();
+                strana = pregled.GetPreviewPageInfo().Length;
+                naslov = d.Document.DocumentName;
+                d.Close();
+            });
+            Potomci(forma).OfType<Button>().Single(b => b.Name == "butStampa").PerformClick();
+            Assert.Equal("Lista grešaka", naslov);
+            Assert.Equal(3, strana);
+            Assert.True(forma.IsDisposed);
+        }
+
+        /// <summary>Starts the printer stand-in (the default printer) and gives the file its queue writes to.</summary>
+        static string Stampac()
+        {
+            string koren = AppDomain.CurrentDomain.BaseDirectory;
+            while (!System.IO.File.Exists(System.IO.Path.Combine(koren, "Albeno.slnx"))) koren = System.IO.Path.GetDirectoryName(koren);
+            Assert.Equal("", Pokreni("bash", "stubs/Printer/start.sh", koren));
+            string uredjaj = Pokreni("lpstat", "-h /run/cups/cups.sock -v Albeno", koren);
+            string izlaz = "/" + uredjaj.Substring(uredjaj.IndexOf(": ") + 2).Trim().Replace("file:", "").TrimStart('/');
+            if (System.IO.File.Exists(izlaz)) System.IO.File.Delete(izlaz);
+            return izlaz;
+        }
+
+        static string Pokreni(string program, string argumenti, string folder)
+        {
+            System.Diagnostics.Process p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(program, argumenti)
+            { WorkingDirectory = folder, UseShellExecute = false, RedirectStandardOutput = true });
+            string izlaz = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            Assert.Equal(0, p.ExitCode);
+            return izlaz;
+        }
+
+        /// <summary>The printed job, once the printer has written it.</summary>
+        static string Odstampano(string izlaz)
+        {
+            for (int i = 0; i < 100 && !(System.IO.File.Exists(izlaz) && new System.IO.FileInfo(izlaz).Length > 0); i++) System.Threading.Thread.Sleep(100);
+            System.Threading.Thread.Sleep(200);
+            return System.IO.File.ReadAllText(izlaz);
         }
 
         static System.Collections.Generic.IEnumerable<Control> Potomci(Control c)
