@@ -2086,3 +2086,19 @@ BEGIN
 END//
 
 DELIMITER ;
+
+-- ==== i14b: non-working-days calendar (the day kinds, St 203, through EpStStCollection) ====
+-- Same as branch a11d's: the parameter names DajStaticneStavke.Napuni sends and the columns it reads.
+DELIMITER //
+
+-- The items of a static table (0 = all) with the table's name, as EpStStCollection and the 008 lookup read them.
+CREATE OR REPLACE PROCEDURE sp_VratiStaticneStavkeJezik(IN Sifra_Preduzeca INT, IN jezik_id INT, IN sifra INT)
+BEGIN
+    SELECT fk_stat_tab AS Fk_stat_tab, pk_id AS Fk_stat_Stavke, pk_id AS Pk_id, Naziv_stavke AS Naziv_Stavke,
+           Opis_stavke AS Opis_Stavke, Parametar_Stavke, Parametar_Stavke1, Parametar_Stavke2, Parametar_Stavke3,
+           Parametar_Stavke4, pk_id AS Sifra_stat_Stav, CAST(pk_id AS CHAR) AS Sifra_stat_Stav_alfa
+    FROM s_StaticneStavke WHERE sifra = 0 OR fk_stat_tab = sifra ORDER BY pk_id;
+    SELECT sifra AS fk_sifra_stat_tab, CONCAT('Statička tabela ', sifra) AS naziv_stat_tab FROM DUAL WHERE sifra <> 0;
+END//
+
+DELIMITER ;

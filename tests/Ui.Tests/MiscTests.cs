@@ -38,8 +38,14 @@ namespace Ui.Tests
 
         static void Klik(Control c, MouseButtons dugme)
         {
-            typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(c, new object[] { new MouseEventArgs(dugme, 1, 5, 5, 0) });
+            System.Reflection.BindingFlags z = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            typeof(Control).GetMethod("OnMouseDown", z).Invoke(c, new object[] { new MouseEventArgs(dugme, 1, 5, 5, 0) });
+            if (c is EpDan)
+            {
+                // A day is a check box: a left click toggles it, then the button's release reaches the calendar.
+                if (dugme == MouseButtons.Left) typeof(Control).GetMethod("OnClick", z).Invoke(c, new object[] { EventArgs.Empty });
+                typeof(Control).GetMethod("OnMouseUp", z).Invoke(c, new object[] { new MouseEventArgs(dugme, 1, 5, 5, 0) });
+            }
         }
 
         [Fact]
@@ -87,6 +93,84 @@ namespace Ui.Tests
         {
             Control cont = grid.Controls.OfType<EpSatiContainer>().Single();
             return cont.Controls.OfType<EpRadniSat>().ToArray();
+        }
+
+        [Fact]
+        public void A19_non_working_days_loaded_marked_saved_and_read_back()
+        {
+            Prijava();
+            Skalar("DELETE d, k FROM hr_KalendarNeradnihDana k LEFT JOIN hr_KalendarNeradnihDanaDetalji d ON d.fk_KalendarNeradnihDana = k.pk_id WHERE k.Datum = '2026-01-07'");
+            BaznaForma forma = new BaznaForma { Size = new Size(760, 560) };
+            EpKalendarNeradnihDana kal = OtvoriKalendar(forma);
+            EpDan novaGodina = Dan(kal, 1);
+            Assert.True(novaGodina.Checked);
+            Assert.Equal("Nova godina, prvi dan", novaGodina.Detalji.Cast<DanDetalji>().Single(d => d.PkIdDanDetalji == 14001).Opis);
+
+            // The user marks 7 January as a non-working day and describes it as a religious holiday.
+            kal.Akcija = AltaZo.Util.FormAction.Izmena;
+            EpDan bozic = Dan(kal, 7);
+            Klik(bozic, MouseButtons.Left);
+            Klik(bozic, MouseButtons.Right);
+            Dijalozi.Obradi();
+            Assert.True(bozic.Checked);
+            Potomci(kal).OfType<ListBox>().Single().SelectedItem = "Verski praznik";
+            Potomci(kal).Single(c => c.Name == "TbOpisNeradnogDana").Text = "Božić";
+            Assert.Equal(new[] { bozic }, kal.ListaIzmenjenihDana.Values.Cast<EpDan>().ToArray());
+
+            // The calendar only collects the changes; its host writes them.
+            using (SqlConnection c = new SqlConnection(Setuj.pConnectionString))
+            {
+                c.Open();
+                foreach (EpDan dan in kal.ListaIzmenjenihDana.Values)
+                {
+                    SqlCommand k = new SqlCommand("INSERT INTO hr_KalendarNeradnihDana (fk_preduzece, Godina, Datum, Fk_St_147) VALUES (@p, @g, @d, @st); SELECT LAST_INSERT_ID()", c);
+                    k.Parameters.AddWithValue("@p", Setuj.pAktivnoPreduzece);
+                    k.Parameters.AddWithValue("@g", dan.Godina);
+                    k.Parameters.AddWithValue("@d", dan.Datum);
+                    k.Parameters.AddWithValue("@st", dan.PitalicaDaNe_FkSt147);
+                    int id = Convert.ToInt32(k.ExecuteScalar());
+                    foreach (DanDetalji d in dan.ListaIzmenjenihDetalja.Values)
+                    {
+                        SqlCommand kd = new SqlCommand("INSERT INTO hr_KalendarNeradnihDanaDetalji (fk_KalendarNeradnihDana, Fk_St_203, Opis) VALUES (@k, @st, @o)", c);
+                        kd.Parameters.AddWithValue("@k", id);
+                        kd.Parameters.AddWithValue("@st", d.VrstaNeradnogDana_FkSt203);
+                        kd.Parameters.AddWithValue("@o", d.Opis);
+                        kd.ExecuteNonQuery();
+                    }
+                }
+            }
+            forma.Close();
+
+            forma = new BaznaForma { Size = new Size(760, 560) };
+            EpDan ucitan = Dan(OtvoriKalendar(forma), 7);
+            Assert.True(ucitan.Checked);
+            Assert.Equal(617, ucitan.PitalicaDaNe_FkSt147);
+            Assert.Equal("Božić", ucitan.Detalji.Cast<DanDetalji>().Single(d => d.PkIdDanDetalji != 0 && d.VrstaNeradnogDana_FkSt203 == 14012).Opis);
+            forma.Close();
+        }
+
+        /// <summary>The calendar on a screen showing January 2026, with the month's non-working days loaded as its host loads them.</summary>
+        static EpKalendarNeradnihDana OtvoriKalendar(BaznaForma forma)
+        {
+            EpKalendarNeradnihDana kal = new EpKalendarNeradnihDana();
+            forma.Controls.Add(kal);
+            forma.Show();
+            kal.KalendarReFill(2026, 1);
+            DataSet nd = new Albeno.SistemskeOperacije.BrokerPomocnaSO().IzvrsiStoredProceduru("GALROMEX", "sp_PageKalendarNeradnihDanaPeriod",
+                Setuj.pAktivnoPreduzece, 1, new DateTime(2026, 1, 1), new DateTime(2026, 1, 31));
+            foreach (DataRow r in nd.Tables[0].Rows)
+            {
+                EpDan dan = Dan(kal, ((DateTime)r["Datum"]).Day);
+                dan.Checked = Convert.ToInt32(r["Fk_st_147"]) == 617;
+                dan.PkIdKalendarNeradnihDana = Convert.ToInt32(r["Pk_Id"]);
+            }
+            Dijalozi.Obradi();
+            return kal;
+        }
+
+        static EpDan Dan(EpKalendarNeradnihDana kal, int dan)
+        {
+            return kal.TestKalendar.TekuciMesec.DaniMeseca.Cast<EpDan>().Single(d => d.Dan == dan);
         }
 
         [Fact]
