@@ -155,6 +155,7 @@ namespace Ui.Tests
             EpKalendarNeradnihDana kal = new EpKalendarNeradnihDana();
             forma.Controls.Add(kal);
             forma.Show();
+            Dijalozi.Obradi();
             kal.KalendarReFill(2026, 1);
             DataSet nd = new Albeno.SistemskeOperacije.BrokerPomocnaSO().IzvrsiStoredProceduru("GALROMEX", "sp_PageKalendarNeradnihDanaPeriod",
                 Setuj.pAktivnoPreduzece, 1, new DateTime(2026, 1, 1), new DateTime(2026, 1, 31));
