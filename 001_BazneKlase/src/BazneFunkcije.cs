@@ -122,5 +122,35 @@ namespace BazneKlase
         {
             return AktivanKorisnik.GetAktivniKorisnik.ImaPravo(Convert.ToInt32(pravo));
         }
+            /// <summary>
+        /// Tekstualna vrednost staticne stavke konfiguracije malim slovima; prazno kada stavka nije podesena.
+        /// </summary>
+        public static string GetStaticneStavkeKonfiguracijaPodatakStringToLower(int stavkaID)
+        {
+            return GetStaticneStavkeKonfiguracijaPodatakString(stavkaID).ToLower();
+        }
+
+        /// <summary>
+        /// Da li je forma u katalogu formi (Galromex_Sys.Forma) i aktivnom korisniku nije zabranjena;
+        /// tek tada se forma startuje (bfStartujFormu).
+        /// </summary>
+        public static bool meVratiSPzaFormu(string nazivForme)
+        {
+            Albeno.PoslovneKlase.FormaGalromex forma = Administracija.NadjiFormuPoNazivu(nazivForme);
+            if (forma == null) return false;
+            foreach (Albeno.PoslovneKlase.FormaGalromex z in AktivanKorisnik.GetAktivniKorisnik.ZabranjeneForme)
+                if (z.Id == forma.Id) return false;
+            return true;
+        }
+
+        /// <summary>
+        /// Kreira formu iz biblioteke datog namespace-a (FormFactory.KreirajFormu) sa datim parametrima i prikazuje je.
+        /// </summary>
+        public static void bfStartujFormu(string formaNamespace, string nazivForme, object[] parametri)
+        {
+            Albeno.Forme.Interfejsi.IBaznaForma f = Albeno.Factory.FormFactory.KreirajFormu(formaNamespace, formaNamespace + "." + nazivForme, parametri);
+            if (f != null && f.IspunjenPreduslovZaStartovanje)
+                ((Form)f).Show();
+        }
     }
 }

@@ -32,6 +32,11 @@ namespace BibliotekaKlasa
             }
             return occurrence < 1 ? 0 : pozicija + 1;
         }
+
+        /// <summary>
+        /// Namespace (i biblioteka) formi aplikacije koje se startuju po nazivu (BazneFunkcije.bfStartujFormu).
+        /// </summary>
+        public static string pFormaNamespace = "Albeno";
     }
 
     /// <summary>

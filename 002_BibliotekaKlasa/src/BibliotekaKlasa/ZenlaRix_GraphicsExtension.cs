@@ -57,6 +57,11 @@ namespace BibliotekaKlasa
         /// Trougao (strelica) u pravougaoniku, okrenut na datu stranu; puni se bojom teksta teme,
         /// a sivom kada je iskljucen.
         /// </summary>
+        public static void ZenlaRix_DrawTriangle(this Graphics g, Rectangle rect, ArrowDirection direction)
+        {
+            g.ZenlaRix_DrawTriangle(rect, direction, false);
+        }
+
         public static void ZenlaRix_DrawTriangle(this Graphics g, Rectangle rect, ArrowDirection direction, bool disabled)
         {
             int cx = rect.X + rect.Width / 2, cy = rect.Y + rect.Height / 2, d = Math.Max(1, Math.Min(rect.Width, rect.Height) / 2);

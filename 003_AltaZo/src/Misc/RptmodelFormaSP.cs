@@ -7,6 +7,7 @@ using Albeno.Init;
 using System.Windows.Forms;
 using BibliotekaKlasa;
 using BazneKlase;
+using StampeDokumenata;
 
 namespace AltaZo.Misc
 {

@@ -53,8 +53,8 @@ namespace AltaZo.Misc
         #endregion
         #region Metode
         /// <summary>
-        /// Returns null on success. An Errors object with SqlError is returned only when the
-        /// procedure reports a message.
+        /// Returns null on success. An Errors object with the procedure's message is returned only
+        /// when the procedure reports one.
         /// </summary>
         public static Errors InsertFakturaUgovorZakupacVeza(long Fk_Faktura, int Fk_FakturaUgovorZakupac)
         {
@@ -68,7 +68,7 @@ namespace AltaZo.Misc
 
             // An empty error string means success.
             if (er.Length > 0)
-                return new Errors(er, ErrorHandling.MessageBoxShow, ErrorType.SqlError);
+                return new Errors(er, 0, 0);
             return null;
         }
 

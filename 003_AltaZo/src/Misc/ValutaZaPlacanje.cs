@@ -1,7 +1,7 @@
 using System;
 using System.Data ;
 using System.Windows.Forms;
-using BaznaKlasa;
+using BazneKlase;
 using Albeno;
 using AltaZo.Data;
 
@@ -28,13 +28,13 @@ namespace AltaZo.Misc
             {
                 string proc_name = "sp_PagePreduzeceParam";
 
-                DataTable dtPreduzeceParam = epDataObjects.KreirajDatasetPodaci(proc_name, new object[,] { { "@sifra_preduzeca", Init.AktivnoPreduzece.Sifra }
-                                                            , { "@jezik_id", Init.AktivanJezik.ID }
+                DataTable dtPreduzeceParam = epDataObjects.KreirajDatasetPodaci(proc_name, new object[,] { { "@sifra_preduzeca", Albeno.Init.AktivnoPreduzece.Sifra }
+                                                            , { "@jezik_id", Albeno.Init.AktivanJezik.ID }
                                                             , { "@id", (int)0 }
                                                             , { "@naziv", String.Empty }
                                                             , { "@smer", "D" }
                                                             , { "@broj", (int)24 }
-                                                            , { "@Fk_Preduzece", Init.AktivnoPreduzece.ID } }).Tables[0];
+                                                            , { "@Fk_Preduzece", Albeno.Init.AktivnoPreduzece.ID } }).Tables[0];
 
                 // Only the first row is read. If the procedure returns no rows, the exception is
                 // caught and all three properties keep their previous values.
@@ -56,7 +56,7 @@ namespace AltaZo.Misc
             try
             {
                 string proc_name = "sp_VratiKursValute";
-                dtKurs = epDataObjects.KreirajDatasetPodaci(proc_name, new object[,] { { "@sifra_preduzeca", Init.AktivnoPreduzece.Sifra }
+                dtKurs = epDataObjects.KreirajDatasetPodaci(proc_name, new object[,] { { "@sifra_preduzeca", Albeno.Init.AktivnoPreduzece.Sifra }
                                                             , { "@VrstakursneListe", 0}
                                                             , { "@Fk_valuta", _VALUTA}
                                                             , { "@Datum", DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss")}
