@@ -13,8 +13,8 @@ namespace AltaZo.Misc
     /// Nista is the "none" value in both enums. Both enums are public and sent to listeners, so
     /// reordering their members changes the underlying numbers listeners receive.
     /// </summary>
-    public enum TipKorekcije { Nista, Procenat, Iznos };
-    public enum VrstaKorekcije { Nista, BFC, NFC, PRABD };
+    public enum TipKorekcije { Nista, Procenat, Iznos, PROC = Procenat };
+    public enum VrstaKorekcije { Nista, BFC, NFC, PRABD, TNC, PROCMAR, PC };
     
     public class EpKorekcijaRedUnos : UserControl
     {

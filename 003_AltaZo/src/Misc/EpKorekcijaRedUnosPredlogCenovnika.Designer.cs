@@ -265,7 +265,7 @@ namespace AltaZo.Misc
             this.labPodlogaIznos.ForeColor = System.Drawing.Color.DimGray;
             this.labPodlogaIznos.Location = new System.Drawing.Point(0, 21);
             this.labPodlogaIznos.Name = "labPodlogaIznos";
-            this.labPodlogaIznos.pIdLexeme = ((long)(0));
+            this.labPodlogaIznos.pIdLexeme = ((int)(0));
             this.labPodlogaIznos.Size = new System.Drawing.Size(82, 36);
             this.labPodlogaIznos.TabIndex = 11;
             this.labPodlogaIznos.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -276,7 +276,7 @@ namespace AltaZo.Misc
             this.labPodlogaTip.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
             this.labPodlogaTip.ForeColor = System.Drawing.Color.DimGray;
             this.labPodlogaTip.Name = "labPodlogaTip";
-            this.labPodlogaTip.pIdLexeme = ((long)(0));
+            this.labPodlogaTip.pIdLexeme = ((int)(0));
             this.labPodlogaTip.Size = new System.Drawing.Size(82, 19);
             this.labPodlogaTip.TabIndex = 4;
             this.labPodlogaTip.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -288,7 +288,7 @@ namespace AltaZo.Misc
             this.epLabelaBase10.ForeColor = System.Drawing.Color.DimGray;
             this.epLabelaBase10.Location = new System.Drawing.Point(-100, 70);
             this.epLabelaBase10.Name = "epLabelaBase10";
-            this.epLabelaBase10.pIdLexeme = ((long)(0));
+            this.epLabelaBase10.pIdLexeme = ((int)(0));
             this.epLabelaBase10.Size = new System.Drawing.Size(82, 36);
             this.epLabelaBase10.TabIndex = 62;
             this.epLabelaBase10.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -300,7 +300,7 @@ namespace AltaZo.Misc
             this.epLabelaBase8.ForeColor = System.Drawing.Color.DimGray;
             this.epLabelaBase8.Location = new System.Drawing.Point(-100, 49);
             this.epLabelaBase8.Name = "epLabelaBase8";
-            this.epLabelaBase8.pIdLexeme = ((long)(0));
+            this.epLabelaBase8.pIdLexeme = ((int)(0));
             this.epLabelaBase8.Size = new System.Drawing.Size(82, 19);
             this.epLabelaBase8.TabIndex = 61;
             this.epLabelaBase8.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -325,7 +325,7 @@ namespace AltaZo.Misc
             this.epLabelaBase1.ForeColor = System.Drawing.Color.DimGray;
             this.epLabelaBase1.Location = new System.Drawing.Point(-110, 0);
             this.epLabelaBase1.Name = "epLabelaBase1";
-            this.epLabelaBase1.pIdLexeme = ((long)(0));
+            this.epLabelaBase1.pIdLexeme = ((int)(0));
             this.epLabelaBase1.Size = new System.Drawing.Size(82, 15);
             this.epLabelaBase1.TabIndex = 6;
             this.epLabelaBase1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -337,7 +337,7 @@ namespace AltaZo.Misc
             this.labrbKorTNC.ForeColor = System.Drawing.Color.Black;
             this.labrbKorTNC.Location = new System.Drawing.Point(-110, 2);
             this.labrbKorTNC.Name = "labrbKorTNC";
-            this.labrbKorTNC.pIdLexeme = ((long)(6414));
+            this.labrbKorTNC.pIdLexeme = ((int)(6414));
             this.labrbKorTNC.Size = new System.Drawing.Size(82, 46);
             this.labrbKorTNC.TabIndex = 57;
             this.labrbKorTNC.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
@@ -436,7 +436,7 @@ namespace AltaZo.Misc
             this.epLabelaBase4.ForeColor = System.Drawing.Color.DimGray;
             this.epLabelaBase4.Location = new System.Drawing.Point(0, 21);
             this.epLabelaBase4.Name = "epLabelaBase4";
-            this.epLabelaBase4.pIdLexeme = ((long)(0));
+            this.epLabelaBase4.pIdLexeme = ((int)(0));
             this.epLabelaBase4.Size = new System.Drawing.Size(88, 31);
             this.epLabelaBase4.TabIndex = 11;
             this.epLabelaBase4.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -447,7 +447,7 @@ namespace AltaZo.Misc
             this.epLabelaBase5.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
             this.epLabelaBase5.ForeColor = System.Drawing.Color.DimGray;
             this.epLabelaBase5.Name = "epLabelaBase5";
-            this.epLabelaBase5.pIdLexeme = ((long)(0));
+            this.epLabelaBase5.pIdLexeme = ((int)(0));
             this.epLabelaBase5.Size = new System.Drawing.Size(92, 19);
             this.epLabelaBase5.TabIndex = 4;
             this.epLabelaBase5.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -459,7 +459,7 @@ namespace AltaZo.Misc
             this.tbTncTV.ForeColor = System.Drawing.Color.DimGray;
             this.tbTncTV.Location = new System.Drawing.Point(0, 51);
             this.tbTncTV.Name = "tbTncTV";
-            this.tbTncTV.pIdLexeme = ((long)(0));
+            this.tbTncTV.pIdLexeme = ((int)(0));
             this.tbTncTV.Size = new System.Drawing.Size(88, 19);
             this.tbTncTV.TabIndex = 67;
             this.tbTncTV.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -471,7 +471,7 @@ namespace AltaZo.Misc
             this.epLabelaBase12.ForeColor = System.Drawing.Color.DimGray;
             this.epLabelaBase12.Location = new System.Drawing.Point(0, 92);
             this.epLabelaBase12.Name = "epLabelaBase12";
-            this.epLabelaBase12.pIdLexeme = ((long)(0));
+            this.epLabelaBase12.pIdLexeme = ((int)(0));
             this.epLabelaBase12.Size = new System.Drawing.Size(88, 31);
             this.epLabelaBase12.TabIndex = 64;
             this.epLabelaBase12.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -483,7 +483,7 @@ namespace AltaZo.Misc
             this.epLabelaBase14.ForeColor = System.Drawing.Color.DimGray;
             this.epLabelaBase14.Location = new System.Drawing.Point(0, 71);
             this.epLabelaBase14.Name = "epLabelaBase14";
-            this.epLabelaBase14.pIdLexeme = ((long)(0));
+            this.epLabelaBase14.pIdLexeme = ((int)(0));
             this.epLabelaBase14.Size = new System.Drawing.Size(88, 19);
             this.epLabelaBase14.TabIndex = 63;
             this.epLabelaBase14.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -494,7 +494,7 @@ namespace AltaZo.Misc
             this.epLabelaBase2.Font = new System.Drawing.Font("Tahoma", 8.25F);
             this.epLabelaBase2.ForeColor = System.Drawing.Color.DimGray;
             this.epLabelaBase2.Name = "epLabelaBase2";
-            this.epLabelaBase2.pIdLexeme = ((long)(0));
+            this.epLabelaBase2.pIdLexeme = ((int)(0));
             this.epLabelaBase2.Size = new System.Drawing.Size(88, 15);
             this.epLabelaBase2.TabIndex = 8;
             this.epLabelaBase2.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -506,7 +506,7 @@ namespace AltaZo.Misc
             this.labrbKorPROCMAR.ForeColor = System.Drawing.Color.Black;
             this.labrbKorPROCMAR.Location = new System.Drawing.Point(0, 2);
             this.labrbKorPROCMAR.Name = "labrbKorPROCMAR";
-            this.labrbKorPROCMAR.pIdLexeme = ((long)(451));
+            this.labrbKorPROCMAR.pIdLexeme = ((int)(451));
             this.labrbKorPROCMAR.Size = new System.Drawing.Size(88, 48);
             this.labrbKorPROCMAR.TabIndex = 58;
             this.labrbKorPROCMAR.Text = "Marža %";
@@ -606,7 +606,7 @@ namespace AltaZo.Misc
             this.epLabelaBase6.ForeColor = System.Drawing.Color.DimGray;
             this.epLabelaBase6.Location = new System.Drawing.Point(0, 21);
             this.epLabelaBase6.Name = "epLabelaBase6";
-            this.epLabelaBase6.pIdLexeme = ((long)(0));
+            this.epLabelaBase6.pIdLexeme = ((int)(0));
             this.epLabelaBase6.Size = new System.Drawing.Size(111, 31);
             this.epLabelaBase6.TabIndex = 11;
             this.epLabelaBase6.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -617,7 +617,7 @@ namespace AltaZo.Misc
             this.epLabelaBase7.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
             this.epLabelaBase7.ForeColor = System.Drawing.Color.DimGray;
             this.epLabelaBase7.Name = "epLabelaBase7";
-            this.epLabelaBase7.pIdLexeme = ((long)(0));
+            this.epLabelaBase7.pIdLexeme = ((int)(0));
             this.epLabelaBase7.Size = new System.Drawing.Size(111, 19);
             this.epLabelaBase7.TabIndex = 4;
             this.epLabelaBase7.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -629,7 +629,7 @@ namespace AltaZo.Misc
             this.epLabelaBase16.ForeColor = System.Drawing.Color.DimGray;
             this.epLabelaBase16.Location = new System.Drawing.Point(0, 71);
             this.epLabelaBase16.Name = "epLabelaBase16";
-            this.epLabelaBase16.pIdLexeme = ((long)(0));
+            this.epLabelaBase16.pIdLexeme = ((int)(0));
             this.epLabelaBase16.Size = new System.Drawing.Size(111, 19);
             this.epLabelaBase16.TabIndex = 65;
             this.epLabelaBase16.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -641,7 +641,7 @@ namespace AltaZo.Misc
             this.epLabelaBase9.ForeColor = System.Drawing.Color.DimGray;
             this.epLabelaBase9.Location = new System.Drawing.Point(0, 51);
             this.epLabelaBase9.Name = "epLabelaBase9";
-            this.epLabelaBase9.pIdLexeme = ((long)(0));
+            this.epLabelaBase9.pIdLexeme = ((int)(0));
             this.epLabelaBase9.Size = new System.Drawing.Size(111, 19);
             this.epLabelaBase9.TabIndex = 68;
             this.epLabelaBase9.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -653,7 +653,7 @@ namespace AltaZo.Misc
             this.epLabelaBase15.ForeColor = System.Drawing.Color.DimGray;
             this.epLabelaBase15.Location = new System.Drawing.Point(0, 92);
             this.epLabelaBase15.Name = "epLabelaBase15";
-            this.epLabelaBase15.pIdLexeme = ((long)(0));
+            this.epLabelaBase15.pIdLexeme = ((int)(0));
             this.epLabelaBase15.Size = new System.Drawing.Size(111, 31);
             this.epLabelaBase15.TabIndex = 66;
             this.epLabelaBase15.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -665,7 +665,7 @@ namespace AltaZo.Misc
             this.labrbKorPC.ForeColor = System.Drawing.Color.Black;
             this.labrbKorPC.Location = new System.Drawing.Point(0, 2);
             this.labrbKorPC.Name = "labrbKorPC";
-            this.labrbKorPC.pIdLexeme = ((long)(1394));
+            this.labrbKorPC.pIdLexeme = ((int)(1394));
             this.labrbKorPC.Size = new System.Drawing.Size(111, 48);
             this.labrbKorPC.TabIndex = 59;
             this.labrbKorPC.Text = "PRODAJNA CENA";
@@ -678,7 +678,7 @@ namespace AltaZo.Misc
             this.epLabelaBase3.Font = new System.Drawing.Font("Tahoma", 8.25F);
             this.epLabelaBase3.ForeColor = System.Drawing.Color.DimGray;
             this.epLabelaBase3.Name = "epLabelaBase3";
-            this.epLabelaBase3.pIdLexeme = ((long)(0));
+            this.epLabelaBase3.pIdLexeme = ((int)(0));
             this.epLabelaBase3.Size = new System.Drawing.Size(111, 15);
             this.epLabelaBase3.TabIndex = 10;
             this.epLabelaBase3.TextAlign = System.Drawing.ContentAlignment.MiddleRight;

@@ -7,14 +7,13 @@ using BazneKlase;
 using BibliotekaKlasa;
 using AltaZo.Base;
 using AltaZo.Kontrole;
-using AltaZo.MessageBoxControler;
 using RControls.UI;
 using AltaZo.Util;
 using AltaZo.Util.EpStatic;
 using AltaZo.Util.EpObjektiCenovnik;
 using AltaZo.Util.EpEvents;
 using AltaZo.Util.EpEventHandlers;
-using AltaZo.Util.Static;
+using static AltaZo.Util.Static;
 using Albeno.Windows.Controls;
 using Albeno.Windows.Controls.GalromexDialogs;
 

@@ -91,4 +91,92 @@ namespace AltaZo.Util.EpEvents
 
         public bool DaLiTrue { get; private set; }
     }
+
+    /// <summary>Korekcija reda: vrsta (BFC/NFC/PRABD), tip (iznos ili procenat) i vrednost.</summary>
+    public class EpKorekcijaRedUnosEventArgs : System.EventArgs
+    {
+        public EpKorekcijaRedUnosEventArgs(bool isOk, AltaZo.Misc.VrstaKorekcije vrstaKorekcije, AltaZo.Misc.TipKorekcije tipKorekcije, decimal vrednost)
+        {
+            IsOk = isOk;
+            VrstaKorekcije = vrstaKorekcije;
+            TipKorekcije = tipKorekcije;
+            Vrednost = vrednost;
+        }
+
+        public bool IsOk { get; private set; }
+        public AltaZo.Misc.VrstaKorekcije VrstaKorekcije { get; private set; }
+        public AltaZo.Misc.TipKorekcije TipKorekcije { get; private set; }
+        public decimal Vrednost { get; private set; }
+    }
+
+    /// <summary>Korekcija reda predloga cenovnika: vrsta (TNC/PROCMAR/PC), tip (iznos ili procenat) i vrednost.</summary>
+    public class EpKorekcijaRedUnosPredlogEventArgs : EpKorekcijaRedUnosEventArgs
+    {
+        public EpKorekcijaRedUnosPredlogEventArgs(bool isOk, AltaZo.Misc.VrstaKorekcije vrstaKorekcije, AltaZo.Misc.TipKorekcije tipKorekcije, decimal vrednost)
+            : base(isOk, vrstaKorekcije, tipKorekcije, vrednost)
+        {
+        }
+    }
+
+    /// <summary>Akcija nad redom predloga cenovnika, sa kalkulacijom reda.</summary>
+    public class EpCenovnikPredlogRedEventArgs : System.EventArgs
+    {
+        public EpCenovnikPredlogRedEventArgs(bool isOk, AltaZo.Misc.EpPredlogCenovnikRedUnos.CenKalkulacijaPredlog kalkulacija, AltaZo.Util.EpStatic.AkcijeCenovnikRedUnos akcija)
+        {
+            IsOk = isOk;
+            Kalkulacija = kalkulacija;
+            Akcija = akcija;
+        }
+
+        public bool IsOk { get; private set; }
+        public AltaZo.Misc.EpPredlogCenovnikRedUnos.CenKalkulacijaPredlog Kalkulacija { get; private set; }
+        public AltaZo.Util.EpStatic.AkcijeCenovnikRedUnos Akcija { get; private set; }
+    }
+
+    /// <summary>Akcija nad redom min/max kolicina artikla, sa tekucim slogom.</summary>
+    public class EpMinMaxKolicinaRedEventArgs : System.EventArgs
+    {
+        public EpMinMaxKolicinaRedEventArgs(bool isOk, AltaZo.Misc.EpMinMaxKolicinaArtiklaRedUnos.MinMaxKolTekuciSlog tekuciSlog, AltaZo.Util.EpStatic.AkcijeCenovnikRedUnos akcija)
+        {
+            IsOk = isOk;
+            TekuciSlog = tekuciSlog;
+            Akcija = akcija;
+        }
+
+        public bool IsOk { get; private set; }
+        public AltaZo.Misc.EpMinMaxKolicinaArtiklaRedUnos.MinMaxKolTekuciSlog TekuciSlog { get; private set; }
+        public AltaZo.Util.EpStatic.AkcijeCenovnikRedUnos Akcija { get; private set; }
+    }
+
+    /// <summary>Red cenovnika ugovorenih vrednosti je upisan (IsOk).</summary>
+    public class EpUDCenovnikRedEventArgs : System.EventArgs
+    {
+        public EpUDCenovnikRedEventArgs(bool isOk)
+        {
+            IsOk = isOk;
+        }
+
+        public bool IsOk { get; private set; }
+    }
+
+    /// <summary>Inicijalizacija filtera: cetiri combo-a vrste sifre (st195) i podrazumevana vrsta.</summary>
+    public class EpFilterCbo195InitEventArgs : System.EventArgs
+    {
+        public EpFilterCbo195InitEventArgs(bool isOk, AltaZo.Kontrole.EpComboStSt k1, AltaZo.Kontrole.EpComboStSt k2, AltaZo.Kontrole.EpComboStSt k3, AltaZo.Kontrole.EpComboStSt k4, int defaultFkSt195)
+        {
+            IsOk = isOk;
+            K1 = k1;
+            K2 = k2;
+            K3 = k3;
+            K4 = k4;
+            DefaultFkSt195 = defaultFkSt195;
+        }
+
+        public bool IsOk { get; private set; }
+        public AltaZo.Kontrole.EpComboStSt K1 { get; private set; }
+        public AltaZo.Kontrole.EpComboStSt K2 { get; private set; }
+        public AltaZo.Kontrole.EpComboStSt K3 { get; private set; }
+        public AltaZo.Kontrole.EpComboStSt K4 { get; private set; }
+        public int DefaultFkSt195 { get; private set; }
+    }
 }
