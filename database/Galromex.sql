@@ -1887,3 +1887,183 @@ BEGIN
 END//
 
 DELIMITER ;
+
+-- ==== i13: 003 Misc (default screen parameters, stock-take block, discount policy, print models, currency) ====
+-- Saved default values of a form's screen per business year (sp_VratiFormaUserInterfaceDefaultParametri):
+-- one row per form and year, a column per value the form's reader (DefaultUserInterface_<form>) takes.
+CREATE TABLE IF NOT EXISTS s_FormaUserInterfaceDefaultParametri (
+    FormaID INT NOT NULL,
+    Godina INT NOT NULL,
+    komisioniranjeDatumOd DATETIME NULL, komisioniranjeDatumDo DATETIME NULL,
+    komisioniranjeDefOJ SMALLINT NULL, statusKomisioniranja INT NULL,
+    pregledNalogaDatumOd DATETIME NULL, pregledNalogaDatumDo DATETIME NULL, pregledNalogaDefOJ SMALLINT NULL,
+    modelStampeLaser VARCHAR(100) NULL, koristimServisZaStampuNaloga SMALLINT NULL, brojKopijaNalogaKomisioniranje INT NULL,
+    fakturisanjeTrebovanjaDatumOd DATETIME NULL, fakturisanjeTrebovanjaDatumDo DATETIME NULL,
+    fakturisanjeTrebovanjaStatusDokumenta INT NULL,
+    fakturisanjeTrebovanjaSpInsertStavkeDokumentNeaktivni VARCHAR(128) NULL,
+    fakturisanjeTrebovanjaSpSetStatusFakturisanPONeaktivni VARCHAR(128) NULL,
+    FrmStampaZavisnaDokumentaMms2_IzborPrintera SMALLINT NULL,
+    PRIMARY KEY (FormaID, Godina)
+);
+
+-- Planned stock-takes of org units: documents of the kinds in configuration item 6348 may not be made
+-- for the unit on the stock-take day.
+CREATE TABLE IF NOT EXISTS m_OrgJedinicaPlanPopisa (
+    Pk_Id INT NOT NULL PRIMARY KEY,
+    Fk_OrgJedinica INT NOT NULL,
+    DatumPopisa DATE NOT NULL,
+    Neaktivnost SMALLINT NOT NULL DEFAULT 0
+);
+
+-- Print models of a form (RptmodelFormaFactory): the list name and the report template.
+CREATE TABLE IF NOT EXISTS s_ModelStampeForma (
+    Pk_Id INT NOT NULL PRIMARY KEY,
+    fk_preduzece INT NOT NULL,
+    NazivForme VARCHAR(100) NOT NULL,
+    NazivLista VARCHAR(100) NOT NULL,
+    NazivRpt VARCHAR(100) NOT NULL,
+    Neaktivnost SMALLINT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS s_Valuta (
+    pk_id INT NOT NULL PRIMARY KEY,
+    SifraAlfa VARCHAR(3) NOT NULL,
+    Naziv VARCHAR(50) NOT NULL
+);
+
+-- Exchange rates by currency and date.
+CREATE TABLE IF NOT EXISTS s_KursnaLista (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_preduzece INT NOT NULL,
+    VrstaKursneListe INT NOT NULL DEFAULT 0,
+    Fk_Valuta INT NOT NULL,
+    Datum DATE NOT NULL,
+    KupovniKurs DECIMAL(18,6) NOT NULL,
+    SrednjiKurs DECIMAL(18,6) NOT NULL,
+    ProdajniKurs DECIMAL(18,6) NOT NULL
+);
+
+ALTER TABLE s_PreduzeceParam ADD COLUMN IF NOT EXISTS Fk_DefValuta INT NULL;
+
+DELIMITER //
+
+CREATE OR REPLACE PROCEDURE sp_VratiFormaUserInterfaceDefaultParametri(IN kojaFormaID INT, IN AktivnaGodina INT)
+BEGIN
+    SELECT * FROM s_FormaUserInterfaceDefaultParametri WHERE FormaID = kojaFormaID AND Godina = AktivnaGodina;
+END//
+
+-- The document kinds of a configuration item (parametar1 = s_VrstaDokument.pk_id).
+CREATE OR REPLACE PROCEDURE sp_VratiStaticneStavkeKonfiguracija_NazivDokumenta(IN sifra_preduzeca INT, IN fk_StaticnaStavka INT, IN jezik_id INT)
+BEGIN
+    SELECT k.pk_id AS id, k.parametar1 AS Parametar1, v.naziv AS Naziv_dokumenta
+    FROM s_StaticneStavkeKonfiguracija k
+    JOIN s_VrstaDokument v ON v.pk_id = CAST(k.parametar1 AS INT)
+    JOIN s_Preduzece p ON p.pk_id = v.fk_preduzece AND p.sifra = sifra_preduzeca
+    WHERE k.fk_staticneStavke = fk_StaticnaStavka AND k.neaktivnost = 0
+    ORDER BY k.pk_id;
+END//
+
+-- Is a document of kind Fk_VrstaDokument for org unit fk_id_fk_st_28_2 on Datum blocked by a planned
+-- stock-take? tipGreske 0: an error with the reason; 1: RETURN_VALUE 1 and the blocking plans as a table.
+CREATE OR REPLACE PROCEDURE sp_VratiOrgJedinicaPlanPopisaProvera(OUT RETURN_VALUE INT, IN jezik_id INT, IN Fk_VrstaDokument INT,
+    IN fk_id_fk_st_28_2 INT, IN Datum VARCHAR(30), IN tipGreske INT)
+BEGIN
+    DECLARE poruka VARCHAR(500) DEFAULT NULL;
+    SET RETURN_VALUE = 0;
+    IF EXISTS (SELECT 1 FROM s_StaticneStavkeKonfiguracija k WHERE k.fk_staticneStavke = 6348 AND k.neaktivnost = 0
+               AND k.parametar1 = CAST(Fk_VrstaDokument AS CHAR)) THEN
+        SELECT CONCAT('Za organizacionu jedinicu ', o.sifra, ' - ', IFNULL(u.naziv, ''), ' planiran je popis ',
+                      DATE_FORMAT(pp.DatumPopisa, '%d.%m.%Y'), '. Dokument ', v.naziv, ' nije dozvoljen.')
+          INTO poruka
+          FROM m_OrgJedinicaPlanPopisa pp
+          JOIN m_OrgJedinica o ON o.pk_id = pp.Fk_OrgJedinica
+          LEFT JOIN m_OrgJedinica_u u ON u.fk_orgJed = o.pk_id AND u.jezik_id = jezik_id
+          JOIN s_VrstaDokument v ON v.pk_id = Fk_VrstaDokument
+         WHERE pp.Fk_OrgJedinica = fk_id_fk_st_28_2 AND pp.Neaktivnost = 0 AND pp.DatumPopisa = CAST(LEFT(Datum, 10) AS DATE)
+         LIMIT 1;
+    END IF;
+    IF tipGreske = 0 THEN
+        IF poruka IS NOT NULL THEN
+            SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = poruka;
+        END IF;
+    ELSE
+        IF poruka IS NOT NULL THEN
+            SET RETURN_VALUE = 1;
+        END IF;
+        SELECT pp.Pk_Id, pp.Fk_OrgJedinica, pp.DatumPopisa, poruka AS Poruka
+          FROM m_OrgJedinicaPlanPopisa pp
+         WHERE poruka IS NOT NULL AND pp.Fk_OrgJedinica = fk_id_fk_st_28_2 AND pp.Neaktivnost = 0
+           AND pp.DatumPopisa = CAST(LEFT(Datum, 10) AS DATE);
+    END IF;
+END//
+
+-- The rows of a configuration item that name records of a table (parametar1 = the record's pk_id):
+-- for m_orgjedinica the units' id and code.
+CREATE OR REPLACE PROCEDURE sp_VratiStaticnaStavkaKonfiguracijaPodatak(IN Sifra_Preduzeca INT, IN jezik_id INT, IN fk_st INT, IN tabela VARCHAR(128))
+BEGIN
+    IF LOWER(tabela) = 'm_orgjedinica' THEN
+        SELECT o.pk_id AS id, o.sifra AS Sifra, u.naziv AS Naziv
+          FROM s_StaticneStavkeKonfiguracija k
+          JOIN m_OrgJedinica o ON o.pk_id = CAST(k.parametar1 AS INT)
+          JOIN s_Preduzece p ON p.pk_id = o.fk_preduzece AND p.sifra = Sifra_Preduzeca
+          LEFT JOIN m_OrgJedinica_u u ON u.fk_orgJed = o.pk_id AND u.jezik_id = jezik_id
+         WHERE k.fk_staticneStavke = fk_st AND k.neaktivnost = 0;
+    ELSE
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'Nepoznata tabela konfiguracije';
+    END IF;
+END//
+
+-- sort 1: by Pk_Id (else by the list name); order 1: ascending (else descending).
+CREATE OR REPLACE PROCEDURE sp_VratiModeliStampeForma(IN sifra_preduzeca INT, IN jezik_id INT, IN NazivForme VARCHAR(100), IN sort INT, IN `order` INT)
+BEGIN
+    SELECT m.Pk_Id, m.NazivLista, m.NazivRpt
+      FROM s_ModelStampeForma m
+      JOIN s_Preduzece p ON p.pk_id = m.fk_preduzece AND p.sifra = sifra_preduzeca
+     WHERE m.NazivForme = NazivForme AND m.Neaktivnost = 0
+     ORDER BY CASE WHEN `order` = 1 THEN CASE WHEN sort = 1 THEN LPAD(m.Pk_Id, 10, '0') ELSE m.NazivLista END END ASC,
+              CASE WHEN `order` <> 1 THEN CASE WHEN sort = 1 THEN LPAD(m.Pk_Id, 10, '0') ELSE m.NazivLista END END DESC;
+END//
+
+-- The company's parameters with its default currency (the paging arguments are not needed for one company).
+CREATE OR REPLACE PROCEDURE sp_PagePreduzeceParam(IN sifra_preduzeca INT, IN jezik_id INT, IN id INT, IN naziv VARCHAR(200),
+    IN smer VARCHAR(1), IN broj INT, IN Fk_Preduzece INT)
+BEGIN
+    SELECT pp.pk_id, pp.fk_preduzece, pp.Fk_DefValuta, v.SifraAlfa AS SifraAlfaValuta, v.Naziv AS NazivValuta
+      FROM s_PreduzeceParam pp
+      JOIN s_Preduzece p ON p.pk_id = pp.fk_preduzece AND p.sifra = sifra_preduzeca
+      LEFT JOIN s_Valuta v ON v.pk_id = pp.Fk_DefValuta
+     WHERE pp.fk_preduzece = Fk_Preduzece;
+END//
+
+-- The last rate of the currency (its code or id) up to Datum; KOJI_KURS K buying, P selling, else middle.
+CREATE OR REPLACE PROCEDURE sp_VratiKursValute(IN sifra_preduzeca INT, IN VrstakursneListe INT, IN Fk_valuta VARCHAR(10),
+    IN Datum VARCHAR(30), IN KOJI_KURS VARCHAR(10))
+BEGIN
+    SELECT CASE UPPER(LEFT(KOJI_KURS, 1)) WHEN 'K' THEN k.KupovniKurs WHEN 'P' THEN k.ProdajniKurs ELSE k.SrednjiKurs END AS Kurs,
+           k.Datum
+      FROM s_KursnaLista k
+      JOIN s_Valuta v ON v.pk_id = k.Fk_Valuta
+      JOIN s_Preduzece p ON p.pk_id = k.fk_preduzece AND p.sifra = sifra_preduzeca
+     WHERE (v.SifraAlfa = Fk_valuta OR CAST(v.pk_id AS CHAR) = Fk_valuta) AND k.VrstaKursneListe = VrstakursneListe
+       AND k.Datum <= CAST(LEFT(Datum, 10) AS DATE)
+     ORDER BY k.Datum DESC
+     LIMIT 1;
+END//
+
+DELIMITER ;
+
+INSERT IGNORE INTO s_FormaUserInterfaceDefaultParametri (FormaID, Godina, komisioniranjeDatumOd, komisioniranjeDatumDo,
+    komisioniranjeDefOJ, statusKomisioniranja) VALUES (1760, 2026, '2026-03-01', '2026-03-31', 1, 2433);
+INSERT IGNORE INTO s_StaticneStavke (pk_id, fk_stat_tab, Naziv_stavke, Opis_stavke) VALUES
+    (3140, 50, 'RabatnaPolitikaOrgJedinice', 'Org. jedinice sa rabatnom politikom trebovanja'),
+    (5495, 50, 'KontrolaMestoIsporukeUnos', 'Kontrola unosa mesta isporuke'),
+    (6348, 50, 'PlaniraniPopisVrsteDokumenta', 'Vrste dokumenata zabranjene na dan planiranog popisa');
+INSERT IGNORE INTO s_StaticneStavkeKonfiguracija (pk_id, fk_staticneStavke, parametar1) VALUES
+    (13001, 3140, '2'), (13002, 5495, '1'), (13003, 6348, '1');
+INSERT IGNORE INTO m_OrgJedinicaPlanPopisa (Pk_Id, Fk_OrgJedinica, DatumPopisa) VALUES (13001, 2, '2026-06-30');
+INSERT IGNORE INTO s_ModelStampeForma (Pk_Id, fk_preduzece, NazivForme, NazivLista, NazivRpt) VALUES
+    (13001, 1, 'frmKomisioniranje', 'Otpremnica', 'rOtpremnica'), (13002, 1, 'frmKomisioniranje', 'Nalog za komisioniranje', 'rNalogKomisioniranje');
+INSERT IGNORE INTO s_Valuta (pk_id, SifraAlfa, Naziv) VALUES (941, 'RSD', 'Srpski dinar'), (978, 'EUR', 'Evro');
+UPDATE s_PreduzeceParam SET Fk_DefValuta = 941 WHERE fk_preduzece = 1 AND Fk_DefValuta IS NULL;
+INSERT IGNORE INTO s_KursnaLista (pk_id, fk_preduzece, Fk_Valuta, Datum, KupovniKurs, SrednjiKurs, ProdajniKurs) VALUES
+    (13001, 1, 978, '2026-01-01', 116.8, 117.15, 117.5), (13002, 1, 978, '2026-06-01', 116.9, 117.2, 117.55);

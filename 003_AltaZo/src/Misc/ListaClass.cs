@@ -9,7 +9,7 @@ namespace ListaClass
     /// <summary>Staticna stavka konfiguracije koja drzi listu (vrednost je id stavke).</summary>
     public enum ConfigurationType
     {
-        ID_RabatnaPolitika = 3141
+        ID_RabatnaPolitika = 3140
     }
 
     /// <summary>Vrsta podataka u listi.</summary>

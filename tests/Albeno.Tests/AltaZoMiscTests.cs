@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using AltaZo.Misc;
+using CrystalDecisions.CrystalReports.Engine;
+using Xunit;
+
+namespace Albeno.Tests
+{
+    /// <summary>
+    /// The database jobs of the files directly in 003 Misc (A21, A24-A26): default screen parameters, the
+    /// stock-take check and discount policy chosen by configuration, print models, currency, import files.
+    /// </summary>
+    [Collection("Baza")]
+    public class AltaZoMiscTests
+    {
+        [Fact]
+        public void A21_podrazumevani_parametri_ekrana_iz_baze_a_bez_njih_rezervne_vrednosti()
+        {
+            Baza.Prijavi("admin", "admin");
+
+            DefaultUserInterface_1760 komisioniranje = new DefaultUserInterface_1760(
+                new DefaultUserInterface(DefaultUserInterfaceForm.frmKomisioniranje).GetDataSet.Tables[0]);
+            Assert.Equal(new DateTime(2026, 3, 1), komisioniranje.KomisioniranjeDatumOd);
+            Assert.Equal(new DateTime(2026, 3, 31), komisioniranje.KomisioniranjeDatumDo);
+            Assert.True(komisioniranje.KomisioniranjeDefOJ);
+            Assert.Equal(2433, komisioniranje.StatusKomisioniranja);
+
+            // nothing saved for this form: the reader's own fallbacks
+            DefaultUserInterface_2016 fakturisanje = new DefaultUserInterface_2016(
+                new DefaultUserInterface(DefaultUserInterfaceForm.frmKreiranjeIzlaznihDokumentaNaOsnovuTrebovanja).GetDataSet.Tables[0]);
+            Assert.Equal(2449, fakturisanje.FakturisanjeTrebovanjaStatusDokumenta);
+            Assert.Equal("sp_InsertStavkeDokumentIzlazOdTrebovanja_neaktivni", fakturisanje.FakturisanjeTrebovanjaSpInsertStavkeDokumentNeaktivni);
+        }
+
+        [Fact]
+        public void A24_plan_popisa_i_rabatna_politika_po_konfiguraciji()
+        {
+            Baza.Prijavi("admin", "admin");
+
+            PlanPopisaInterniPrebacajOrgJedinicaFactory fabrika = new PlanPopisaInterniPrebacajOrgJedinicaFactory();
+            IPlanPopisaInterniPrebacajOrgJedinica provera = fabrika.Create();
+            Assert.IsType<PlanPopisaInterniPrebacajOrgJedinica>(provera);
+            Assert.True(fabrika.DaLiKontrolaPodatak());
+            Assert.Equal(new[] { "1" }, PlanPopisaInterniPrebacajOrgJedinicaFactory.VratiVrstaDokumentaPlaniraniPopisi().Select(v => v.SifraAlfa));
+
+            // VP (kind 1) for unit 2 on its stock-take day is blocked; the day after it is not
+            DateTime popis = new DateTime(2026, 6, 30);
+            Assert.Equal(1, provera.VratiProveru(1, 2, popis, TipGreskeSqlPrekidProcedure.RETURN).RETURN);
+            Assert.Equal(1, provera.VratiProveru(1, 2, popis, TipGreskeSqlPrekidProcedure.SELECT).DATA_TABLE.Rows.Count);
+            Assert.Contains("planiran je popis 30.06.2026", provera.VratiProveru(1, 2, popis).ERROR);
+            Assert.Null(provera.VratiProveru(1, 2, popis.AddDays(1), TipGreskeSqlPrekidProcedure.RETURN));
+            Assert.Null(provera.VratiProveru(1, 1, popis));
+
+            // unit 2 (code 200) is configured for the discount-class policy, unit 1 (code 100) is not
+            RabatnaPolitikaPOTrebovanjeFactory politike = new RabatnaPolitikaPOTrebovanjeFactory(null);
+            IRabatnaPolitikaPOTrebovanje rabatne = politike.CreateByFkId(2);
+            Assert.IsType<RabatnaPolitikaPOTrebovanjeRabatneKlase>(rabatne);
+            Assert.Equal("sp_VratiArtikalPO_Trebovanje_RabatnaPolitika", rabatne.sp_VratiArtikalPO_Trebovanje_WMS);
+            Assert.True(rabatne.KontrolaMestoIsporukeUnos);
+            Assert.IsType<RabatnaPolitikaPOTrebovanjeDefault>(politike.CreateByFkId(1));
+            Assert.IsType<RabatnaPolitikaPOTrebovanjeDefault>(politike.Create(0));
+        }
+
+        [Fact]
+        public void A25_modeli_stampe_forme_izveštaj_iz_baze_i_kurs_valute()
+        {
+            Baza.Prijavi("admin", "admin");
+
+            RptmodelFormaList modeli = RptmodelFormaFactory.Create("frmKomisioniranje");
+            Assert.Equal(new[] { "Otpremnica", "Nalog za komisioniranje" }, modeli.GetList.Select(m => m.NazivLista));
+            // the first model's template comes from the database into ExternalReports
+            ReportDocument izvestaj = RptmodelFormaFactory.Combine(modeli.GetList[0].NazivRpt, "NemaBiblioteke");
+            Assert.NotNull(izvestaj);
+            Assert.True(File.Exists(Path.Combine(System.Windows.Forms.Application.StartupPath, "ExternalReports", "rOtpremnica.rpt")));
+
+            ValutaZaPlacanje valuta = new ValutaZaPlacanje();
+            valuta.FillDefault();
+            Assert.Equal("RSD", valuta.Sifra);
+            Assert.Equal(941, valuta.Pk_Id);
+            Assert.Equal(117.55m, valuta.VratiKursValute("EUR", "P"));
+            // an unknown currency leaves amounts as they are
+            Assert.Equal(1m, valuta.VratiKursValute("XXX", "P"));
+        }
+
+        [Fact]
+        public void A26_uvoz_fajla_barkod_kolicina_priprema_foldere_i_arhivira_fajl()
+        {
+            IExternalFileConfigurationParser podesavanje = new ExternalFileConfigurationParser7128("txt;0,1");
+            Assert.True(podesavanje.ImaSetovanje);
+            IExternalFilePositions pozicije = new ExternalFilePositions(podesavanje.StringFormatBarCode);
+            Assert.True(pozicije.ConfigurationOk);
+            Assert.False(new ExternalFilePositions("0").ConfigurationOk);
+            Assert.False(new ExternalFileConfigurationParser7128("txt").ImaSetovanje);
+
+            string folder = Path.Combine(Path.GetTempPath(), "uvoz-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string fajl = Path.Combine(folder, "vaga." + podesavanje.Extension);
+            File.WriteAllLines(fajl, new[] { "8600000000011;2", "8600000000028;5" });
+            List<string[]> redovi = File.ReadAllLines(fajl).Select(r => r.Split(';')).ToList();
+            Assert.Equal(new[] { "8600000000011", "8600000000028" }, redovi.Select(r => r[pozicije.PositionBarCode]));
+            Assert.Equal(new[] { "2", "5" }, redovi.Select(r => r[pozicije.PositionQuantity]));
+
+            IFolderHandler folderi = new FolderHandler();
+            folderi.ImportPripremiFoldere(folder);
+            Assert.True(Directory.Exists(Path.Combine(folder, "Arhiva")));
+            folderi.Arhiviranje(folder, fajl);
+            Assert.False(File.Exists(fajl));
+            string arhiviran = Directory.GetFiles(Path.Combine(folder, "Arhiva")).Single();
+            Assert.EndsWith("_vaga.txt", arhiviran);
+            Assert.Equal(2, File.ReadAllLines(arhiviran).Length);
+            Directory.Delete(folder, true);
+        }
+    }
+}
