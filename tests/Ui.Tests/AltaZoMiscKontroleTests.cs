@@ -8,6 +8,7 @@ using Albeno.Windows.Controls.GalromexDialogs;
 using AltaZo.Base;
 using AltaZo.Data;
 using AltaZo.Misc;
+using AltaZo.Util.EpEvents;
 using AltaZo.Util.EpStatic;
 using BazneKlase;
 using Tests.Zajednicko;
@@ -29,6 +30,11 @@ namespace Ui.Tests
         static T Kontrola<T>(Control c, string naziv) where T : Control
         {
             return (T)c.Controls.Find(naziv, true)[0];
+        }
+
+        static void Klik(Control c, string naziv)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Kontrola<Button>(c, naziv), new object[] { EventArgs.Empty });
         }
 
         static BaznaForma Ekran(params Control[] kontrole)
@@ -68,7 +74,7 @@ namespace Ui.Tests
         public void A22_min_max_kolicine_artikla_iz_baze_upisuju_se_u_red_a_cena_nula_se_odbija()
         {
             Sesija();
-            DataTable artikli = epDataObjects.VratiTableExecuteText("SELECT a.pk_id AS Fk_Artikal, a.sifra AS Sifra_Artikal, a.naziv AS Naziv_Artikal, a.JME_skr AS JME, 0.0 AS MinZalihe, 0.0 AS MaxZalihe, 0.0 AS OptZalihe, 1 AS ZaUpis FROM galromex.dbo.m_Artikal a WHERE a.pk_id = 1");
+            DataTable artikli = epDataObjects.VratiTableExecuteText_Kolone("SELECT a.pk_id AS Fk_Artikal, a.sifra AS Sifra_Artikal, a.naziv AS Naziv_Artikal, a.JME_skr AS JME, 0.0 AS MinZalihe, 0.0 AS MaxZalihe, 0.0 AS OptZalihe, 1 AS ZaUpis FROM galromex.dbo.m_Artikal a WHERE a.pk_id = 1");
             EpMinMaxKolicinaArtiklaRedUnos minMax = new EpMinMaxKolicinaArtiklaRedUnos();
             BaznaForma forma = Ekran(minMax);
             EpMinMaxKolicinaRedEventArgs javljeno = null;
@@ -78,7 +84,7 @@ namespace Ui.Tests
             Assert.Equal("1001", Kontrola<Label>(minMax, "labSifraArtikla").Text);
             Kontrola<EpTextBoxBase>(minMax, "tbMinKolUpis").Text = "12";
             Kontrola<EpTextBoxBase>(minMax, "tbMaxKolUpis").Text = "40";
-            Kontrola<Button>(minMax, "butSacuvajUpis").PerformClick();
+            Klik(minMax, "butSacuvajUpis");
 
             Assert.Equal(12m, Convert.ToDecimal(artikli.Rows[0]["MinZalihe"]));
             Assert.Equal(40m, Convert.ToDecimal(artikli.Rows[0]["MaxZalihe"]));
@@ -86,14 +92,14 @@ namespace Ui.Tests
             forma.Close();
 
             // a marketing-activity row without a list price may not take contract values
-            DataTable cenovnik = epDataObjects.VratiTableExecuteText("SELECT 1 AS Fk_TipObjekta, 1 AS Sifra_TipObjekta, a.naziv AS Naziv_TipObjekta, 1 AS Fk_CenovnikMarketingAktivnost, '2' AS BrojObjekata, '30' AS VremeTrajanja, 0.0 AS Cena, 0 AS Fk_UgovorCenovnikMarketingAktivnost, '' AS BrojObjekata_UC, '' AS VremeTrajanja_UC, 0.0 AS Cena_UC FROM galromex.dbo.m_Artikal a WHERE a.pk_id = 2");
+            DataTable cenovnik = epDataObjects.VratiTableExecuteText_Kolone("SELECT 1 AS Fk_TipObjekta, 1 AS Sifra_TipObjekta, a.naziv AS Naziv_TipObjekta, 1 AS Fk_CenovnikMarketingAktivnost, '2' AS BrojObjekata, '30' AS VremeTrajanja, 0.0 AS Cena, 0 AS Fk_UgovorCenovnikMarketingAktivnost, '' AS BrojObjekata_UC, '' AS VremeTrajanja_UC, 0.0 AS Cena_UC FROM galromex.dbo.m_Artikal a WHERE a.pk_id = 2");
             EpUDCenovnikRedUnos ud = new EpUDCenovnikRedUnos();
             forma = Ekran(ud);
             ud.SetPodaciCenovnik(cenovnik.Rows[0]);
             Kontrola<EpTextBoxBase>(ud, "tbUDCCena").Text = "150";
             string poruka = null;
             Dijalozi.Odgovori<PorukaDlg>(f => { poruka = f.Poruka; f.Close(); });
-            Kontrola<Button>(ud, "butSacuvajUpis").PerformClick();
+            Klik(ud, "butSacuvajUpis");
             Assert.StartsWith("Ne postoji cena u cenovniku", poruka);
             Assert.Equal(0m, Convert.ToDecimal(cenovnik.Rows[0]["Cena_UC"]));
             forma.Close();
