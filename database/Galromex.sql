@@ -2067,3 +2067,84 @@ INSERT IGNORE INTO s_Valuta (pk_id, SifraAlfa, Naziv) VALUES (941, 'RSD', 'Srpsk
 UPDATE s_PreduzeceParam SET Fk_DefValuta = 941 WHERE fk_preduzece = 1 AND Fk_DefValuta IS NULL;
 INSERT IGNORE INTO s_KursnaLista (pk_id, fk_preduzece, Fk_Valuta, Datum, KupovniKurs, SrednjiKurs, ProdajniKurs) VALUES
     (13001, 1, 978, '2026-01-01', 116.8, 117.15, 117.5), (13002, 1, 978, '2026-06-01', 116.9, 117.2, 117.55);
+
+-- ==== i13: 003 Misc (contracts: invoice to lease-contract link, invoiced services; POPDV analytic lines) ====
+-- Invoices linked to a lease contract (UgovorEvidencija.InsertFakturaUgovorZakupacVeza).
+CREATE TABLE IF NOT EXISTS fa_FakturaUgovorZakupacVeza (
+    Pk_Id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    Fk_Faktura BIGINT NOT NULL,
+    Fk_FakturaUgovorZakupac INT NOT NULL,
+    D_Ins DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- Service lines of an invoice (UgovorEvidencijaUsluge.InsertUsluga).
+CREATE TABLE IF NOT EXISTS fa_FakturisanjeUsluge (
+    Pk_Id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    Fk_Faktura BIGINT NOT NULL,
+    Fk_Usluga INT NOT NULL,
+    Kolicina DECIMAL(18,4) NOT NULL,
+    CenaBezPDV DECIMAL(18,4) NOT NULL,
+    StopaPDV DECIMAL(9,2) NOT NULL,
+    PDV DECIMAL(18,4) NOT NULL,
+    CenaSaPDV DECIMAL(18,4) NOT NULL,
+    Opis VARCHAR(500) NULL,
+    FkSt138 INT NOT NULL,
+    CenaSaPDVCenovnik DECIMAL(18,4) NOT NULL,
+    PravoOdbitkaPredhodnogPDV SMALLINT NOT NULL DEFAULT 0,
+    fk_st_248 INT NOT NULL DEFAULT 0,
+    K_Ins INT NOT NULL,
+    D_Ins DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- POPDV analytic lines and the document each one comes from (FK_ST_645: its kind).
+CREATE TABLE IF NOT EXISTS popdv_Analitika (
+    Pk_Id BIGINT NOT NULL PRIMARY KEY,
+    FK_ST_645 INT NOT NULL,
+    Fk_st_28_1 INT NULL, Fk_Id_fk_st_28_1 INT NULL, FK_ST_42 INT NULL, Fk_VrstaDokument INT NULL, Broj_Dokumenta BIGINT NULL,
+    Fk_St_217 INT NULL, BrojFakture BIGINT NULL,
+    Fk_Dokument BIGINT NULL
+);
+
+DELIMITER //
+
+CREATE OR REPLACE PROCEDURE sp_InsertFakturaUgovorZakupacVeza(IN Fk_Faktura BIGINT, IN Fk_FakturaUgovorZakupac INT)
+BEGIN
+    IF EXISTS (SELECT 1 FROM fa_FakturaUgovorZakupacVeza v WHERE v.Fk_Faktura = Fk_Faktura) THEN
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'Faktura je već vezana za ugovor';
+    END IF;
+    INSERT INTO fa_FakturaUgovorZakupacVeza (Fk_Faktura, Fk_FakturaUgovorZakupac) VALUES (Fk_Faktura, Fk_FakturaUgovorZakupac);
+END//
+
+-- RETURN_VALUE 0: the line is written; otherwise the id of the message why not (13001: unknown service code).
+CREATE OR REPLACE PROCEDURE sp_InsertFakturisanjeUsluge(OUT RETURN_VALUE INT, IN Sifra_Preduzeca INT, IN kor_id INT, IN jezik_id INT,
+    IN Fk_Faktura BIGINT, IN Sifra_Usluga BIGINT, IN Kolicina DECIMAL(18,4), IN CenaBezPDV DECIMAL(18,4), IN StopaPDV DECIMAL(9,2),
+    IN PDV DECIMAL(18,4), IN CenaSaPDV DECIMAL(18,4), IN Opis VARCHAR(500), IN FkSt138 INT, IN CenaSaPDVCenovnik DECIMAL(18,4),
+    IN PravoOdbitkaPredhodnogPDV SMALLINT, IN fk_st_248 INT, IN params VARCHAR(4000))
+BEGIN
+    DECLARE usluga INT DEFAULT NULL;
+    SELECT a.pk_id INTO usluga FROM m_Artikal a WHERE a.sifra = Sifra_Usluga LIMIT 1;
+    IF usluga IS NULL THEN
+        SET RETURN_VALUE = 13001;
+    ELSE
+        INSERT INTO fa_FakturisanjeUsluge (Fk_Faktura, Fk_Usluga, Kolicina, CenaBezPDV, StopaPDV, PDV, CenaSaPDV, Opis, FkSt138,
+            CenaSaPDVCenovnik, PravoOdbitkaPredhodnogPDV, fk_st_248, K_Ins)
+        VALUES (Fk_Faktura, usluga, Kolicina, CenaBezPDV, StopaPDV, PDV, CenaSaPDV, Opis, FkSt138,
+            CenaSaPDVCenovnik, PravoOdbitkaPredhodnogPDV, fk_st_248, kor_id);
+        SET RETURN_VALUE = 0;
+    END IF;
+END//
+
+-- The source document of a POPDV analytic line: goods (6451, 6452) its five keys, invoicing (6453, 6454) the
+-- invoice kind and number, otherwise the id of the document.
+CREATE OR REPLACE PROCEDURE sp_VratiPOPDV_Analitika_parametar(IN FK_ID BIGINT, IN FK_ST_645 INT)
+BEGIN
+    IF FK_ST_645 IN (6451, 6452) THEN
+        SELECT a.Fk_st_28_1, a.Fk_Id_fk_st_28_1, a.FK_ST_42, a.Fk_VrstaDokument, a.Broj_Dokumenta FROM popdv_Analitika a WHERE a.Pk_Id = FK_ID;
+    ELSEIF FK_ST_645 IN (6453, 6454) THEN
+        SELECT a.Fk_St_217, a.BrojFakture FROM popdv_Analitika a WHERE a.Pk_Id = FK_ID;
+    ELSE
+        SELECT a.Fk_Dokument FROM popdv_Analitika a WHERE a.Pk_Id = FK_ID;
+    END IF;
+END//
+
+DELIMITER ;

@@ -113,3 +113,7 @@ BEGIN
 END//
 
 DELIMITER ;
+
+-- ==== i13: 003 Misc (messages of the contract jobs) ====
+INSERT IGNORE INTO Poruka (pk_id, fk_jezik, poruka) VALUES
+    (13001, 1, 'Usluga nije pronađena u šifarniku');

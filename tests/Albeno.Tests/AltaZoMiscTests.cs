@@ -85,6 +85,36 @@ namespace Albeno.Tests
         }
 
         [Fact]
+        public void A25_ugovor_veza_fakture_i_usluga_fakture_upisuju_se_a_nepoznata_usluga_vraca_poruku()
+        {
+            Baza.Prijavi("admin", "admin");
+            long faktura = DateTime.Now.Ticks % 1000000000;
+
+            Assert.Null(UgovorEvidencija.InsertFakturaUgovorZakupacVeza(faktura, 7));
+            Assert.Equal(7, Convert.ToInt32(AltaZo.Data.epDataObjects.VratiPodatakExecuteText("SELECT Fk_FakturaUgovorZakupac FROM galromex.dbo.fa_FakturaUgovorZakupacVeza WHERE Fk_Faktura = " + faktura)));
+            Assert.Contains("već vezana", UgovorEvidencija.InsertFakturaUgovorZakupacVeza(faktura, 8).Message);
+
+            UgovorEvidencijaUsluge usluga = new UgovorEvidencijaUsluge
+            {
+                Usluga = new Albeno.PoslovneKlase.PoslovniPartner { Sifra = 1002 },
+                Cena_Bez_PDV = 10m, Kurs = 117m, Poreska_Stopa = 20m, Kolicina = 3m, Opis = "Zakup"
+            };
+            Assert.Null(usluga.InsertUsluga(faktura));
+            System.Data.DataTable red = AltaZo.Data.epDataObjects.VratiTableExecuteText_Kolone("SELECT CenaBezPDV, PDV, CenaSaPDV, FkSt138 FROM galromex.dbo.fa_FakturisanjeUsluge WHERE Fk_Faktura = " + faktura);
+            Assert.Equal(1170m, Convert.ToDecimal(red.Rows[0]["CenaBezPDV"]));
+            Assert.Equal(234m, Convert.ToDecimal(red.Rows[0]["PDV"]));
+            Assert.Equal(4212m, Convert.ToDecimal(red.Rows[0]["CenaSaPDV"]));
+            Assert.Equal(595, Convert.ToInt32(red.Rows[0]["FkSt138"]));
+
+            usluga.Usluga = new Albeno.PoslovneKlase.PoslovniPartner { Sifra = 99999 };
+            usluga.Usluga.Naziv.Originalni = "Nepostojeća";
+            AltaZo.Data.Errors greska = usluga.InsertUsluga(faktura);
+            Assert.Equal(13001, greska.ReturnValue);
+            Assert.Equal("[99999] Nepostojeća, Usluga nije pronađena u šifarniku", greska.Message);
+            Assert.Equal(string.Empty, UgovorEvidencija.DostupneVrsteFakturaZaImport(((int)PodsistemFakturaVrsta.WebProdaja).ToString()));
+        }
+
+        [Fact]
         public void A26_uvoz_fajla_barkod_kolicina_priprema_foldere_i_arhivira_fajl()
         {
             IExternalFileConfigurationParser podesavanje = new ExternalFileConfigurationParser7128("txt;0,1");
