@@ -2148,3 +2148,50 @@ BEGIN
 END//
 
 DELIMITER ;
+
+-- ==== i13: 003 Misc (promotional campaigns for the campaign picker EpAkcijskeAktivnostiKontrola) ====
+CREATE TABLE IF NOT EXISTS m_AkcijskaAktivnost (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_preduzece INT NOT NULL,
+    fk_PoslovnaGodina INT NOT NULL,      -- s_PreduzeceGodina.pk_id
+    Broj INT NOT NULL,
+    Datum_od DATE NOT NULL,
+    Datum_do DATE NOT NULL,
+    Naziv VARCHAR(200) NULL,
+    s_neaktivan SMALLINT NOT NULL DEFAULT 0
+);
+
+DELIMITER //
+
+CREATE OR REPLACE PROCEDURE sp_VratiPoslovneGodineUSistemu(IN sifra_preduzeca INT)
+BEGIN
+    SELECT g.pk_id AS id, g.poslovna_Godina AS Godina
+      FROM s_PreduzeceGodina g JOIN s_Preduzece p ON p.pk_id = g.fk_preduzece AND p.sifra = sifra_preduzeca
+     ORDER BY g.poslovna_Godina;
+END//
+
+-- The year's campaigns that overlap the period (a missing bound does not limit).
+CREATE OR REPLACE PROCEDURE sp_VratiAktivnostiUPeriodu(IN sifra_preduzeca INT, IN fk_PoslovnaGodina INT, IN datum_od DATETIME, IN datum_do DATETIME)
+BEGIN
+    SELECT a.pk_id AS id, a.Broj, a.Datum_od, a.Datum_do, a.Naziv
+      FROM m_AkcijskaAktivnost a JOIN s_Preduzece p ON p.pk_id = a.fk_preduzece AND p.sifra = sifra_preduzeca
+     WHERE a.fk_PoslovnaGodina = fk_PoslovnaGodina AND a.s_neaktivan = 0
+       AND (datum_do IS NULL OR a.Datum_od <= datum_do) AND (datum_od IS NULL OR a.Datum_do >= datum_od)
+     ORDER BY a.Broj;
+END//
+
+-- "Table function": the campaign by id; column 1 its number, column 2 its business year.
+CREATE OR REPLACE PROCEDURE fn_GetAkcijskaAktivnostPodaci(IN sifra_preduzeca INT, IN fk_Aktivnost INT)
+BEGIN
+    SELECT a.pk_id AS id, a.Broj, g.poslovna_Godina AS Godina, a.fk_PoslovnaGodina
+      FROM m_AkcijskaAktivnost a
+      JOIN s_Preduzece p ON p.pk_id = a.fk_preduzece AND p.sifra = sifra_preduzeca
+      JOIN s_PreduzeceGodina g ON g.pk_id = a.fk_PoslovnaGodina
+     WHERE a.pk_id = fk_Aktivnost;
+END//
+
+DELIMITER ;
+
+INSERT IGNORE INTO m_AkcijskaAktivnost (pk_id, fk_preduzece, fk_PoslovnaGodina, Broj, Datum_od, Datum_do, Naziv) VALUES
+    (13001, 1, 1, 1, '2026-02-01', '2026-02-28', 'Zimska akcija'), (13002, 1, 1, 2, '2026-05-01', '2026-05-31', 'Prolećna akcija'),
+    (13003, 1, 3, 1, '2025-11-01', '2025-11-30', 'Jesenja akcija 2025');

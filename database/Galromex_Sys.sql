@@ -114,6 +114,6 @@ END//
 
 DELIMITER ;
 
--- ==== i13: 003 Misc (messages of the contract jobs) ====
+-- ==== i13: 003 Misc (messages of the contract jobs and the campaign picker) ====
 INSERT IGNORE INTO Poruka (pk_id, fk_jezik, poruka) VALUES
-    (13001, 1, 'Usluga nije pronađena u šifarniku');
+    (13001, 1, 'Usluga nije pronađena u šifarniku'), (65, 1, 'Traženi podatak ne postoji');

@@ -71,6 +71,29 @@ namespace Ui.Tests
         }
 
         [Fact]
+        public void A21_izbor_akcijske_aktivnosti_po_id_i_nepoznat_broj_se_odbija()
+        {
+            Sesija();
+            EpAkcijskeAktivnostiKontrola akcija = new EpAkcijskeAktivnostiKontrola { Size = new Size(400, 30) };
+            BaznaForma forma = Ekran(akcija);
+
+            akcija.FK_AKTIVNOSTI = 13002;
+            Assert.Equal(2026, akcija.GODINA_AKTIVNOSTI);
+            Assert.Equal(2, akcija.BROJ_AKTIVNOSTI);
+            Assert.Equal(13002, akcija.FK_AKTIVNOSTI);
+
+            // campaign 5 is not in the year's list: the code's message 65, the number is cleared
+            EpTextBoxBase broj = Kontrola<EpTextBoxBase>(akcija, "tbBroj");
+            broj.Text = "5";
+            string poruka = null;
+            Dijalozi.Odgovori<PorukaDlg>(f => { poruka = f.Poruka; f.Close(); });
+            typeof(Control).GetMethod("OnValidating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(broj, new object[] { new System.ComponentModel.CancelEventArgs() });
+            Assert.Equal("Traženi podatak ne postoji", poruka);
+            Assert.Equal(0, akcija.FK_AKTIVNOSTI);
+            forma.Close();
+        }
+
+        [Fact]
         public void A22_min_max_kolicine_artikla_iz_baze_upisuju_se_u_red_a_cena_nula_se_odbija()
         {
             Sesija();
