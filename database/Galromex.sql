@@ -2349,3 +2349,311 @@ BEGIN
 END//
 
 DELIMITER ;
+
+-- ==== i13: 003 Misc (default screen parameters, stock-take block, discount policy, print models, currency) ====
+-- Saved default values of a form's screen per business year (sp_VratiFormaUserInterfaceDefaultParametri):
+-- one row per form and year, a column per value the form's reader (DefaultUserInterface_<form>) takes.
+CREATE TABLE IF NOT EXISTS s_FormaUserInterfaceDefaultParametri (
+    FormaID INT NOT NULL,
+    Godina INT NOT NULL,
+    komisioniranjeDatumOd DATETIME NULL, komisioniranjeDatumDo DATETIME NULL,
+    komisioniranjeDefOJ SMALLINT NULL, statusKomisioniranja INT NULL,
+    pregledNalogaDatumOd DATETIME NULL, pregledNalogaDatumDo DATETIME NULL, pregledNalogaDefOJ SMALLINT NULL,
+    modelStampeLaser VARCHAR(100) NULL, koristimServisZaStampuNaloga SMALLINT NULL, brojKopijaNalogaKomisioniranje INT NULL,
+    fakturisanjeTrebovanjaDatumOd DATETIME NULL, fakturisanjeTrebovanjaDatumDo DATETIME NULL,
+    fakturisanjeTrebovanjaStatusDokumenta INT NULL,
+    fakturisanjeTrebovanjaSpInsertStavkeDokumentNeaktivni VARCHAR(128) NULL,
+    fakturisanjeTrebovanjaSpSetStatusFakturisanPONeaktivni VARCHAR(128) NULL,
+    FrmStampaZavisnaDokumentaMms2_IzborPrintera SMALLINT NULL,
+    PRIMARY KEY (FormaID, Godina)
+);
+
+-- Planned stock-takes of org units: documents of the kinds in configuration item 6348 may not be made
+-- for the unit on the stock-take day.
+CREATE TABLE IF NOT EXISTS m_OrgJedinicaPlanPopisa (
+    Pk_Id INT NOT NULL PRIMARY KEY,
+    Fk_OrgJedinica INT NOT NULL,
+    DatumPopisa DATE NOT NULL,
+    Neaktivnost SMALLINT NOT NULL DEFAULT 0
+);
+
+-- Print models of a form (RptmodelFormaFactory): the list name and the report template.
+CREATE TABLE IF NOT EXISTS s_ModelStampeForma (
+    Pk_Id INT NOT NULL PRIMARY KEY,
+    fk_preduzece INT NOT NULL,
+    NazivForme VARCHAR(100) NOT NULL,
+    NazivLista VARCHAR(100) NOT NULL,
+    NazivRpt VARCHAR(100) NOT NULL,
+    Neaktivnost SMALLINT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS s_Valuta (
+    pk_id INT NOT NULL PRIMARY KEY,
+    SifraAlfa VARCHAR(3) NOT NULL,
+    Naziv VARCHAR(50) NOT NULL
+);
+
+-- Exchange rates by currency and date.
+CREATE TABLE IF NOT EXISTS s_KursnaLista (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_preduzece INT NOT NULL,
+    VrstaKursneListe INT NOT NULL DEFAULT 0,
+    Fk_Valuta INT NOT NULL,
+    Datum DATE NOT NULL,
+    KupovniKurs DECIMAL(18,6) NOT NULL,
+    SrednjiKurs DECIMAL(18,6) NOT NULL,
+    ProdajniKurs DECIMAL(18,6) NOT NULL
+);
+
+ALTER TABLE s_PreduzeceParam ADD COLUMN IF NOT EXISTS Fk_DefValuta INT NULL;
+
+DELIMITER //
+
+CREATE OR REPLACE PROCEDURE sp_VratiFormaUserInterfaceDefaultParametri(IN kojaFormaID INT, IN AktivnaGodina INT)
+BEGIN
+    SELECT * FROM s_FormaUserInterfaceDefaultParametri WHERE FormaID = kojaFormaID AND Godina = AktivnaGodina;
+END//
+
+-- The document kinds of a configuration item (parametar1 = s_VrstaDokument.pk_id).
+CREATE OR REPLACE PROCEDURE sp_VratiStaticneStavkeKonfiguracija_NazivDokumenta(IN sifra_preduzeca INT, IN fk_StaticnaStavka INT, IN jezik_id INT)
+BEGIN
+    SELECT k.pk_id AS id, k.parametar1 AS Parametar1, v.naziv AS Naziv_dokumenta
+    FROM s_StaticneStavkeKonfiguracija k
+    JOIN s_VrstaDokument v ON v.pk_id = CAST(k.parametar1 AS INT)
+    JOIN s_Preduzece p ON p.pk_id = v.fk_preduzece AND p.sifra = sifra_preduzeca
+    WHERE k.fk_staticneStavke = fk_StaticnaStavka AND k.neaktivnost = 0
+    ORDER BY k.pk_id;
+END//
+
+-- Is a document of kind Fk_VrstaDokument for org unit fk_id_fk_st_28_2 on Datum blocked by a planned
+-- stock-take? tipGreske 0: an error with the reason; 1: RETURN_VALUE 1 and the blocking plans as a table.
+CREATE OR REPLACE PROCEDURE sp_VratiOrgJedinicaPlanPopisaProvera(OUT RETURN_VALUE INT, IN jezik_id INT, IN Fk_VrstaDokument INT,
+    IN fk_id_fk_st_28_2 INT, IN Datum VARCHAR(30), IN tipGreske INT)
+BEGIN
+    DECLARE poruka VARCHAR(500) DEFAULT NULL;
+    SET RETURN_VALUE = 0;
+    IF EXISTS (SELECT 1 FROM s_StaticneStavkeKonfiguracija k WHERE k.fk_staticneStavke = 6348 AND k.neaktivnost = 0
+               AND k.parametar1 = CAST(Fk_VrstaDokument AS CHAR)) THEN
+        SELECT CONCAT('Za organizacionu jedinicu ', o.sifra, ' - ', IFNULL(u.naziv, ''), ' planiran je popis ',
+                      DATE_FORMAT(pp.DatumPopisa, '%d.%m.%Y'), '. Dokument ', v.naziv, ' nije dozvoljen.')
+          INTO poruka
+          FROM m_OrgJedinicaPlanPopisa pp
+          JOIN m_OrgJedinica o ON o.pk_id = pp.Fk_OrgJedinica
+          LEFT JOIN m_OrgJedinica_u u ON u.fk_orgJed = o.pk_id AND u.jezik_id = jezik_id
+          JOIN s_VrstaDokument v ON v.pk_id = Fk_VrstaDokument
+         WHERE pp.Fk_OrgJedinica = fk_id_fk_st_28_2 AND pp.Neaktivnost = 0 AND pp.DatumPopisa = CAST(LEFT(Datum, 10) AS DATE)
+         LIMIT 1;
+    END IF;
+    IF tipGreske = 0 THEN
+        IF poruka IS NOT NULL THEN
+            SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = poruka;
+        END IF;
+    ELSE
+        IF poruka IS NOT NULL THEN
+            SET RETURN_VALUE = 1;
+        END IF;
+        SELECT pp.Pk_Id, pp.Fk_OrgJedinica, pp.DatumPopisa, poruka AS Poruka
+          FROM m_OrgJedinicaPlanPopisa pp
+         WHERE poruka IS NOT NULL AND pp.Fk_OrgJedinica = fk_id_fk_st_28_2 AND pp.Neaktivnost = 0
+           AND pp.DatumPopisa = CAST(LEFT(Datum, 10) AS DATE);
+    END IF;
+END//
+
+-- The rows of a configuration item that name records of a table (parametar1 = the record's pk_id):
+-- for m_orgjedinica the units' id and code.
+CREATE OR REPLACE PROCEDURE sp_VratiStaticnaStavkaKonfiguracijaPodatak(IN Sifra_Preduzeca INT, IN jezik_id INT, IN fk_st INT, IN tabela VARCHAR(128))
+BEGIN
+    IF LOWER(tabela) = 'm_orgjedinica' THEN
+        SELECT o.pk_id AS id, o.sifra AS Sifra, u.naziv AS Naziv
+          FROM s_StaticneStavkeKonfiguracija k
+          JOIN m_OrgJedinica o ON o.pk_id = CAST(k.parametar1 AS INT)
+          JOIN s_Preduzece p ON p.pk_id = o.fk_preduzece AND p.sifra = Sifra_Preduzeca
+          LEFT JOIN m_OrgJedinica_u u ON u.fk_orgJed = o.pk_id AND u.jezik_id = jezik_id
+         WHERE k.fk_staticneStavke = fk_st AND k.neaktivnost = 0;
+    ELSE
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'Nepoznata tabela konfiguracije';
+    END IF;
+END//
+
+-- sort 1: by Pk_Id (else by the list name); order 1: ascending (else descending).
+CREATE OR REPLACE PROCEDURE sp_VratiModeliStampeForma(IN sifra_preduzeca INT, IN jezik_id INT, IN NazivForme VARCHAR(100), IN sort INT, IN `order` INT)
+BEGIN
+    SELECT m.Pk_Id, m.NazivLista, m.NazivRpt
+      FROM s_ModelStampeForma m
+      JOIN s_Preduzece p ON p.pk_id = m.fk_preduzece AND p.sifra = sifra_preduzeca
+     WHERE m.NazivForme = NazivForme AND m.Neaktivnost = 0
+     ORDER BY CASE WHEN `order` = 1 THEN CASE WHEN sort = 1 THEN LPAD(m.Pk_Id, 10, '0') ELSE m.NazivLista END END ASC,
+              CASE WHEN `order` <> 1 THEN CASE WHEN sort = 1 THEN LPAD(m.Pk_Id, 10, '0') ELSE m.NazivLista END END DESC;
+END//
+
+-- The company's parameters with its default currency (the paging arguments are not needed for one company).
+CREATE OR REPLACE PROCEDURE sp_PagePreduzeceParam(IN sifra_preduzeca INT, IN jezik_id INT, IN id INT, IN naziv VARCHAR(200),
+    IN smer VARCHAR(1), IN broj INT, IN Fk_Preduzece INT)
+BEGIN
+    SELECT pp.pk_id, pp.fk_preduzece, pp.Fk_DefValuta, v.SifraAlfa AS SifraAlfaValuta, v.Naziv AS NazivValuta
+      FROM s_PreduzeceParam pp
+      JOIN s_Preduzece p ON p.pk_id = pp.fk_preduzece AND p.sifra = sifra_preduzeca
+      LEFT JOIN s_Valuta v ON v.pk_id = pp.Fk_DefValuta
+     WHERE pp.fk_preduzece = Fk_Preduzece;
+END//
+
+-- The last rate of the currency (its code or id) up to Datum; KOJI_KURS K buying, P selling, else middle.
+CREATE OR REPLACE PROCEDURE sp_VratiKursValute(IN sifra_preduzeca INT, IN VrstakursneListe INT, IN Fk_valuta VARCHAR(10),
+    IN Datum VARCHAR(30), IN KOJI_KURS VARCHAR(10))
+BEGIN
+    SELECT CASE UPPER(LEFT(KOJI_KURS, 1)) WHEN 'K' THEN k.KupovniKurs WHEN 'P' THEN k.ProdajniKurs ELSE k.SrednjiKurs END AS Kurs,
+           k.Datum
+      FROM s_KursnaLista k
+      JOIN s_Valuta v ON v.pk_id = k.Fk_Valuta
+      JOIN s_Preduzece p ON p.pk_id = k.fk_preduzece AND p.sifra = sifra_preduzeca
+     WHERE (v.SifraAlfa = Fk_valuta OR CAST(v.pk_id AS CHAR) = Fk_valuta) AND k.VrstaKursneListe = VrstakursneListe
+       AND k.Datum <= CAST(LEFT(Datum, 10) AS DATE)
+     ORDER BY k.Datum DESC
+     LIMIT 1;
+END//
+
+DELIMITER ;
+
+INSERT IGNORE INTO s_FormaUserInterfaceDefaultParametri (FormaID, Godina, komisioniranjeDatumOd, komisioniranjeDatumDo,
+    komisioniranjeDefOJ, statusKomisioniranja) VALUES (1760, 2026, '2026-03-01', '2026-03-31', 1, 2433);
+INSERT IGNORE INTO s_StaticneStavke (pk_id, fk_stat_tab, Naziv_stavke, Opis_stavke) VALUES
+    (3140, 50, 'RabatnaPolitikaOrgJedinice', 'Org. jedinice sa rabatnom politikom trebovanja'),
+    (5495, 50, 'KontrolaMestoIsporukeUnos', 'Kontrola unosa mesta isporuke'),
+    (6348, 50, 'PlaniraniPopisVrsteDokumenta', 'Vrste dokumenata zabranjene na dan planiranog popisa');
+INSERT IGNORE INTO s_StaticneStavkeKonfiguracija (pk_id, fk_staticneStavke, parametar1) VALUES
+    (13001, 3140, '2'), (13002, 5495, '1'), (13003, 6348, '1');
+INSERT IGNORE INTO m_OrgJedinicaPlanPopisa (Pk_Id, Fk_OrgJedinica, DatumPopisa) VALUES (13001, 2, '2026-06-30');
+INSERT IGNORE INTO s_ModelStampeForma (Pk_Id, fk_preduzece, NazivForme, NazivLista, NazivRpt) VALUES
+    (13001, 1, 'frmKomisioniranje', 'Otpremnica', 'rOtpremnica'), (13002, 1, 'frmKomisioniranje', 'Nalog za komisioniranje', 'rNalogKomisioniranje');
+INSERT IGNORE INTO s_Valuta (pk_id, SifraAlfa, Naziv) VALUES (941, 'RSD', 'Srpski dinar'), (978, 'EUR', 'Evro');
+UPDATE s_PreduzeceParam SET Fk_DefValuta = 941 WHERE fk_preduzece = 1 AND Fk_DefValuta IS NULL;
+INSERT IGNORE INTO s_KursnaLista (pk_id, fk_preduzece, Fk_Valuta, Datum, KupovniKurs, SrednjiKurs, ProdajniKurs) VALUES
+    (13001, 1, 978, '2026-01-01', 116.8, 117.15, 117.5), (13002, 1, 978, '2026-06-01', 116.9, 117.2, 117.55);
+
+-- ==== i13: 003 Misc (contracts: invoice to lease-contract link, invoiced services; POPDV analytic lines) ====
+-- Invoices linked to a lease contract (UgovorEvidencija.InsertFakturaUgovorZakupacVeza).
+CREATE TABLE IF NOT EXISTS fa_FakturaUgovorZakupacVeza (
+    Pk_Id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    Fk_Faktura BIGINT NOT NULL,
+    Fk_FakturaUgovorZakupac INT NOT NULL,
+    D_Ins DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- Service lines of an invoice (UgovorEvidencijaUsluge.InsertUsluga).
+CREATE TABLE IF NOT EXISTS fa_FakturisanjeUsluge (
+    Pk_Id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    Fk_Faktura BIGINT NOT NULL,
+    Fk_Usluga INT NOT NULL,
+    Kolicina DECIMAL(18,4) NOT NULL,
+    CenaBezPDV DECIMAL(18,4) NOT NULL,
+    StopaPDV DECIMAL(9,2) NOT NULL,
+    PDV DECIMAL(18,4) NOT NULL,
+    CenaSaPDV DECIMAL(18,4) NOT NULL,
+    Opis VARCHAR(500) NULL,
+    FkSt138 INT NOT NULL,
+    CenaSaPDVCenovnik DECIMAL(18,4) NOT NULL,
+    PravoOdbitkaPredhodnogPDV SMALLINT NOT NULL DEFAULT 0,
+    fk_st_248 INT NOT NULL DEFAULT 0,
+    K_Ins INT NOT NULL,
+    D_Ins DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- POPDV analytic lines and the document each one comes from (FK_ST_645: its kind).
+CREATE TABLE IF NOT EXISTS popdv_Analitika (
+    Pk_Id BIGINT NOT NULL PRIMARY KEY,
+    FK_ST_645 INT NOT NULL,
+    Fk_st_28_1 INT NULL, Fk_Id_fk_st_28_1 INT NULL, FK_ST_42 INT NULL, Fk_VrstaDokument INT NULL, Broj_Dokumenta BIGINT NULL,
+    Fk_St_217 INT NULL, BrojFakture BIGINT NULL,
+    Fk_Dokument BIGINT NULL
+);
+
+DELIMITER //
+
+CREATE OR REPLACE PROCEDURE sp_InsertFakturaUgovorZakupacVeza(IN Fk_Faktura BIGINT, IN Fk_FakturaUgovorZakupac INT)
+BEGIN
+    IF EXISTS (SELECT 1 FROM fa_FakturaUgovorZakupacVeza v WHERE v.Fk_Faktura = Fk_Faktura) THEN
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'Faktura je već vezana za ugovor';
+    END IF;
+    INSERT INTO fa_FakturaUgovorZakupacVeza (Fk_Faktura, Fk_FakturaUgovorZakupac) VALUES (Fk_Faktura, Fk_FakturaUgovorZakupac);
+END//
+
+-- RETURN_VALUE 0: the line is written; otherwise the id of the message why not (13001: unknown service code).
+CREATE OR REPLACE PROCEDURE sp_InsertFakturisanjeUsluge(OUT RETURN_VALUE INT, IN Sifra_Preduzeca INT, IN kor_id INT, IN jezik_id INT,
+    IN Fk_Faktura BIGINT, IN Sifra_Usluga BIGINT, IN Kolicina DECIMAL(18,4), IN CenaBezPDV DECIMAL(18,4), IN StopaPDV DECIMAL(9,2),
+    IN PDV DECIMAL(18,4), IN CenaSaPDV DECIMAL(18,4), IN Opis VARCHAR(500), IN FkSt138 INT, IN CenaSaPDVCenovnik DECIMAL(18,4),
+    IN PravoOdbitkaPredhodnogPDV SMALLINT, IN fk_st_248 INT, IN params VARCHAR(4000))
+BEGIN
+    DECLARE usluga INT DEFAULT NULL;
+    SELECT a.pk_id INTO usluga FROM m_Artikal a WHERE a.sifra = Sifra_Usluga LIMIT 1;
+    IF usluga IS NULL THEN
+        SET RETURN_VALUE = 13001;
+    ELSE
+        INSERT INTO fa_FakturisanjeUsluge (Fk_Faktura, Fk_Usluga, Kolicina, CenaBezPDV, StopaPDV, PDV, CenaSaPDV, Opis, FkSt138,
+            CenaSaPDVCenovnik, PravoOdbitkaPredhodnogPDV, fk_st_248, K_Ins)
+        VALUES (Fk_Faktura, usluga, Kolicina, CenaBezPDV, StopaPDV, PDV, CenaSaPDV, Opis, FkSt138,
+            CenaSaPDVCenovnik, PravoOdbitkaPredhodnogPDV, fk_st_248, kor_id);
+        SET RETURN_VALUE = 0;
+    END IF;
+END//
+
+-- The source document of a POPDV analytic line: goods (6451, 6452) its five keys, invoicing (6453, 6454) the
+-- invoice kind and number, otherwise the id of the document.
+CREATE OR REPLACE PROCEDURE sp_VratiPOPDV_Analitika_parametar(IN FK_ID BIGINT, IN FK_ST_645 INT)
+BEGIN
+    IF FK_ST_645 IN (6451, 6452) THEN
+        SELECT a.Fk_st_28_1, a.Fk_Id_fk_st_28_1, a.FK_ST_42, a.Fk_VrstaDokument, a.Broj_Dokumenta FROM popdv_Analitika a WHERE a.Pk_Id = FK_ID;
+    ELSEIF FK_ST_645 IN (6453, 6454) THEN
+        SELECT a.Fk_St_217, a.BrojFakture FROM popdv_Analitika a WHERE a.Pk_Id = FK_ID;
+    ELSE
+        SELECT a.Fk_Dokument FROM popdv_Analitika a WHERE a.Pk_Id = FK_ID;
+    END IF;
+END//
+
+DELIMITER ;
+
+-- ==== i13: 003 Misc (promotional campaigns for the campaign picker EpAkcijskeAktivnostiKontrola) ====
+CREATE TABLE IF NOT EXISTS m_AkcijskaAktivnost (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_preduzece INT NOT NULL,
+    fk_PoslovnaGodina INT NOT NULL,      -- s_PreduzeceGodina.pk_id
+    Broj INT NOT NULL,
+    Datum_od DATE NOT NULL,
+    Datum_do DATE NOT NULL,
+    Naziv VARCHAR(200) NULL,
+    s_neaktivan SMALLINT NOT NULL DEFAULT 0
+);
+
+DELIMITER //
+
+CREATE OR REPLACE PROCEDURE sp_VratiPoslovneGodineUSistemu(IN sifra_preduzeca INT)
+BEGIN
+    SELECT g.pk_id AS id, g.poslovna_Godina AS Godina
+      FROM s_PreduzeceGodina g JOIN s_Preduzece p ON p.pk_id = g.fk_preduzece AND p.sifra = sifra_preduzeca
+     ORDER BY g.poslovna_Godina;
+END//
+
+-- The year's campaigns that overlap the period (a missing bound does not limit).
+CREATE OR REPLACE PROCEDURE sp_VratiAktivnostiUPeriodu(IN sifra_preduzeca INT, IN fk_PoslovnaGodina INT, IN datum_od DATETIME, IN datum_do DATETIME)
+BEGIN
+    SELECT a.pk_id AS id, a.Broj, a.Datum_od, a.Datum_do, a.Naziv
+      FROM m_AkcijskaAktivnost a JOIN s_Preduzece p ON p.pk_id = a.fk_preduzece AND p.sifra = sifra_preduzeca
+     WHERE a.fk_PoslovnaGodina = fk_PoslovnaGodina AND a.s_neaktivan = 0
+       AND (datum_do IS NULL OR a.Datum_od <= datum_do) AND (datum_od IS NULL OR a.Datum_do >= datum_od)
+     ORDER BY a.Broj;
+END//
+
+-- "Table function": the campaign by id; column 1 its number, column 2 its business year.
+CREATE OR REPLACE PROCEDURE fn_GetAkcijskaAktivnostPodaci(IN sifra_preduzeca INT, IN fk_Aktivnost INT)
+BEGIN
+    SELECT a.pk_id AS id, a.Broj, g.poslovna_Godina AS Godina, a.fk_PoslovnaGodina
+      FROM m_AkcijskaAktivnost a
+      JOIN s_Preduzece p ON p.pk_id = a.fk_preduzece AND p.sifra = sifra_preduzeca
+      JOIN s_PreduzeceGodina g ON g.pk_id = a.fk_PoslovnaGodina
+     WHERE a.pk_id = fk_Aktivnost;
+END//
+
+DELIMITER ;
+
+INSERT IGNORE INTO m_AkcijskaAktivnost (pk_id, fk_preduzece, fk_PoslovnaGodina, Broj, Datum_od, Datum_do, Naziv) VALUES
+    (13001, 1, 1, 1, '2026-02-01', '2026-02-28', 'Zimska akcija'), (13002, 1, 1, 2, '2026-05-01', '2026-05-31', 'Prolećna akcija'),
+    (13003, 1, 3, 1, '2025-11-01', '2025-11-30', 'Jesenja akcija 2025');

@@ -129,3 +129,7 @@ INSERT IGNORE INTO Poruka (pk_id, fk_jezik, poruka) VALUES (409, 1, 'Nije zadata
 -- ==== i12: AltaZo price calculation: message and captions ====
 INSERT IGNORE INTO Poruka (pk_id, fk_jezik, poruka) VALUES (4158, 1, 'Niste uneli obavezna polja');
 INSERT IGNORE INTO Leksema (pk_id, fk_jezik, naziv) VALUES (9153, 1, 'Cenovnik'), (21, 1, 'Poništi'), (22, 1, 'Sačuvaj');
+
+-- ==== i13: 003 Misc (messages of the contract jobs and the campaign picker) ====
+INSERT IGNORE INTO Poruka (pk_id, fk_jezik, poruka) VALUES
+    (13001, 1, 'Usluga nije pronađena u šifarniku'), (65, 1, 'Traženi podatak ne postoji');

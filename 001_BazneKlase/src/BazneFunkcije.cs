@@ -124,17 +124,40 @@ namespace BazneKlase
         }
 
         /// <summary>
-        /// Otvara (modalno) formu naziv iz biblioteke nazivBiblioteke (i namespace forme) preko
-        /// FormFactory; izbor forma vraca kroz Setuj.pGlavniVratioSam.
+        /// Tekstualna vrednost staticne stavke konfiguracije malim slovima; prazno kada stavka nije podesena.
+        /// </summary>
+        public static string GetStaticneStavkeKonfiguracijaPodatakStringToLower(int stavkaID)
+        {
+            return GetStaticneStavkeKonfiguracijaPodatakString(stavkaID).ToLower();
+        }
+
+        /// <summary>
+        /// Da li je forma u katalogu formi (Galromex_Sys.Forma) i aktivnom korisniku nije zabranjena;
+        /// tek tada se forma startuje (bfStartujFormu).
+        /// </summary>
+        public static bool meVratiSPzaFormu(string nazivForme)
+        {
+            Albeno.PoslovneKlase.FormaGalromex forma = Administracija.NadjiFormuPoNazivu(nazivForme);
+            if (forma == null) return false;
+            foreach (Albeno.PoslovneKlase.FormaGalromex z in AktivanKorisnik.GetAktivniKorisnik.ZabranjeneForme)
+                if (z.Id == forma.Id) return false;
+            return true;
+        }
+
+        /// <summary>
+        /// Otvara (modalno) formu naziv iz biblioteke nazivBiblioteke (i namespace forme) preko FormFactory,
+        /// kada je ispunjen njen preduslov; izbor forma vraca kroz Setuj.pGlavniVratioSam.
         /// </summary>
         public static void bfStartujFormu(string nazivBiblioteke, string naziv, params object[] parametri)
         {
-            Form forma = Albeno.Factory.FormFactory.KreirajFormu(nazivBiblioteke, nazivBiblioteke + "." + naziv, parametri) as Form;
-            if (forma == null)
+            Albeno.Forme.Interfejsi.IBaznaForma f = Albeno.Factory.FormFactory.KreirajFormu(nazivBiblioteke, nazivBiblioteke + "." + naziv, parametri);
+            if (f == null)
             {
                 throw new ArgumentException("Forma " + nazivBiblioteke + "." + naziv + " nije nadjena.");
             }
-            using (forma)
+            if (!f.IspunjenPreduslovZaStartovanje)
+                return;
+            using (Form forma = (Form)f)
             {
                 forma.ShowDialog();
             }

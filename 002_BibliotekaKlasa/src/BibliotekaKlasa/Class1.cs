@@ -38,6 +38,11 @@ namespace BibliotekaKlasa
         /// poruke misa.
         /// </summary>
         public static bool pKontrolaDugmica = false;
+
+        /// <summary>
+        /// Namespace (i biblioteka) formi aplikacije koje se startuju po nazivu (BazneFunkcije.bfStartujFormu).
+        /// </summary>
+        public static string pFormaNamespace = "Albeno";
     }
 
     /// <summary>
