@@ -1,15 +1,15 @@
 #!/bin/bash
 # Stand-in for a printer (a device): Mono's System.Drawing printing and print preview go through CUPS
 # (libcups), and refuse to work with no printer installed. This starts a CUPS scheduler (Debian
-# cups-daemon, cups-client) with its own settings and state under .run/printer, listening only on the
+# cups-daemon, cups-client) with its own settings and state under /tmp/albeno-printer (outside the checkout,
+# which CUPS's filter user may not be able to reach), listening only on the
 # local socket /run/cups/cups.sock (where libcups looks first), with one queue "Albeno" made the default
 # printer: a PostScript printer (Albeno.ppd) whose one filter copies the job (the PostScript Mono sends)
-# to the queue's file device, .run/printer/out/Albeno.ps (the path stands in `lpstat -v Albeno`).
+# to the queue's file device, /tmp/albeno-printer/out/Albeno.ps (the path stands in `lpstat -v Albeno`).
 # Idempotent: if the scheduler already answers and has the queue, nothing is done. Run by
 # stubs/SqlServer/start.sh and by the tests that print.
 set -e
-ROOT=$(cd "$(dirname "$0")/../.." && pwd)
-DIR=$ROOT/.run/printer
+DIR=/tmp/albeno-printer
 SOCK=/run/cups/cups.sock
 command -v cupsd > /dev/null || { echo "cupsd not installed (Debian cups-daemon), no printer" >&2; exit 0; }
 ready() { lpstat -h "$SOCK" -v Albeno > /dev/null 2>&1; }
