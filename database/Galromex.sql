@@ -1889,27 +1889,22 @@ END//
 DELIMITER ;
 
 -- ==== kontrole: items of a static table for EpComboStSt (EpStStCollection / DajStaticneStavke) ====
--- The procedure's parameters are the ones EpStStCollection names (@Sifra_Preduzeca, @jezik_id, @sifra); the
--- broker of 008 derives them. Its items come with every column EpStStCollection reads, the second result
--- set names the table. Item codes (Sifra_stat_Stav) fall back to the item's id where none is kept.
-ALTER TABLE s_StaticneStavke ADD COLUMN IF NOT EXISTS Sifra_stat_Stav INT NULL;
-ALTER TABLE s_StaticneStavke ADD COLUMN IF NOT EXISTS Sifra_stat_Stav_alfa VARCHAR(20) NULL;
-
+-- Same as branch a11d's: the parameter names DajStaticneStavke.Napuni sends and the columns it reads.
 DELIMITER //
 
+-- The items of a static table (0 = all) with the table's name, as EpStStCollection and the 008 lookup read them.
 CREATE OR REPLACE PROCEDURE sp_VratiStaticneStavkeJezik(IN Sifra_Preduzeca INT, IN jezik_id INT, IN sifra INT)
 BEGIN
     SELECT fk_stat_tab AS Fk_stat_tab, pk_id AS Fk_stat_Stavke, pk_id AS Pk_id, Naziv_stavke AS Naziv_Stavke,
-           COALESCE(Opis_stavke, '') AS Opis_Stavke, Parametar_Stavke, Parametar_Stavke1, Parametar_Stavke2,
-           Parametar_Stavke3, Parametar_Stavke4, COALESCE(Sifra_stat_Stav, pk_id) AS Sifra_stat_Stav,
-           COALESCE(Sifra_stat_Stav_alfa, CAST(COALESCE(Sifra_stat_Stav, pk_id) AS CHAR)) AS Sifra_stat_Stav_alfa
+           Opis_stavke AS Opis_Stavke, Parametar_Stavke, Parametar_Stavke1, Parametar_Stavke2, Parametar_Stavke3,
+           Parametar_Stavke4, pk_id AS Sifra_stat_Stav, CAST(pk_id AS CHAR) AS Sifra_stat_Stav_alfa
     FROM s_StaticneStavke WHERE sifra = 0 OR fk_stat_tab = sifra ORDER BY pk_id;
-    SELECT sifra AS fk_sifra_stat_tab, CONCAT('Statička tabela ', sifra) AS Naziv_stat_tab FROM DUAL WHERE sifra <> 0;
+    SELECT sifra AS fk_sifra_stat_tab, CONCAT('Statička tabela ', sifra) AS naziv_stat_tab FROM DUAL WHERE sifra <> 0;
 END//
 
 DELIMITER ;
 
 -- Static table 195 (kinds of the filter's code lists, EpFilter's cboStSt195*).
-INSERT IGNORE INTO s_StaticneStavke (pk_id, fk_stat_tab, Naziv_stavke, Opis_stavke, Sifra_stat_Stav) VALUES
-    (1061, 195, 'Artikal', 'Šifra artikla', 1), (1062, 195, 'PoslovniPartner', 'Šifra poslovnog partnera', 2),
-    (1063, 195, 'RobnaGrupa', 'Šifra robne grupe', 3);
+INSERT IGNORE INTO s_StaticneStavke (pk_id, fk_stat_tab, Naziv_stavke, Opis_stavke) VALUES
+    (1061, 195, 'Artikal', 'Šifra artikla'), (1062, 195, 'PoslovniPartner', 'Šifra poslovnog partnera'),
+    (1063, 195, 'RobnaGrupa', 'Šifra robne grupe');
