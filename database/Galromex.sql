@@ -1796,14 +1796,7 @@ BEGIN
     WHERE r.sifra = SifraRadnika AND k.datum_od <= Datum AND (k.datum_do IS NULL OR k.datum_do >= Datum);
 END//
 
--- The items of a static table (0 = all) with the table (names are not translated here).
-CREATE OR REPLACE PROCEDURE sp_VratiStaticneStavkeJezik(IN SifraPreduzeca INT, IN JezikID INT, IN StaticnaTabelaID INT)
-BEGIN
-    SELECT pk_id AS fk_stat_stavke, Naziv_stavke AS naziv_stavke FROM s_StaticneStavke
-    WHERE StaticnaTabelaID = 0 OR fk_stat_tab = StaticnaTabelaID ORDER BY pk_id;
-    SELECT StaticnaTabelaID AS fk_sifra_stat_tab, CONCAT('Statička tabela ', StaticnaTabelaID) AS naziv_stat_tab
-    FROM DUAL WHERE StaticnaTabelaID <> 0;
-END//
+-- sp_VratiStaticneStavkeJezik (the items of a static table) stands in the a11d section below.
 
 -- Every printer with its print location.
 CREATE OR REPLACE PROCEDURE sp_GetSveLokacijeStampe()
@@ -2334,22 +2327,6 @@ INSERT IGNORE INTO r_VrstaDokumentKalElement (pk_id, fk_VrstaDokument, fk_st_43,
     (1207, 1200, 1207, 1, 8, 0, 0, 0, '', '', '', '', '', 'VPC * (1 + PS / 100) + KOR', ''),
     (1208, 1200, 1208, 0, 7, 0, 0, 0, 'VPC', '>', '100', '0.5', '0', '', '');
 
--- ==== i14b: non-working-days calendar (the day kinds, St 203, through EpStStCollection) ====
--- Same as branch a11d's: the parameter names DajStaticneStavke.Napuni sends and the columns it reads.
-DELIMITER //
-
--- The items of a static table (0 = all) with the table's name, as EpStStCollection and the 008 lookup read them.
-CREATE OR REPLACE PROCEDURE sp_VratiStaticneStavkeJezik(IN Sifra_Preduzeca INT, IN jezik_id INT, IN sifra INT)
-BEGIN
-    SELECT fk_stat_tab AS Fk_stat_tab, pk_id AS Fk_stat_Stavke, pk_id AS Pk_id, Naziv_stavke AS Naziv_Stavke,
-           Opis_stavke AS Opis_Stavke, Parametar_Stavke, Parametar_Stavke1, Parametar_Stavke2, Parametar_Stavke3,
-           Parametar_Stavke4, pk_id AS Sifra_stat_Stav, CAST(pk_id AS CHAR) AS Sifra_stat_Stav_alfa
-    FROM s_StaticneStavke WHERE sifra = 0 OR fk_stat_tab = sifra ORDER BY pk_id;
-    SELECT sifra AS fk_sifra_stat_tab, CONCAT('Statička tabela ', sifra) AS naziv_stat_tab FROM DUAL WHERE sifra <> 0;
-END//
-
-DELIMITER ;
-
 -- ==== i13: 003 Misc (default screen parameters, stock-take block, discount policy, print models, currency) ====
 -- Saved default values of a form's screen per business year (sp_VratiFormaUserInterfaceDefaultParametri):
 -- one row per form and year, a column per value the form's reader (DefaultUserInterface_<form>) takes.
@@ -2657,3 +2634,9 @@ DELIMITER ;
 INSERT IGNORE INTO m_AkcijskaAktivnost (pk_id, fk_preduzece, fk_PoslovnaGodina, Broj, Datum_od, Datum_do, Naziv) VALUES
     (13001, 1, 1, 1, '2026-02-01', '2026-02-28', 'Zimska akcija'), (13002, 1, 1, 2, '2026-05-01', '2026-05-31', 'Prolećna akcija'),
     (13003, 1, 3, 1, '2025-11-01', '2025-11-30', 'Jesenja akcija 2025');
+
+-- ==== kontrole: items of a static table for EpComboStSt (EpStStCollection / DajStaticneStavke) ====
+-- Static table 195 (kinds of the filter's code lists, EpFilter's cboStSt195*).
+INSERT IGNORE INTO s_StaticneStavke (pk_id, fk_stat_tab, Naziv_stavke, Opis_stavke) VALUES
+    (1061, 195, 'Artikal', 'Šifra artikla'), (1062, 195, 'PoslovniPartner', 'Šifra poslovnog partnera'),
+    (1063, 195, 'RobnaGrupa', 'Šifra robne grupe');
