@@ -2640,3 +2640,156 @@ INSERT IGNORE INTO m_AkcijskaAktivnost (pk_id, fk_preduzece, fk_PoslovnaGodina, 
 INSERT IGNORE INTO s_StaticneStavke (pk_id, fk_stat_tab, Naziv_stavke, Opis_stavke) VALUES
     (1061, 195, 'Artikal', 'Šifra artikla'), (1062, 195, 'PoslovniPartner', 'Šifra poslovnog partnera'),
     (1063, 195, 'RobnaGrupa', 'Šifra robne grupe');
+
+-- ==== i13b: 003 Misc (requisition checker's name; document-kind settings sp_PageVrstaDokument1; place of supply) ====
+-- A document's second part (rt_Dokument_2 here is also the header other jobs use): the document it belongs to
+-- (rt_Dokument), its stock holder (kind Fk_St_28_1, 139 = org unit, and id) and its linked document.
+ALTER TABLE rt_Dokument_2 ADD COLUMN IF NOT EXISTS Fk_Dokument BIGINT NULL, ADD COLUMN IF NOT EXISTS Fk_St_28_1 INT NULL,
+    ADD COLUMN IF NOT EXISTS Fk_Id_Fk_St_28_1 INT NULL, ADD COLUMN IF NOT EXISTS Fk_Veza_Dok1 BIGINT NULL;
+CREATE TABLE IF NOT EXISTS rt_Dokument (
+    Pk_Id BIGINT NOT NULL PRIMARY KEY,
+    Fk_VrstaDokument INT NOT NULL,
+    Datum_Dokumenta DATETIME NULL
+);
+-- The configuration items (Fk_St_176) of a set of document kinds.
+CREATE TABLE IF NOT EXISTS r_VrstaDokumentSetKonfiguracija (
+    Pk_Id INT NOT NULL PRIMARY KEY,
+    Fk_VrstaDokumentSet INT NOT NULL,
+    Fk_St_176 INT NOT NULL,
+    Neaktivnost SMALLINT NOT NULL DEFAULT 0
+);
+-- A document's statuses (static table Fk_Stat_tab, item Fk_Stat_stavka), set by user K_Upd.
+CREATE TABLE IF NOT EXISTS rt_DokumentStatTabelaLog (
+    Pk_Id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    Fk_Dokument BIGINT NOT NULL,
+    Fk_Stat_tab INT NOT NULL,
+    Fk_Stat_stavka INT NOT NULL,
+    Neaktivnost SMALLINT NOT NULL DEFAULT 0,
+    K_Upd INT NOT NULL,
+    D_Upd DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+-- Workers' names by language.
+CREATE TABLE IF NOT EXISTS m_Radnik_u (
+    Pk_Id INT NOT NULL PRIMARY KEY,
+    Fk_Radnik INT NOT NULL,
+    Jezik_Id INT NOT NULL,
+    Ime VARCHAR(50) NULL,
+    Prezime VARCHAR(50) NULL
+);
+INSERT IGNORE INTO m_Radnik_u (Pk_Id, Fk_Radnik, Jezik_Id, Ime, Prezime) VALUES (1, 1, 1, 'Petar', 'Petrović'), (2, 2, 1, 'Marko', 'Marković');
+-- Requisition 13101 (kind 1, set item 2734) of org unit 2 (kind 139), picked by prodavac (document 13102 is its
+-- picking document, status 445/2432); requisition 13103 belongs to a client (kind 138).
+INSERT IGNORE INTO rt_Dokument (Pk_Id, Fk_VrstaDokument, Datum_Dokumenta) VALUES (13101, 1, '2026-03-02'), (13103, 1, '2026-03-02');
+INSERT IGNORE INTO r_VrstaDokumentSetKonfiguracija (Pk_Id, Fk_VrstaDokumentSet, Fk_St_176) VALUES (13101, 1, 2734);
+INSERT IGNORE INTO rt_Dokument_2 (pk_id, fk_preduzece, fk_poslovnaGodina, tip_dokumenta, fk_VrstaDokumenta, Broj_dokumenta, Datum_dokumenta,
+    fk_orgJed, Fk_Dokument, Fk_St_28_1, Fk_Id_Fk_St_28_1, Fk_Veza_Dok1) VALUES
+    (13101, 900, 1, 1, 1, 13101, '2026-03-02', 2, 13101, 139, 2, 13102), (13103, 900, 1, 1, 1, 13103, '2026-03-02', 2, 13103, 138, 2, 13102);
+INSERT IGNORE INTO rt_DokumentStatTabelaLog (Pk_Id, Fk_Dokument, Fk_Stat_tab, Fk_Stat_stavka, K_Upd) VALUES (13101, 13102, 445, 2432, 2);
+-- A document kind's settings (the columns VrstaDokumentPodaci reads).
+ALTER TABLE s_VrstaDokument ADD COLUMN IF NOT EXISTS Fk_ST_42 INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS Skraceni_Naziv_Dokumenta VARCHAR(50) NULL,
+    ADD COLUMN IF NOT EXISTS Dali_default SMALLINT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS def_fk_st_28_1 INT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS Def_Fk_Id_Nosioc_1 INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS Def_Fk_St_28_2 INT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS Def_Fk_Id_Nosioc_2 INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS Kalkulativni_elementi VARCHAR(200) NULL,
+    ADD COLUMN IF NOT EXISTS NosiocZaliha1_Prompt INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS NosiocZaliha2_Prompt INT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS Radnik1_Prompt INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS Radnik2_Prompt INT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS Radnik3_Prompt INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS BrojDostavnice_Prompt INT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS DatumDostavnice_Prompt INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS BrojIzjave_Prompt INT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS DatumIzjave_Prompt INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS NalogProizvodnja_Prompt INT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS NalogServis_Prompt INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS Fk_Veza_dok1 INT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS FK_Veza_dok2 INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS ZnakPromene1 CHAR(1) NULL,
+    ADD COLUMN IF NOT EXISTS SmerPromene1 CHAR(1) NULL, ADD COLUMN IF NOT EXISTS ZnakPromene2 CHAR(1) NULL, ADD COLUMN IF NOT EXISTS SmerPromene2 CHAR(1) NULL,
+    ADD COLUMN IF NOT EXISTS fk_VrstaNaloga INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS unosi_komentar SMALLINT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS DatumValute_Prompt INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS UnosiSe SMALLINT NOT NULL DEFAULT 1,
+    ADD COLUMN IF NOT EXISTS NikadAktivan SMALLINT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS UnosRabata SMALLINT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS DaLiBrisemStavkeKodDeazuriranja SMALLINT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS DaLiSeFakturiseKupcu SMALLINT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS DaLiZaProfakturu SMALLINT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS DaLiUnosCena SMALLINT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS DaLiUticeNaLager SMALLINT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS DaLiPrekucavamVP SMALLINT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS DaLiPrekucavamMP SMALLINT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS DaLiDokumentProdaje SMALLINT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS DaLiDokumentNabavke SMALLINT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS Fk_DokumentPovracajaStorno INT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS Fk_VrstaDokumentaTipObjekta INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS fk_st_22 INT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS daliprekucavamporez SMALLINT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS DaliUnosUValuti SMALLINT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS Da_Li_Veza_Nalog_Utovar SMALLINT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS DatumCenaPovracajaPrompt INT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS DaLiRucniUnosVezaDok SMALLINT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS DaLiUnosVrednosti INT NOT NULL DEFAULT 0;
+INSERT IGNORE INTO s_StaticneStavke (pk_id, fk_stat_tab, Naziv_stavke, Opis_stavke) VALUES
+    (139, 28, 'Organizaciona jedinica', 'Nosilac zaliha: organizaciona jedinica'), (13111, 42, 'Izlazni dokument', 'Robni izlaz');
+-- VP: an outgoing sales document of the Centrala, stock out (-, I), reversed by VPS.
+UPDATE s_VrstaDokument SET Fk_ST_42 = 13111, Skraceni_Naziv_Dokumenta = 'Otpremnica', Dali_default = 1, def_fk_st_28_1 = 139,
+    Def_Fk_Id_Nosioc_1 = 1, Kalkulativni_elementi = 'NC;VP;MP', Radnik1_Prompt = 1, DatumValute_Prompt = 1, ZnakPromene1 = '-',
+    SmerPromene1 = 'I', UnosRabata = 1, DaLiSeFakturiseKupcu = 1, DaLiUticeNaLager = 1, DaLiDokumentProdaje = 1,
+    Fk_DokumentPovracajaStorno = 3, DaLiUnosVrednosti = 2 WHERE pk_id = 1;
+-- The place of supply of the user's default org unit: Beograd.
+UPDATE m_Naziv_U SET Naziv_Skr = 'BG' WHERE pk_id = 1 AND Naziv_Skr IS NULL;
+
+DELIMITER //
+
+-- A page of the company's document kinds: by id (0 = any) and class Fk_ST_42 (0 = any), names from
+-- naziv_Dokumenta on, down (D) or up (G), at most broj rows (0 = all).
+CREATE OR REPLACE PROCEDURE sp_PageVrstaDokument1(IN sifra_preduzeca INT, IN jezik_id INT, IN id INT, IN naziv_Dokumenta VARCHAR(200),
+    IN smer CHAR(1), IN broj INT, IN Fk_ST_42 INT)
+BEGIN
+    DECLARE najvise INT DEFAULT IF(broj > 0, broj, 2147483647);
+    SELECT v.pk_id AS Id, v.sifra AS Sifra_Dokumenta, v.Fk_ST_42, s42.Naziv_stavke AS Naziv_Fk_ST_42, v.sifra_alfa AS Sifra_Alfa,
+           v.pk_id AS Fk_VrstaDokument, v.naziv AS Naziv_Dokumenta, v.Skraceni_Naziv_Dokumenta, jezik_id AS Jezik_id, v.Dali_default,
+           v.def_fk_st_28_1, s28.Naziv_stavke AS naziv_def_fk_st_28_1, v.Def_Fk_Id_Nosioc_1, o1.sifra AS Sifra_Fk_Id_Nosioc_1,
+           u1.naziv AS Naziv_Fk_Id_Nosioc_1, v.Def_Fk_St_28_2, v.Def_Fk_Id_Nosioc_2, o2.sifra AS Sifra_Fk_Id_Nosioc_2,
+           u2.naziv AS Naziv_Fk_Id_Nosioc_2, v.Kalkulativni_elementi, v.NosiocZaliha1_Prompt, v.NosiocZaliha2_Prompt, v.Radnik1_Prompt,
+           v.Radnik2_Prompt, v.Radnik3_Prompt, v.BrojDostavnice_Prompt, v.DatumDostavnice_Prompt, v.BrojIzjave_Prompt,
+           v.DatumIzjave_Prompt, v.NalogProizvodnja_Prompt, v.NalogServis_Prompt, v.Fk_Veza_dok1, v.FK_Veza_dok2, v.ZnakPromene1,
+           v.SmerPromene1, v.ZnakPromene2, v.SmerPromene2, v.fk_VrstaNaloga, v.unosi_komentar, v.DatumValute_Prompt, v.UnosiSe,
+           v.NikadAktivan, v.UnosRabata, v.DaLiBrisemStavkeKodDeazuriranja, v.DaLiSeFakturiseKupcu, v.DaLiZaProfakturu,
+           v.DaLiUnosCena, v.DaLiUticeNaLager, v.kontrolaZaliha AS DaLiKontrolaZaliha, v.DaLiPrekucavamVP, v.DaLiPrekucavamMP,
+           v.DaLiDokumentProdaje, v.DaLiDokumentNabavke, v.Fk_DokumentPovracajaStorno, v.Fk_VrstaDokumentaTipObjekta, v.fk_st_22,
+           v.daliprekucavamporez, v.DaliUnosUValuti, v.Da_Li_Veza_Nalog_Utovar, v.DatumCenaPovracajaPrompt, v.DaLiRucniUnosVezaDok,
+           v.DaLiUnosVrednosti
+      FROM s_VrstaDokument v JOIN s_Preduzece p ON p.pk_id = v.fk_preduzece AND p.sifra = sifra_preduzeca
+      LEFT JOIN s_StaticneStavke s42 ON s42.pk_id = v.Fk_ST_42
+      LEFT JOIN s_StaticneStavke s28 ON s28.pk_id = v.def_fk_st_28_1
+      LEFT JOIN m_OrgJedinica o1 ON o1.pk_id = v.Def_Fk_Id_Nosioc_1
+      LEFT JOIN m_OrgJedinica_u u1 ON u1.fk_orgJed = o1.pk_id AND u1.jezik_id = jezik_id
+      LEFT JOIN m_OrgJedinica o2 ON o2.pk_id = v.Def_Fk_Id_Nosioc_2
+      LEFT JOIN m_OrgJedinica_u u2 ON u2.fk_orgJed = o2.pk_id AND u2.jezik_id = jezik_id
+     WHERE v.s_neaktivan = 0 AND (id = 0 OR v.pk_id = id) AND (Fk_ST_42 = 0 OR v.Fk_ST_42 = Fk_ST_42)
+       AND (IFNULL(naziv_Dokumenta, '') = '' OR (smer = 'G' AND v.naziv <= naziv_Dokumenta) OR (smer <> 'G' AND v.naziv >= naziv_Dokumenta))
+     ORDER BY CASE WHEN smer = 'G' THEN NULL ELSE v.naziv END, v.naziv DESC
+     LIMIT najvise;
+END//
+
+-- The place (code, first column) of the user's default org unit in the company.
+CREATE OR REPLACE PROCEDURE sp_VratiMestoDefaultOrgJedinice(IN sifra_preduzeca INT, IN kor_id INT, IN jezik_id INT)
+BEGIN
+    SELECT m.sifra, u.naziv FROM s_KorisnikPreduzece kp
+      JOIN s_Preduzece p ON p.pk_id = kp.fk_preduzece AND p.sifra = sifra_preduzeca
+      JOIN m_OrgJedinica o ON o.pk_id = kp.fk_orgJed
+      JOIN m_Mesto m ON m.pk_id = o.fk_mesto
+      LEFT JOIN m_Naziv_U u ON u.fk_ID = m.pk_id AND u.jezik_id = jezik_id
+     WHERE kp.fk_KorisnikApl = kor_id AND kp.def = 1;
+END//
+
+-- a11d's lookup by code (SetujOpstePodatke) word for word, with places (m_mesto) added.
+CREATE OR REPLACE PROCEDURE sp_VratiRSKips(IN Sifra_Preduzeca INT, IN jezik_id INT, IN Kor_Id INT, IN sifra_nvar VARCHAR(50),
+    IN KojaTabela VARCHAR(100), IN FkStSt INT, IN Fk_St_195 INT)
+BEGIN
+    DECLARE s VARCHAR(50) DEFAULT TRIM(IFNULL(sifra_nvar, ''));
+    IF KojaTabela = 'm_Partner' THEN
+        SELECT p.pk_id, p.sifra, CAST(p.sifra AS CHAR), u.naziv, u.naziv_skr, p.Poreski_Broj
+        FROM m_Partner p JOIN m_Partner_u u ON u.fk_Partner = p.pk_id AND u.jezik_id = jezik_id
+        WHERE CAST(p.sifra AS CHAR) = s;
+    ELSEIF KojaTabela = 'm_OrgJedinica' THEN
+        SELECT o.pk_id, o.sifra, CAST(o.sifra AS CHAR), u.naziv, u.Naziv_Skr, CAST(pr.sifra AS CHAR)
+        FROM m_OrgJedinica o JOIN m_OrgJedinica_u u ON u.fk_orgJed = o.pk_id AND u.jezik_id = jezik_id
+        JOIN s_Preduzece pr ON pr.pk_id = o.fk_preduzece AND pr.sifra = Sifra_Preduzeca
+        WHERE CAST(o.sifra AS CHAR) = s;
+    ELSEIF KojaTabela = 'm_Artikal' THEN
+        SELECT a.pk_id, a.sifra, a.Sifra_Alfa, u.naziv, u.naziv, a.Stara_Sifra
+        FROM m_Artikal a JOIN m_Artikal_U u ON u.FK_Artikal = a.pk_id AND u.jezik_id = jezik_id
+        WHERE CAST(a.sifra AS CHAR) = s OR a.Sifra_Alfa = s;
+    ELSEIF KojaTabela = 'm_mesto' THEN
+        SELECT m.pk_id, m.sifra, CAST(m.ptt_Broj AS CHAR), u.naziv, u.Naziv_Skr, CAST(m.fk_opstina AS CHAR)
+        FROM m_Mesto m LEFT JOIN m_Naziv_U u ON u.fk_ID = m.pk_id AND u.jezik_id = jezik_id
+        WHERE CAST(m.sifra AS CHAR) = s;
+    ELSE
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'Nepoznata tabela';
+    END IF;
+END//
+
+DELIMITER ;

@@ -5,6 +5,7 @@
 // - GETDATE() -> NOW(), ISNULL( -> IFNULL(, SCOPE_IDENTITY() -> LAST_INSERT_ID(), WITH (NOLOCK) dropped
 // - SELECT * FROM fn_x(args) where fn_x is a procedure (MariaDB has no table-valued functions) -> CALL fn_x(args)
 // - session SET options of SQL Server (SET NOCOUNT ON, ...) dropped
+// - string concatenation a + 'x' + b (a chain of + with a string literal among its operands) -> CONCAT(a, 'x', b)
 // String literals are left as they are.
 using System;
 using System.Collections.Generic;
@@ -22,6 +23,8 @@ namespace SqlServerStandIn
         static readonly Regex Top = new Regex(@"\bSELECT(\s+DISTINCT)?\s+TOP\s*(?:\(\s*(\d+)\s*\)|(\d+))", IC);
         static readonly Regex NoLock = new Regex(@"\bWITH\s*\(\s*NOLOCK\s*\)|\(\s*NOLOCK\s*\)", IC);
         static readonly Regex SetOption = new Regex(@"^\s*SET\s+(NOCOUNT|FMTONLY|NO_BROWSETABLE|ANSI_NULLS|ANSI_WARNINGS|ANSI_PADDING|QUOTED_IDENTIFIER|ARITHABORT|CONCAT_NULL_YIELDS_NULL|TEXTSIZE|DATEFORMAT|XACT_ABORT|IMPLICIT_TRANSACTIONS|LANGUAGE|DATEFIRST|LOCK_TIMEOUT|DEADLOCK_PRIORITY|TRANSACTION\s+ISOLATION\s+LEVEL\s+\w+(\s+\w+)?)\b[^;\r\n]*;?", IC | RegexOptions.Multiline);
+        const string Operand = @"(?:\u0001\d+\u0002|[\w@.\[\]]+(?:\s*\((?>[^()]+|\((?<d>)|\)(?<-d>))*(?(d)(?!))\))?)";
+        static readonly Regex PlusChain = new Regex(Operand + @"(?:\s*\+\s*" + Operand + ")+", IC);
         static readonly Regex TableFunction = new Regex(@"^\s*SELECT\s+\*\s+FROM\s+((?:\[?\w+\]?\.)?\[?(\w+)\]?)\s*\((.*)\)\s*;?\s*$", IC | RegexOptions.Singleline);
 
         /// <summary>Rewrites a batch or sp_executesql text. isProcedure says whether a name is a MariaDB procedure.</summary>
@@ -38,12 +41,27 @@ namespace SqlServerStandIn
             s = Regex.Replace(s, @"\bSCOPE_IDENTITY\s*\(\s*\)", "LAST_INSERT_ID()", IC);
             s = Regex.Replace(s, @"\bISNULL\s*\(", "IFNULL(", IC);
             s = RewriteTop(s);
+            s = PlusChain.Replace(s, RewriteConcat);
 
             Match f = TableFunction.Match(s);
             if (f.Success && isProcedure(f.Groups[1].Value.Replace("[", "").Replace("]", "")))
                 s = "CALL " + f.Groups[1].Value + "(" + f.Groups[3].Value + ")";
 
             return Regex.Replace(s, "\u0001(\\d+)\u0002", m => literals[int.Parse(m.Groups[1].Value)]);
+        }
+
+        static string RewriteConcat(Match m)
+        {
+            List<string> operands = new List<string>();
+            int depth = 0, start = 0;
+            for (int i = 0; i <= m.Value.Length; i++)
+            {
+                char c = i < m.Value.Length ? m.Value[i] : '+';
+                if (c == '(') depth++;
+                else if (c == ')') depth--;
+                else if (c == '+' && depth == 0) { operands.Add(m.Value.Substring(start, i - start).Trim()); start = i + 1; }
+            }
+            return operands.Exists(o => Regex.IsMatch(o, "^\u0001\\d+\u0002$")) ? "CONCAT(" + string.Join(", ", operands) + ")" : m.Value;
         }
 
         static string RewriteTop(string s)

@@ -61,6 +61,12 @@ namespace Albeno.Tests
             Assert.True(rabatne.KontrolaMestoIsporukeUnos);
             Assert.IsType<RabatnaPolitikaPOTrebovanjeDefault>(politike.CreateByFkId(1));
             Assert.IsType<RabatnaPolitikaPOTrebovanjeDefault>(politike.Create(0));
+
+            // who picked requisition 13101 of org unit 2 (code 200): worker (user); none for a client's requisition
+            DokumentZavrsioTrebovanje trebovanje = new DokumentZavrsioTrebovanje(13101, TrebovanjaStatusType.StatusTrebovanja, TrebovanjaKonkretanStatus.Komisionirano);
+            Assert.Equal(200, trebovanje.GetTrebovanjaPodatakOrgJedinica.Sifra_OrgJedinica);
+            Assert.Equal("Marko Marković (Marko Marković)", trebovanje.VratiPodatakRadnik());
+            Assert.Equal(string.Empty, new DokumentZavrsioTrebovanje(13103, TrebovanjaStatusType.StatusTrebovanja, TrebovanjaKonkretanStatus.Komisionirano).VratiPodatakRadnik());
         }
 
         [Fact]
