@@ -10,7 +10,8 @@ namespace Albeno.Tests
 {
     /// <summary>
     /// The database jobs of the files directly in 003 Misc (A21, A24-A26): default screen parameters, the
-    /// stock-take check and discount policy chosen by configuration, print models, currency, import files.
+    /// stock-take check and discount policy chosen by configuration, a requisition's checker, print models,
+    /// currency, document-kind settings, place of supply, import files.
     /// </summary>
     [Collection("Baza")]
     public class AltaZoMiscTests
@@ -88,6 +89,26 @@ namespace Albeno.Tests
             Assert.Equal(117.55m, valuta.VratiKursValute("EUR", "P"));
             // an unknown currency leaves amounts as they are
             Assert.Equal(1m, valuta.VratiKursValute("XXX", "P"));
+        }
+
+        [Fact]
+        public void A25_podesavanja_vrste_dokumenta_i_mesto_prometa_dobara()
+        {
+            Baza.Prijavi("admin", "admin");
+
+            VrstaDokumentPodaci vp = new VrstaDokumentPodaci();
+            using (BazneKlase.BaznaForma forma = new BazneKlase.BaznaForma())
+                vp.SetVrstaDokumentPodaci(1, 13111, forma);
+            Assert.Equal("VP", vp.Sifra_Alfa);
+            Assert.Equal("Centrala", vp.Naziv_Fk_Id_Nosioc_1);
+            Assert.Equal('-', vp.ZnakPromene1);
+            Assert.True(vp.DaLiSeFakturiseKupcu && vp.DaLiKontrolaZaliha);
+            Assert.Equal(2, vp.DaLiUnosVrednosti);
+
+            // the place of supply of admin's default org unit (Centrala)
+            MestoPrometaDobara mesto = new MestoPrometaDobara();
+            Assert.Equal("11000", mesto.SifraMPD);
+            Assert.Equal("Beograd", mesto.NazivMPD);
         }
 
         [Fact]
