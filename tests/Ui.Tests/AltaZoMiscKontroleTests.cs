@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using Albeno.Factory;
 using Albeno.Windows.Controls.GalromexDialogs;
@@ -141,6 +145,28 @@ namespace Ui.Tests
             detalji.ZakljucenaCena = true;
             Assert.Equal(282, detalji.Height);
             detalji.Close();
+        }
+
+        [Fact]
+        public void A23_xml_procedure_snima_se_u_fajl_izabran_u_dijalogu()
+        {
+            Sesija();
+            string xml = Path.Combine(Path.GetTempPath(), "i13b_" + Guid.NewGuid().ToString("N") + ".xml");
+            // Mono's file dialog: the path typed into its name box, then Save
+            Dijalozi.Odgovori<Form>(f =>
+            {
+                Svi(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = xml;
+                Svi(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
+            }, f => f.GetType().Name == "DialogForm");
+
+            Errors rezultat = new DataBase2XmlReader().SaveXml("sp_VratiDokumentXml", new object[,] { { "@Fk_Dokument", 3L } }, Encoding.UTF8);
+            Assert.Equal(ErrorState.None, rezultat.ErrorSeverityLevel);
+            Assert.Contains("Broj=\"1\"", File.ReadAllText(xml));
+        }
+
+        static IEnumerable<Control> Svi(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Svi(x)));
         }
 
         [Fact]
