@@ -1983,29 +1983,7 @@ BEGIN
     WHERE (IFNULL(Id, 0) <> 0 AND p.pk_id = Id) OR (IFNULL(Id, 0) = 0 AND CAST(p.sifra AS CHAR) = TRIM(sifra_nvar));
 END//
 
--- A record of the table KojaTabela by its code (numeric or alpha): id, code, alpha code, name, short name and
--- one more value (partner: tax number; org unit: company code; article: old code). No row for an unknown code.
-CREATE OR REPLACE PROCEDURE sp_VratiRSKips(IN Sifra_Preduzeca INT, IN jezik_id INT, IN Kor_Id INT, IN sifra_nvar VARCHAR(50),
-    IN KojaTabela VARCHAR(100), IN FkStSt INT, IN Fk_St_195 INT)
-BEGIN
-    DECLARE s VARCHAR(50) DEFAULT TRIM(IFNULL(sifra_nvar, ''));
-    IF KojaTabela = 'm_Partner' THEN
-        SELECT p.pk_id, p.sifra, CAST(p.sifra AS CHAR), u.naziv, u.naziv_skr, p.Poreski_Broj
-        FROM m_Partner p JOIN m_Partner_u u ON u.fk_Partner = p.pk_id AND u.jezik_id = jezik_id
-        WHERE CAST(p.sifra AS CHAR) = s;
-    ELSEIF KojaTabela = 'm_OrgJedinica' THEN
-        SELECT o.pk_id, o.sifra, CAST(o.sifra AS CHAR), u.naziv, u.Naziv_Skr, CAST(pr.sifra AS CHAR)
-        FROM m_OrgJedinica o JOIN m_OrgJedinica_u u ON u.fk_orgJed = o.pk_id AND u.jezik_id = jezik_id
-        JOIN s_Preduzece pr ON pr.pk_id = o.fk_preduzece AND pr.sifra = Sifra_Preduzeca
-        WHERE CAST(o.sifra AS CHAR) = s;
-    ELSEIF KojaTabela = 'm_Artikal' THEN
-        SELECT a.pk_id, a.sifra, a.Sifra_Alfa, u.naziv, u.naziv, a.Stara_Sifra
-        FROM m_Artikal a JOIN m_Artikal_U u ON u.FK_Artikal = a.pk_id AND u.jezik_id = jezik_id
-        WHERE CAST(a.sifra AS CHAR) = s OR a.Sifra_Alfa = s;
-    ELSE
-        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'Nepoznata tabela';
-    END IF;
-END//
+-- sp_VratiRSKips (a record of a table by its code) stands in the i13b section below.
 
 CREATE OR REPLACE PROCEDURE sp_VratiRS(IN Sifra_Preduzeca INT, IN jezik_id INT, IN Kor_Id INT, IN sifra_nvar VARCHAR(50),
     IN KojaTabela VARCHAR(100), IN FkStSt INT, IN Fk_St_195 INT)
