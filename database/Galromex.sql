@@ -2640,3 +2640,70 @@ INSERT IGNORE INTO m_AkcijskaAktivnost (pk_id, fk_preduzece, fk_PoslovnaGodina, 
 INSERT IGNORE INTO s_StaticneStavke (pk_id, fk_stat_tab, Naziv_stavke, Opis_stavke) VALUES
     (1061, 195, 'Artikal', 'Šifra artikla'), (1062, 195, 'PoslovniPartner', 'Šifra poslovnog partnera'),
     (1063, 195, 'RobnaGrupa', 'Šifra robne grupe');
+
+-- ==== a17: tasks of a worker and deleting their documents (003 BibliotekaKlasa ListViewDodatniTaskovi) ====
+-- Static tables: 420 task status (Parametar_Stavke its order), 421 module, 422, 423, 431 kind of document.
+INSERT IGNORE INTO s_StaticneStavke (pk_id, fk_stat_tab, Naziv_stavke, Opis_stavke, Parametar_Stavke) VALUES
+    (2244, 420, 'Otvoren', 'Task je otvoren', '1'), (2245, 420, 'U radu', 'Task je u radu', '2'),
+    (2246, 420, 'Završen', 'Task je završen', '3'), (2249, 421, 'Maloprodaja', NULL, NULL),
+    (2250, 421, 'Izveštaji', NULL, NULL), (2252, 422, 'Normalan prioritet', NULL, NULL),
+    (2266, 423, 'Greška', NULL, NULL), (2332, 431, 'Slika', NULL, NULL), (2333, 431, 'PDF', NULL, NULL),
+    (2334, 431, 'Excel', NULL, NULL), (2335, 431, 'Word', NULL, NULL);
+
+-- The items (SifraStavke) a partner has in a kind of partner grouping (SifraVrsteGrupisanja).
+CREATE TABLE IF NOT EXISTS m_PartnerStavkaGrupisanja (
+    fk_Partner INT NOT NULL,
+    SifraVrsteGrupisanja INT NOT NULL,
+    SifraStavke INT NOT NULL,
+    PRIMARY KEY (fk_Partner, SifraVrsteGrupisanja)
+);
+INSERT IGNORE INTO m_PartnerStavkaGrupisanja (fk_Partner, SifraVrsteGrupisanja, SifraStavke) VALUES (1, 17, 1), (3, 17, 2);
+
+DELIMITER //
+
+-- The tasks of a worker (Galromex_MM.Task) kept in tab @PTab (0: every tab); with a grouping kind only the
+-- tasks of partners having one of the listed items (comma separated; empty: any item) of that grouping.
+CREATE OR REPLACE PROCEDURE sp_VratiTaskoveRadnika(IN Fk_Radnik INT, IN Jezik_Id INT, IN SifraVrsteGrupisanjaPartnera INT,
+    IN ListaStavkiGrupisanogPartnera VARCHAR(4000), IN PTab INT)
+BEGIN
+    SELECT t.pk_id AS Task_ID, t.Broj AS BROJ, t.Datum AS DATUM, t.Subject, t.Fk_Partner, p.sifra AS SifraPartnera,
+           pu.naziv AS NazivPartnera, t.RealizovanOd, t.RealizovanDo, t.PlanOd, t.PlanDo, t.TestiratiOd, t.TestiratiDo,
+           t.RealizacijaDani, t.RealizacijaVreme, t.PlanVreme, t.TestVreme,
+           t.Fk_St_420 AS St420_ID, s420.Naziv_stavke AS Status, t.Fk_St_421 AS St421_ID, s421.Naziv_stavke AS Modul,
+           t.Fk_St_422 AS St422_ID, t.Fk_St_423 AS St423_ID, t.Fk_St_553 AS St553_ID,
+           CAST(LEFT(s420.Parametar_Stavke, 9) AS INT) AS StatusBroj,
+           t.FK_PRIJAVA AS IdPrijava, t.Referenca, pr.Broj AS BrojPrijave,
+           t.Fk_Tester AS IdTester, r.sifra AS SifraTester, r.ime AS ImeTester, r.prezime AS PrezimeTester
+      FROM Galromex_MM.Task t
+      LEFT JOIN m_Partner p ON p.pk_id = t.Fk_Partner
+      LEFT JOIN m_Partner_u pu ON pu.fk_Partner = t.Fk_Partner AND pu.jezik_id = Jezik_Id
+      LEFT JOIN s_StaticneStavke s420 ON s420.pk_id = t.Fk_St_420
+      LEFT JOIN s_StaticneStavke s421 ON s421.pk_id = t.Fk_St_421
+      LEFT JOIN Galromex_MM.Prijava pr ON pr.pk_id = t.FK_PRIJAVA
+      LEFT JOIN m_Radnik r ON r.pk_id = t.Fk_Tester
+     WHERE t.Fk_Radnik = Fk_Radnik AND (IFNULL(PTab, 0) = 0 OR t.P_TAB = PTab)
+       AND (IFNULL(SifraVrsteGrupisanjaPartnera, 0) = 0 OR EXISTS (
+            SELECT 1 FROM m_PartnerStavkaGrupisanja g
+             WHERE g.fk_Partner = t.Fk_Partner AND g.SifraVrsteGrupisanja = SifraVrsteGrupisanjaPartnera
+               AND (IFNULL(ListaStavkiGrupisanogPartnera, '') = ''
+                    OR FIND_IN_SET(g.SifraStavke, REPLACE(ListaStavkiGrupisanogPartnera, ' ', '')) > 0)))
+     ORDER BY t.Datum, t.Broj;
+END//
+
+-- Deletes one document of a task (@Pk_id_taskopis), or with @BrisiSve all documents of task @pk_id_Task.
+CREATE OR REPLACE PROCEDURE sp_BrisiTask(IN sifra_preduzeca INT, IN Kor_ID INT, IN pk_id_Task INT, IN Pk_id_taskopis INT, IN BrisiSve BIT)
+BEGIN
+    DELETE FROM Galromex_MM.PrijavaTaskDokument
+     WHERE PrijavaTaskDokument.sifra_preduzeca = sifra_preduzeca
+       AND IF(BrisiSve = 1, PrijavaTaskDokument.Fk_Task = pk_id_Task, PrijavaTaskDokument.pk_id = Pk_id_taskopis);
+END//
+
+-- Deletes one document of a case (@Pk_id_PrijavaDodatak), or with @BrisiSve all documents of case @pk_id_Prijava.
+CREATE OR REPLACE PROCEDURE sp_BrisiPrijave(IN sifra_preduzeca INT, IN Kor_ID INT, IN pk_id_Prijava INT, IN Pk_id_PrijavaDodatak INT, IN BrisiSve BIT)
+BEGIN
+    DELETE FROM Galromex_MM.PrijavaTaskDokument
+     WHERE PrijavaTaskDokument.sifra_preduzeca = sifra_preduzeca
+       AND IF(BrisiSve = 1, PrijavaTaskDokument.FK_PRIJAVA = pk_id_Prijava, PrijavaTaskDokument.pk_id = Pk_id_PrijavaDodatak);
+END//
+
+DELIMITER ;

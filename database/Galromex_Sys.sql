@@ -133,3 +133,7 @@ INSERT IGNORE INTO Leksema (pk_id, fk_jezik, naziv) VALUES (9153, 1, 'Cenovnik')
 -- ==== i13: 003 Misc (messages of the contract jobs and the campaign picker) ====
 INSERT IGNORE INTO Poruka (pk_id, fk_jezik, poruka) VALUES
     (13001, 1, 'Usluga nije pronađena u šifarniku'), (65, 1, 'Traženi podatak ne postoji');
+
+-- ==== a17: task documents (ListViewDodatniTaskovi): asking before deleting ====
+INSERT IGNORE INTO Poruka (pk_id, fk_jezik, poruka) VALUES
+    (5713, 1, 'Obrisati dokument{0}taska{1}od{2}?'), (5714, 1, 'Obrisati sve dokumente{0}taska{1}od{2}?');

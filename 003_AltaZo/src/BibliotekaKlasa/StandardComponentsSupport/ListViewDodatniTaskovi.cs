@@ -1538,8 +1538,9 @@ namespace BibliotekaKlasa.StandardComponentsSupport
 
 
                         // The image folder is relative, so it resolves against the process's
-                        // current directory.
-                        this.xDefaultBmpPath = @"..\Bmp\"; ;
+                        // current directory (written with the system's separator: the picture is
+                        // loaded by GDI+, which does not map backslashes).
+                        this.xDefaultBmpPath = Path.Combine("..", "Bmp") + Path.DirectorySeparatorChar;
                     }
                     catch
                     {
