@@ -10,7 +10,7 @@ namespace BibliotekaKlasa
     {
         public static int AspToInt32(object o)
         {
-            try { return Convert.ToInt32(o); } catch { return 0; }
+            return AltaZo.Misc.Konverter.KonvertujObjekatInt(o);
         }
 
         public static short AspToInt16(object o)
@@ -20,7 +20,7 @@ namespace BibliotekaKlasa
 
         public static decimal AspToDecimal(object o)
         {
-            try { return Convert.ToDecimal(o); } catch { return 0; }
+            return AltaZo.Misc.Konverter.KonvertujObjekatDecimal(o);
         }
 
         /// <summary>"1" i "True" su tacno; broj razlicit od nule takodje.</summary>

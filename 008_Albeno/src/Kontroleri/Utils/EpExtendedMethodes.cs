@@ -12,7 +12,7 @@ namespace Albeno.Kontroleri.Utils
     {
         public static bool ZenlaRix_IsNullOrWhiteSpace(string s)
         {
-            return string.IsNullOrWhiteSpace(s);
+            return BibliotekaKlasa.AspExt.ZenlaRix_IsNullOrWhiteSpace(s);
         }
 
         public static string ZenlaRix_DecimalString(decimal value, int decimalPlaces)
