@@ -467,7 +467,8 @@ CREATE TABLE s_StaticneStavke (
     Parametar_Stavke3 VARCHAR(200) NULL,
     Parametar_Stavke4 VARCHAR(200) NULL,
     ObavezanPodatak SMALLINT NOT NULL DEFAULT 0,
-    Zabrana_Menjanja SMALLINT NOT NULL DEFAULT 0
+    Zabrana_Menjanja SMALLINT NOT NULL DEFAULT 0,
+    s_neaktivan SMALLINT NOT NULL DEFAULT 0
 );
 
 -- The configured value of a configuration item (a static item).
@@ -1019,7 +1020,60 @@ CREATE TABLE IF NOT EXISTS m_RobnaGrupaArtikal (
     sifra INT NOT NULL,
     naziv VARCHAR(200) NOT NULL,
     Nadredjen INT NOT NULL DEFAULT 0,
-    DaLi_Nivo_Artikla SMALLINT NOT NULL DEFAULT 1
+    DaLi_Nivo_Artikla SMALLINT NOT NULL DEFAULT 1,
+    s_neaktivan SMALLINT NOT NULL DEFAULT 0
+);
+
+-- Discount and payment-term groups of the goods groups (RobnaGrupaArtikalBroker).
+CREATE TABLE IF NOT EXISTS pcv_grupaPopusta (
+    pk_id INT NOT NULL PRIMARY KEY,
+    sifra INT NOT NULL,
+    sifra_alfa VARCHAR(30) NULL,
+    procenatPopusta DECIMAL(5,2) NOT NULL DEFAULT 0,
+    s_neaktivan SMALLINT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS pcv_PopustArtikal (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_artikal INT NOT NULL,
+    fk_grupaPopusta INT NOT NULL,
+    datumOD DATETIME NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS pcv_popustRobnaGrupa (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_robnaGrupa INT NOT NULL,
+    fk_grupaPopusta INT NOT NULL,
+    datumOD DATETIME NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS pcv_GrupaValutacije (
+    pk_id INT NOT NULL PRIMARY KEY,
+    s_neaktivan SMALLINT NOT NULL DEFAULT 0,
+    sifra INT NOT NULL,
+    p_tab INT NULL,
+    sifra_alfa VARCHAR(30) NULL,
+    daniValutacije SMALLINT NOT NULL DEFAULT 0,
+    k_ins INT NULL,
+    k_upd INT NULL,
+    d_ins DATETIME NULL,
+    d_upd DATETIME NULL
+);
+
+CREATE TABLE IF NOT EXISTS pcv_ValutacijaArtikal (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_Artikal INT NOT NULL,
+    fk_grupaValutacije INT NOT NULL,
+    s_neaktivan SMALLINT NOT NULL DEFAULT 0,
+    datum_od DATETIME NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS pcv_ValutacijaRobnaGrupa (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_robnaGrupa INT NOT NULL,
+    fk_grupaValutacije INT NOT NULL,
+    s_neaktivan SMALLINT NOT NULL DEFAULT 0,
+    datum_od DATETIME NOT NULL
 );
 
 -- Print locations (where a ShowRoom order's goods are prepared) and their printers.
@@ -1089,7 +1143,17 @@ CREATE TABLE IF NOT EXISTS m_PoreskaStopa (
     pk_id INT NOT NULL PRIMARY KEY,
     FiskalnaSifra SMALLINT NOT NULL,
     poreska_stopa DECIMAL(9,2) NOT NULL,
-    Datum_Vaznosti_OD DATETIME NOT NULL
+    Datum_Vaznosti_OD DATETIME NOT NULL,
+    s_neaktivan SMALLINT NOT NULL DEFAULT 0
+);
+
+-- A tax rate's percentage from a date (PoreskaStopaBroker).
+CREATE TABLE IF NOT EXISTS m_PoreskaStopaDatum (
+    pk_id INT NOT NULL PRIMARY KEY,
+    fk_poreskaStopa INT NOT NULL,
+    poreska_stopa DECIMAL(9,2) NOT NULL,
+    datum_vaznosti_od DATETIME NOT NULL,
+    s_neaktivan SMALLINT NOT NULL DEFAULT 0
 );
 
 -- Selling prices of a company from a date: wholesale without tax, retail, excise, customer discount.
@@ -1103,7 +1167,15 @@ CREATE TABLE IF NOT EXISTS p_ArtikalProdajnaCena (
     akciza_procenat DECIMAL(9,2) NOT NULL DEFAULT 0,
     rabat_procenat DECIMAL(9,2) NOT NULL DEFAULT 0,
     vazi_za_kolicinu DECIMAL(18,3) NOT NULL DEFAULT 1,
-    fk_poreskaStopa INT NOT NULL
+    fk_poreskaStopa INT NOT NULL,
+    s_neaktivan SMALLINT NOT NULL DEFAULT 0
+);
+
+-- Scale flags of an article (sold by weight, measured).
+CREATE TABLE IF NOT EXISTS m_ArtikalVaga (
+    fk_artikal INT NOT NULL PRIMARY KEY,
+    DaLiZaVagu SMALLINT NOT NULL DEFAULT 0,
+    DaLiSeMeri SMALLINT NOT NULL DEFAULT 0
 );
 
 -- ---------- documents ----------
@@ -1569,14 +1641,29 @@ BEGIN
 END//
 
 -- Sums of a document's (DokumentID) or an article's (ArtikalID) lines as calculation elements:
--- 216 value of the lines, 219 quantity.
+-- 216 value of the lines, 219 quantity, 288 the value the partner's credit check takes.
 CREATE OR REPLACE PROCEDURE sp_VratiKumulativneVrednosti(IN SifraPreduzeca INT, IN JezikID INT, IN DokumentID BIGINT, IN ArtikalID INT)
 BEGIN
     SELECT 216 AS fk_st_43, CAST(IFNULL(SUM((kolicina_izlaz - kolicina_ulaz) * cena), 0) AS DECIMAL(18,4)) AS vrednost
     FROM rt_ZalihaStavkaDok WHERE fk_preduzece = SifraPreduzeca AND (fk_dokument = DokumentID OR fk_artikal = ArtikalID)
     UNION ALL
     SELECT 219, CAST(IFNULL(SUM(kolicina_izlaz - kolicina_ulaz), 0) AS DECIMAL(18,4))
+    FROM rt_ZalihaStavkaDok WHERE fk_preduzece = SifraPreduzeca AND (fk_dokument = DokumentID OR fk_artikal = ArtikalID)
+    UNION ALL
+    SELECT 288, CAST(IFNULL(SUM((kolicina_izlaz - kolicina_ulaz) * cena), 0) AS DECIMAL(18,4))
     FROM rt_ZalihaStavkaDok WHERE fk_preduzece = SifraPreduzeca AND (fk_dokument = DokumentID OR fk_artikal = ArtikalID);
+END//
+
+-- A document's number and date (the partner's credit check).
+CREATE OR REPLACE PROCEDURE sp_GetDokumentPodaci(IN sifra_preduzeca INT, IN Jezik_id INT, IN Fk_Dokument BIGINT)
+BEGIN
+    SELECT d.Broj_dokumenta AS BrojDOkumenta, d.Datum_dokumenta AS Datum_Dokumenta FROM rt_Dokument_2 d WHERE d.pk_id = Fk_Dokument;
+END//
+
+-- The value of the documents linked to a document (Fk_Veza_Dok1), already in the partner's debt.
+CREATE OR REPLACE PROCEDURE sp_VratiVrednostZavisnihDokumenata(IN DokumentID BIGINT)
+BEGIN
+    SELECT IFNULL(SUM(fn_VrednostDokumenta(d.pk_id)), 0) AS Vrednost FROM rt_Dokument_2 d WHERE d.Fk_Veza_Dok1 = DokumentID;
 END//
 
 -- A page of documents of a kind in the year and org unit (newest first; page size 0 = all).
@@ -1811,12 +1898,18 @@ DELIMITER ;
 -- ---------- seed ----------
 
 INSERT IGNORE INTO m_RobnaGrupaArtikal (pk_id, sifra, naziv) VALUES (1, 10, 'Slatkiši'), (2, 20, 'Pića');
+-- Sweets: 30 days to pay and a 5 % group discount from 2026.
+INSERT IGNORE INTO pcv_GrupaValutacije (pk_id, sifra, sifra_alfa, daniValutacije, d_ins, d_upd) VALUES (1, 30, 'V30', 30, '2026-01-01', '2026-01-01');
+INSERT IGNORE INTO pcv_ValutacijaRobnaGrupa (pk_id, fk_robnaGrupa, fk_grupaValutacije, datum_od) VALUES (1, 1, 1, '2026-01-01');
+INSERT IGNORE INTO pcv_grupaPopusta (pk_id, sifra, sifra_alfa, procenatPopusta) VALUES (1, 5, 'P5', 5.00);
+INSERT IGNORE INTO pcv_popustRobnaGrupa (pk_id, fk_robnaGrupa, fk_grupaPopusta, datumOD) VALUES (1, 1, 1, '2026-01-01');
 INSERT IGNORE INTO s_LokacijaStampe (pk_id, sifra, opis) VALUES (1, 'MAG1', 'Magacin 1'), (2, 'HLAD', 'Hladnjača');
 INSERT IGNORE INTO s_Stampac (pk_id, fk_LokacijeStampe, sifra, naziv, prioritet) VALUES
     (1, 1, '\\\\srv\\mag1-laser', 'Laser magacin 1', 1), (2, 1, '\\\\srv\\mag1-matricni', 'Matrični magacin 1', 2),
     (3, 2, '\\\\srv\\hlad-laser', 'Laser hladnjača', 1);
 INSERT IGNORE INTO s_JedinicaMere (pk_id, naziv) VALUES (1, 'kom'), (2, 'lit');
 INSERT IGNORE INTO m_PoreskaStopa (pk_id, FiskalnaSifra, poreska_stopa, Datum_Vaznosti_OD) VALUES (1, 2, 20.00, '2020-01-01');
+INSERT IGNORE INTO m_PoreskaStopaDatum (pk_id, fk_poreskaStopa, poreska_stopa, datum_vaznosti_od) VALUES (1, 1, 20.00, '2020-01-01');
 
 -- Two goods: chocolate in boxes of 6 (EAN 8600000000017, old code CK-100) and juice (EAN 8600000000024).
 INSERT IGNORE INTO m_Artikal (pk_id, sifra, Sifra_Alfa, Stara_Sifra, Fk_RobnaGrupa, FK_St_22, fk_LokacijeStampe, fk_S_JedinicaMerenja, nabavna_cena) VALUES
@@ -1832,7 +1925,8 @@ INSERT IGNORE INTO s_StaticneStavke (pk_id, fk_stat_tab, Naziv_stavke, Opis_stav
     (216, 43, 'FakturnaCena', 'Fakturna cena'), (217, 43, 'RabatKupca', 'Procenat rabata kupca'),
     (218, 43, 'NetoFakturnaCena', 'Neto fakturna cena'), (219, 43, 'VPCena', 'VP cena bez akcize i poreza'),
     (223, 43, 'NetoFakturnaSaPorezom', 'Neto fakturna cena sa porezom'), (274, 43, 'NabavnaCena', 'Nabavna cena'),
-    (281, 43, 'TarifniBrojProdaje', 'Poreska stopa prodaje'), (42, 44, 'Partner', 'Analitika po partnerima');
+    (281, 43, 'TarifniBrojProdaje', 'Poreska stopa prodaje'), (42, 44, 'Partner', 'Analitika po partnerima'),
+    (104, 22, 'GotovProizvod', 'Gotov proizvod'), (157, 32, 'Kutija', 'Komercijalno pakovanje');
 INSERT IGNORE INTO r_VrstaDokumentKalElement (pk_id, fk_VrstaDokument, fk_st_43, Da_Li_Se_Prikazuje) VALUES
     (1, 1, 216, 1), (2, 1, 217, 1), (3, 1, 218, 1), (4, 1, 219, 1), (5, 1, 223, 1), (6, 1, 274, 0), (7, 1, 281, 1),
     (8, 2, 216, 1), (9, 2, 217, 1), (10, 2, 219, 1), (11, 2, 281, 1);

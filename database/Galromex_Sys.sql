@@ -62,8 +62,7 @@ INSERT INTO Podsistem (pk_id, naziv, skr_naziv) VALUES (1, 'Prodaja', 'PRD'), (2
 
 INSERT INTO Forma (forma_id, forma_naziv, FormaNamespace, FormaHelpTopic, sp_insert, sp_update, sp_delete, sp_select,
                    sp_global, sp_report, nazivglavnetabele, imebaze, nivoPristupaZaIzmenu, rptmodel) VALUES
-    (1, 'ZenlaRix_LogFilePreview', 'epKontroleNew', 'PregledLoga', NULL, NULL, NULL, NULL, NULL, NULL, NULL, 'Galromex', 1, 0),
-    (2, 'ZenlaRix_DGV_Filter', 'epKontroleNew', 'FilterTabele', NULL, NULL, NULL, NULL, NULL, NULL, NULL, 'Galromex', 1, 0);
+    (1, 'ZenlaRix_LogFilePreview', 'epKontroleNew', 'PregledLoga', NULL, NULL, NULL, NULL, NULL, NULL, NULL, 'Galromex', 1, 0);
 
 INSERT INTO GrupaKorisnik (pk_id, naziv) VALUES (1, 'Administratori'), (2, 'Prodavci');
 -- Sales staff may not open the activity log.

@@ -27,7 +27,6 @@ namespace ServicesStandIn
             string root = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(settingsPath), "..", ".."));
             string mailFolder = Path.Combine(root, settings.GetProperty("MailFolder").GetString());
             WposServer wpos = new WposServer(settings.GetProperty("WposConnectionString").GetString());
-            WebSelect.Nalog = settings.GetProperty("WposConnectionString").GetString();
 
             new Thread(() => new SmtpPrijem(smtpPort, mailFolder).Run()) { IsBackground = true }.Start();
 

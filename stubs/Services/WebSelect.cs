@@ -15,9 +15,6 @@ namespace ServicesStandIn
     {
         static readonly XNamespace Ns = "http://albeno.co.rs/albeno.web.select/";
 
-        // The connection string whose login is the service's own account.
-        public static string Nalog;
-
         public static XElement Answer(XElement request)
         {
             if (request.Name != Ns + "Select")
@@ -26,10 +23,7 @@ namespace ServicesStandIn
             try
             {
                 SqlConnectionStringBuilder csb = new SqlConnectionStringBuilder { DataSource = Text(request, "host"), InitialCatalog = Text(request, "catalog") };
-                // An empty login is the service's own account (Windows authentication on the real server;
-                // no Kerberos here): the login of the service's settings.
-                if (string.IsNullOrEmpty(Text(request, "hostUser"))) { SqlConnectionStringBuilder nalog = new SqlConnectionStringBuilder(Nalog); csb.UserID = nalog.UserID; csb.Password = nalog.Password; }
-                else { csb.UserID = Text(request, "hostUser"); csb.Password = Text(request, "hostPassword") ?? ""; }
+                csb.UserID = Text(request, "hostUser") ?? ""; csb.Password = Text(request, "hostPassword") ?? "";
                 // vrednost: one ArrayOfAnyType per parameter, holding its name and its value.
                 var parametri = new List<KeyValuePair<string, object>>();
                 XElement vrednost = request.Element(Ns + "vrednost");

@@ -5,6 +5,7 @@
 // - GETDATE() -> NOW(), ISNULL( -> IFNULL(, SCOPE_IDENTITY() -> LAST_INSERT_ID(), WITH (NOLOCK) dropped
 // - SELECT * FROM fn_x(args) where fn_x is a procedure (MariaDB has no table-valued functions) -> CALL fn_x(args)
 // - session SET options of SQL Server (SET NOCOUNT ON, ...) dropped
+// - SELECT statements of one batch written one after another with no ';' between them get one
 // - string concatenation a + 'x' + b (a chain of + with a string literal among its operands) -> CONCAT(a, 'x', b)
 // String literals are left as they are.
 using System;
@@ -25,6 +26,7 @@ namespace SqlServerStandIn
         static readonly Regex SetOption = new Regex(@"^\s*SET\s+(NOCOUNT|FMTONLY|NO_BROWSETABLE|ANSI_NULLS|ANSI_WARNINGS|ANSI_PADDING|QUOTED_IDENTIFIER|ARITHABORT|CONCAT_NULL_YIELDS_NULL|TEXTSIZE|DATEFORMAT|XACT_ABORT|IMPLICIT_TRANSACTIONS|LANGUAGE|DATEFIRST|LOCK_TIMEOUT|DEADLOCK_PRIORITY|TRANSACTION\s+ISOLATION\s+LEVEL\s+\w+(\s+\w+)?)\b[^;\r\n]*;?", IC | RegexOptions.Multiline);
         const string Operand = @"(?:\u0001\d+\u0002|[\w@.\[\]]+(?:\s*\((?>[^()]+|\((?<d>)|\)(?<-d>))*(?(d)(?!))\))?)";
         static readonly Regex PlusChain = new Regex(Operand + @"(?:\s*\+\s*" + Operand + ")+", IC);
+        static readonly Regex Token = new Regex(@"[();]|\w+", IC);
         static readonly Regex TableFunction = new Regex(@"^\s*SELECT\s+\*\s+FROM\s+((?:\[?\w+\]?\.)?\[?(\w+)\]?)\s*\((.*)\)\s*;?\s*$", IC | RegexOptions.Singleline);
 
         /// <summary>Rewrites a batch or sp_executesql text. isProcedure says whether a name is a MariaDB procedure.</summary>
@@ -40,6 +42,7 @@ namespace SqlServerStandIn
             s = Regex.Replace(s, @"\bGETDATE\s*\(\s*\)", "NOW()", IC);
             s = Regex.Replace(s, @"\bSCOPE_IDENTITY\s*\(\s*\)", "LAST_INSERT_ID()", IC);
             s = Regex.Replace(s, @"\bISNULL\s*\(", "IFNULL(", IC);
+            s = SeparateSelects(s);
             s = RewriteTop(s);
             s = PlusChain.Replace(s, RewriteConcat);
 
@@ -62,6 +65,31 @@ namespace SqlServerStandIn
                 else if (c == '+' && depth == 0) { operands.Add(m.Value.Substring(start, i - start).Trim()); start = i + 1; }
             }
             return operands.Exists(o => Regex.IsMatch(o, "^\u0001\\d+\u0002$")) ? "CONCAT(" + string.Join(", ", operands) + ")" : m.Value;
+        }
+
+        /// <summary>A SELECT at the outer level after a SELECT statement, and not joined to it by UNION,
+        /// EXCEPT or INTERSECT, starts a new statement.</summary>
+        static string SeparateSelects(string s)
+        {
+            StringBuilder sb = new StringBuilder(s);
+            int depth = 0, inserted = 0;
+            bool inSelect = false;
+            string previous = "";
+            foreach (Match t in Token.Matches(s))
+            {
+                string w = t.Value.ToUpperInvariant();
+                if (w == "(") depth++;
+                else if (w == ")") depth--;
+                else if (w == ";" && depth == 0) inSelect = false;
+                else if (w == "SELECT" && depth == 0)
+                {
+                    if (inSelect && Array.IndexOf(new[] { "UNION", "ALL", "EXCEPT", "INTERSECT" }, previous) < 0)
+                        sb.Insert(t.Index + inserted++, ";");
+                    inSelect = true;
+                }
+                previous = w;
+            }
+            return sb.ToString();
         }
 
         static string RewriteTop(string s)

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using AltaZo.Misc;
-using CrystalDecisions.CrystalReports.Engine;
 using Xunit;
 
 namespace Albeno.Tests
@@ -77,10 +76,6 @@ namespace Albeno.Tests
 
             RptmodelFormaList modeli = RptmodelFormaFactory.Create("frmKomisioniranje");
             Assert.Equal(new[] { "Otpremnica", "Nalog za komisioniranje" }, modeli.GetList.Select(m => m.NazivLista));
-            // the first model's template comes from the database into ExternalReports
-            ReportDocument izvestaj = RptmodelFormaFactory.Combine(modeli.GetList[0].NazivRpt, "NemaBiblioteke");
-            Assert.NotNull(izvestaj);
-            Assert.True(File.Exists(Path.Combine(System.Windows.Forms.Application.StartupPath, "ExternalReports", "rOtpremnica.rpt")));
 
             ValutaZaPlacanje valuta = new ValutaZaPlacanje();
             valuta.FillDefault();

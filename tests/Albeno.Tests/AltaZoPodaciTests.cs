@@ -19,18 +19,17 @@ namespace Albeno.Tests
             Baza.Prijavi("admin", "admin");
 
             // The configured links (galromex_pos, item 8877 = 2): the Centrala (100) sees Prodavnica 1 (200)
-            // through the web-select service, Prodavnica 1 sees the Centrala straight on its host.
+            // through the web-select service, Prodavnica 1 sees the Centrala straight on its host. The login
+            // (8874/8875) is not configured, so it stays empty and the database refuses it on both paths.
             IList<StockItemSectorLink> veze = new StockItemSectorRemoteManager().Init();
             OnClientWebSelectSectorWrapper stanja = new OnClientWebSelectSectorWrapper(new ClientWebSelectSectorFactory().Create(veze));
 
-            ClientSectorStock web = stanja.GetClientSectorStock(100, new WebSelectSectorParameterStockItem(1, new DateTime(2026, 3, 1), 5));
-            Assert.Equal(37.5m, web.OnStock);
-            Assert.Equal("Raspoloživo (200)", string.Format(StockItemSectorConstants.txtStockItemSectorRemote, web.Sector));
-
-            // Straight on the host the login stays empty (8874/8875 are not configured): the server refuses it.
-            ResultExecuteException direktno = Assert.Throws<ResultExecuteException>(() =>
-                stanja.GetClientSectorStock(200, new WebSelectSectorParameterStockItem(1, new DateTime(2026, 3, 1), 5)));
-            Assert.Contains("Login failed", direktno.Message);
+            foreach (int orgJed in new[] { 100, 200 })
+            {
+                ResultExecuteException odbijeno = Assert.Throws<ResultExecuteException>(() =>
+                    stanja.GetClientSectorStock(orgJed, new WebSelectSectorParameterStockItem(1, new DateTime(2026, 3, 1), 5)));
+                Assert.Contains("Login failed", odbijeno.Message);
+            }
 
             // A unit with no link.
             Assert.Throws<SilentAcceptorException>(() => stanja.GetClientSectorStock(300, new WebSelectSectorParameterStockItem(1, DateTime.Today, 5)));

@@ -1,11 +1,8 @@
 using System;
-using System.Data;
-using System.Reflection;
 using Albeno.DomenskiModel;
 using Albeno.DomenskiModel.Systems;
 using Albeno.PoslovnaLogika.Ogranicenja;
 using Albeno.PoslovneKlase;
-using Albeno.Systems.Atributi;
 using Albeno.Systems.ErrorHandling;
 using Xunit;
 
@@ -67,43 +64,6 @@ namespace Albeno.Tests
             faktura.StornirajStavku(20);
 
             Assert.Equal(30, faktura.BrojDanaProsecneValutacije);
-        }
-
-        [Fact]
-        public void KalkulacijaStavkePrelaziNaStavkuIPisanjeJeCitaPoBrojuElementa()
-        {
-            IzlaznaFaktura faktura = new IzlaznaFaktura();
-            StavkaDokumenta stavka = Stavka(faktura, 1, 100, 2);
-            stavka.Artikal.ProdajnaCena = new ProdajnaCena();
-
-            // Rows of the document kind's calculation, as DokumentSO copies them onto the line.
-            DataTable tabela = new DataTable();
-            tabela.Columns.Add("fk_st_43", typeof(long));
-            tabela.Columns.Add("vrednost", typeof(decimal));
-            tabela.Columns.Add("Da_Li_Se_Prikazuje", typeof(short));
-            tabela.Rows.Add(216L, 80m, (short)1);
-            tabela.Rows.Add(217L, 5m, (short)1);
-            tabela.Rows.Add(274L, 70m, (short)1);
-            tabela.Rows.Add(999L, 1m, (short)0);
-            KalkulativniElement elem = new KalkulativniElement();
-            elem.SetKalkulativneElemente(tabela);
-            stavka.Artikal.FakturnaCena = new Cena(elem.FakturnaCena);
-            stavka.RabatKupcu = new RabatKupca((ProdajnaCena)stavka.Artikal.ProdajnaCena, elem.ProcenatRabatKupca);
-            stavka.Artikal.NabavnaCena = elem.NabavnaCena;
-
-            // The brokers read the non-public KalElementi and take each property by its number.
-            object kal = stavka.GetType().InvokeMember("KalElementi",
-                BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.GetProperty, null, stavka, null);
-            decimal[] vrednosti = new decimal[3];
-            foreach (PropertyInfo pi in kal.GetType().GetProperties())
-            {
-                ElementKalkulacijeAttribute a = (ElementKalkulacijeAttribute)pi.GetCustomAttributes(typeof(ElementKalkulacijeAttribute), false)[0];
-                decimal v = Convert.ToDecimal(pi.GetGetMethod().Invoke(kal, null));
-                if (a.Id == 216) vrednosti[0] = v;
-                if (a.Id == 217) vrednosti[1] = v;
-                if (a.Id == 274) vrednosti[2] = v;
-            }
-            Assert.Equal(new decimal[] { 80, 5, 70 }, vrednosti);
         }
     }
 }

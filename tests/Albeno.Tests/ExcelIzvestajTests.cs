@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using AltaZo.Util;
 using Albeno.Systems.Configurations;
@@ -74,6 +75,9 @@ namespace Albeno.Tests
                 Assert.Equal("Ukupno", prodaja.Cell(6, 1).GetString());
                 Assert.Equal(12.5, artikli.Cell(5, 2).GetDouble());
             }
+
+            // A report whose template is missing stops with Excel's error.
+            Assert.Throws<COMException>(() => new ExcelReport("A9Nepostojeci", true, 1).ShowExcelDokument());
 
             // Report by matrix: the template's detail row (6) is repeated for the three detail rows and
             // the template's footer moves below them.

@@ -8,7 +8,7 @@ using Xunit;
 namespace Albeno.Tests
 {
     /// <summary>
-    /// Entering an outgoing invoice: lines by EAN, id and old code, a line edited and one reversed,
+    /// Entering an outgoing invoice: lines by EAN, id, old code and article code, a line edited and one reversed,
     /// the invoice saved and read back (E8).
     /// </summary>
     [Collection("Baza")]
@@ -42,6 +42,8 @@ namespace Albeno.Tests
             Assert.True(k.UbaciStavku(3m));
             Assert.True(k.NadjiGotovProizvodPoStarojSifri("CK-100"));
             Assert.True(k.UbaciStavku(12m));
+            Assert.True(k.NadjiGotovProizvodPoSifri(101));
+            Assert.True(k.UbaciStavku(6m));
 
             // An unknown EAN and a quantity that is not a whole box (answered No) add nothing.
             Assert.False(k.UbaciStavku("8600000009999", 1));
@@ -58,14 +60,14 @@ namespace Albeno.Tests
             Assert.Equal(0, k.StornirajStavkuPoEanArtikla(EanCokolade, 6));
             Assert.Equal(0, k.SnimiFakturu());
 
-            // Read back: 6 + 12 - 6 chocolates at 120 and 4 juices at 60.
+            // Read back: 6 + 12 + 6 - 6 chocolates at 120 and 4 juices at 60.
             IzlaznaFakturaKontroler procitana = new IzlaznaFakturaKontroler();
             procitana.NadjiDokumentPoID(k.TekucaFaktura.Id, AktivnoPreduzece.IDOrgJed);
             IzlaznaFaktura f = procitana.TekucaFaktura;
             Assert.Equal(k.TekucaFaktura.Sifra, f.Sifra);
             Assert.Equal(2001, f.Partner.Sifra);
-            Assert.Equal(new decimal[] { 6, 4, 12, -6 }, new[] { f.Stavke[0].Kolicina, f.Stavke[1].Kolicina, f.Stavke[2].Kolicina, f.Stavke[3].Kolicina });
-            Assert.Equal(1680m, f.VrednostSaPorezom);
+            Assert.Equal(new decimal[] { 6, 4, 12, 6, -6 }, new[] { f.Stavke[0].Kolicina, f.Stavke[1].Kolicina, f.Stavke[2].Kolicina, f.Stavke[3].Kolicina, f.Stavke[4].Kolicina });
+            Assert.Equal(2400m, f.VrednostSaPorezom);
 
             // A customer over its credit limit gets no line.
             IzlaznaFakturaKontroler drugi = new IzlaznaFakturaKontroler();

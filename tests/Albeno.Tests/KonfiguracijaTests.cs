@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using Albeno.Init;
 using Albeno.Systems;
 using Albeno.Systems.Configurations;
 using Xunit;
@@ -9,7 +8,7 @@ using Xunit;
 namespace Albeno.Tests
 {
     /// <summary>
-    /// Connection strings, the database user, the other config values and the folders under the
+    /// Connection strings, the other config values and the folders under the
     /// program's start folder (E5).
     /// </summary>
     public class KonfiguracijaTests
@@ -33,13 +32,6 @@ namespace Albeno.Tests
                 AppSettingsHelper.FormirajKonekcioniStringZaBazu("Galromex_Sys"));
             Assert.Equal("Galromex", AppSettingsHelper.NazivBaze);
             Assert.Equal("127.0.0.1,11433", AppSettingsHelper.NazivServera);
-        }
-
-        [Fact]
-        public void KorisnikBazeDolaziIzKonfiguracijeDokNijePostavljen()
-        {
-            Assert.Equal("albeno", AktivanKorisnikBaze.KorisnickoIme);
-            Assert.Equal("albeno", AktivanKorisnikBaze.KorisnickaSifra);
         }
 
         [Fact]

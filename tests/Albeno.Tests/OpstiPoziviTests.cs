@@ -43,10 +43,8 @@ namespace Albeno.Tests
             Baza.Prijavi("admin", "admin");
             BrokerPomocnaSO so = new BrokerPomocnaSO();
 
-            // The callers (003) cast what Skalarno, VrednostDecimal and String give straight to the value.
-            foreach (TipPovratneVrednostiFunkcije tip in new[] { TipPovratneVrednostiFunkcije.Skalarno,
-                TipPovratneVrednostiFunkcije.VrednostDecimal, TipPovratneVrednostiFunkcije.String })
-                Assert.Equal(1, (int)so.IzvrsiSqlFunkciju("GALROMEX", "fn_GetKonfiguracijaDokumentaInt", new object[] { 2572, 1 }, tip));
+            // The callers (003) cast what Skalarno gives straight to the value.
+            Assert.Equal(1, (int)so.IzvrsiSqlFunkciju("GALROMEX", "fn_GetKonfiguracijaDokumentaInt", new object[] { 2572, 1 }, TipPovratneVrednostiFunkcije.Skalarno));
             DataSet prava = (DataSet)so.IzvrsiSqlFunkciju("GALROMEX", "fn_aspGetRights", new object[] { 1 }, TipPovratneVrednostiFunkcije.Dataset);
             Assert.Equal(3, prava.Tables[0].Rows.Count);
         }

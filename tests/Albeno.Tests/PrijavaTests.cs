@@ -35,7 +35,7 @@ namespace Albeno.Tests
             Assert.Equal(100, AktivnoPreduzece.SifraOrgJedinice);
             Assert.Equal("Centrala", AktivnoPreduzece.OrganizacionaJedinica.Naziv.Originalni);
             Assert.Equal("ZenlaRix_LogFilePreview", ((FormaGalromex)AktivanKorisnik.GetAktivniKorisnik.ZabranjeneForme[0]).Naziv);
-            Assert.NotNull(Administracija.NadjiFormuPoNazivu("ZenlaRix_DGV_Filter"));
+            Assert.NotNull(Administracija.NadjiFormuPoNazivu("ZenlaRix_LogFilePreview"));
             // IdeaInit (DefaultInit) opens the default document kind of static item 923.
             Assert.Equal("VP", AktivnaVrstaDokumenta.AktivnaVrsta.DopunskaSifra.SifraAlfa);
         }

@@ -200,7 +200,7 @@ namespace Ui.Tests
             Assert.Equal(2, poruke.Length);
             string kupcu = poruke.Single(t => t.Contains("Delivered-To: kupac@primer.rs"));
             Assert.DoesNotContain("arhiva@galromex.rs", kupcu);
-            Assert.Contains("U prilogu je racun.", kupcu);
+            Assert.Equal("U prilogu je racun.", MimeKit.MimeMessage.Load(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(kupcu))).TextBody.Trim());
             string[] linije = kupcu.Split(new[] { "\r\n" }, StringSplitOptions.None);
             int i = Array.FindIndex(linije, l => l.StartsWith("Content-Disposition:attachment;name=\"" + Path.GetFileName(prilog)));
             Assert.Equal("Racun 17/2026, iznos 1.200,00", System.Text.Encoding.Default.GetString(Convert.FromBase64String(linije[i + 2])));

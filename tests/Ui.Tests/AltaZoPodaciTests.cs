@@ -126,9 +126,15 @@ namespace Ui.Tests
             Assert.False(bonitet.GetPartnerPodaciBonitetProsiren(999, false, ref webGreska, ref porukaGreske));
             Assert.Contains("Nepoznat poslovni partner", poruka);
 
-            // Hold an amount of a document against the credit, then release it.
-            Assert.True(bonitet.RezervacijaSredstava(2, 2, 1, 1100, new DateTime(2026, 12, 1), 1100, 250m, ref porukaGreske));
-            Assert.Equal(250m, Convert.ToDecimal(epDataObjects.VratiPodatakExecuteText("SELECT iznos FROM pb_RezervacijaSredstava WHERE fk_dokument = 1100")));
+            // Hold an amount of a document against the credit (400,000 left less 399,500 is 500); the open
+            // order 4 of 840 is then over the credit and refused by the check's message. Release the hold.
+            Assert.True(bonitet.RezervacijaSredstava(2, 2, 1, 1100, new DateTime(2026, 12, 1), 1100, 399500m, ref porukaGreske));
+            Assert.Equal(399500m, Convert.ToDecimal(epDataObjects.VratiPodatakExecuteText("SELECT iznos FROM pb_RezervacijaSredstava WHERE fk_dokument = 1100")));
+            Dijalozi.Odgovori<EpPrikazBonitet>(f => { prikaz = f.Controls.OfType<Label>().First().Text; ((Button)f.AcceptButton).PerformClick(); });
+            Dijalozi.Odgovori<PorukaDlg>(f => { poruka = f.Poruka; f.Close(); });
+            Assert.False(bonitet.GetPartnerPodaciBonitetProsiren(2, 4, false, ref webGreska, ref porukaGreske));
+            Assert.Contains(string.Format("{0:N2}", -340m), prikaz);
+            Assert.Contains("Partner je prekoračio kreditni limit", poruka);
             Assert.True(bonitet.OslobadjanjeSredstava(2, 2, 1100, ref webGreska, ref porukaGreske));
             Assert.Null(epDataObjects.VratiPodatakExecuteText("SELECT iznos FROM pb_RezervacijaSredstava WHERE fk_dokument = 1100"));
             forma.Close();

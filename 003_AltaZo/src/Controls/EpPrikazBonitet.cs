@@ -4,11 +4,11 @@ using System.Windows.Forms;
 namespace AltaZo.Controls
 {
     /// <summary>
-    /// Prikaz boniteta partnera pre cuvanja dokumenta: limit, dug, raspolozivo, vrednost zavisnih
-    /// dokumenata i tekuceg dokumenta, blokada sa opisom i dodatni podaci servisa.
-    /// EP_PREKORACENJE je raspolozivo umanjeno za zavisne dokumente i tekuci dokument (negativno:
-    /// limit je prekoracen); DaliBlokadaZbogValute kaze da je partner blokiran iako je u limitu,
-    /// dakle zbog dospelog duga.
+    /// Prikaz boniteta partnera pre cuvanja dokumenta: limit, dug, raspolozivo, vrednost dokumenta,
+    /// stanje posle dokumenta, blokada sa opisom i dodatni podaci servisa.
+    /// EP_PREKORACENJE je stanje posle dokumenta koje pozivalac predaje (kumulativnaVrednost: raspolozivo
+    /// umanjeno za dokument; negativno: limit je prekoracen); DaliBlokadaZbogValute kaze da je partner
+    /// blokiran iako je u limitu, dakle zbog dospelog duga.
     /// </summary>
     public class EpPrikazBonitet : Form
     {
@@ -23,7 +23,7 @@ namespace AltaZo.Controls
             decimal vrednostZavisnihDok, decimal kumulativnaVrednost, string opis, string opisBlokade,
             string dodatno1, string dodatno2, string dodatno3, string poruka)
         {
-            EP_PREKORACENJE = raspolozivo - vrednostZavisnihDok - kumulativnaVrednost;
+            EP_PREKORACENJE = kumulativnaVrednost;
             DaliBlokadaZbogValute = blokada && limit - dug >= 0;
 
             Text = "Bonitet partnera";
@@ -37,8 +37,7 @@ namespace AltaZo.Controls
                 string.Format("Limit:               {0,16:N2}", limit),
                 string.Format("Dug:                 {0,16:N2}", dug),
                 string.Format("Raspolozivo:         {0,16:N2}", raspolozivo),
-                string.Format("Zavisni dokumenti:   {0,16:N2}", vrednostZavisnihDok),
-                string.Format("Dokument {0,-11}{1,16:N2}", opis, kumulativnaVrednost),
+                string.Format("Dokument {0,-11}{1,16:N2}", opis, vrednostZavisnihDok),
                 string.Format("Stanje posle:        {0,16:N2}", EP_PREKORACENJE), "",
                 blokada ? "BLOKADA: " + opisBlokade : string.Empty,
                 dodatno1, dodatno2, dodatno3, "", poruka });

@@ -4,6 +4,7 @@
 // DisplayFullScreen only hold their values, and Quit closes the workbooks without saving.
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.InteropServices;
 
 namespace Microsoft.Office.Interop.Excel
 {
@@ -73,14 +74,17 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         /// <summary>
-        /// A new workbook from the template file (an Open XML workbook or template, read if it exists), else an
+        /// A new workbook from the template file (an Open XML workbook or template), or with no file named an
         /// empty one with three sheets. Its name is the template's name, or "Book", with a running number.
+        /// A template file that isn't there fails, as in Excel.
         /// </summary>
         public Workbook Add(object Template = null)
         {
             string sablon = Template as string;
+            if (!string.IsNullOrEmpty(sablon) && !File.Exists(sablon))
+                throw new COMException("'" + sablon + "' could not be found.");
             string naziv = (string.IsNullOrEmpty(sablon) ? "Book" : Path.GetFileNameWithoutExtension(sablon)) + (++aplikacija.brojNovihKnjiga);
-            Workbook knjiga = new Workbook(aplikacija, sablon != null && File.Exists(sablon) ? sablon : null, naziv);
+            Workbook knjiga = new Workbook(aplikacija, string.IsNullOrEmpty(sablon) ? null : sablon, naziv);
             Knjige.Add(knjiga);
             aplikacija.AktivnaKnjiga = knjiga;
             return knjiga;

@@ -3,7 +3,7 @@ using System.Collections;
 namespace AltaZo.Util.ObdaNia
 {
     /// <summary>
-    /// Poruka koju EmailSender salje: primaoci (To, CC, BCC, vise adresa odvojenih sa ';' ili ','),
+    /// Poruka koju EmailSender salje: primaoci (To, CC, BCC, vise adresa odvojenih sa ';'),
     /// posiljalac, naslov, tekst (obican ili HTML), kodiranje, prioritet (1 visok, 2 normalan,
     /// 3 nizak) i putanje fajlova koji se prilazu.
     /// </summary>
@@ -20,7 +20,7 @@ namespace AltaZo.Util.ObdaNia
         public string Body { get; set; } = string.Empty;
         public string HtmlBody { get; set; } = string.Empty;
         public bool IsHtml { get; set; }
-        public string MailEncoding { get; set; } = "base64";
+        public string MailEncoding { get; set; } = "8bit";
         public string LanguageEncoding { get; set; } = "utf-8";
         public int Priority { get; set; } = 3;
         public ArrayList Attachments { get; } = new ArrayList();
