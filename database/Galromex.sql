@@ -1644,14 +1644,11 @@ END//
 -- 216 value of the lines, 219 quantity, 288 the value the partner's credit check takes.
 CREATE OR REPLACE PROCEDURE sp_VratiKumulativneVrednosti(IN SifraPreduzeca INT, IN JezikID INT, IN DokumentID BIGINT, IN ArtikalID INT)
 BEGIN
-    SELECT 216 AS fk_st_43, CAST(IFNULL(SUM((kolicina_izlaz - kolicina_ulaz) * cena), 0) AS DECIMAL(18,4)) AS vrednost
-    FROM rt_ZalihaStavkaDok WHERE fk_preduzece = SifraPreduzeca AND (fk_dokument = DokumentID OR fk_artikal = ArtikalID)
-    UNION ALL
-    SELECT 219, CAST(IFNULL(SUM(kolicina_izlaz - kolicina_ulaz), 0) AS DECIMAL(18,4))
-    FROM rt_ZalihaStavkaDok WHERE fk_preduzece = SifraPreduzeca AND (fk_dokument = DokumentID OR fk_artikal = ArtikalID)
-    UNION ALL
-    SELECT 288, CAST(IFNULL(SUM((kolicina_izlaz - kolicina_ulaz) * cena), 0) AS DECIMAL(18,4))
-    FROM rt_ZalihaStavkaDok WHERE fk_preduzece = SifraPreduzeca AND (fk_dokument = DokumentID OR fk_artikal = ArtikalID);
+    SELECT e.fk_st_43, CASE e.fk_st_43 WHEN 219 THEN z.kolicina ELSE z.vrednost END AS vrednost
+    FROM (SELECT CAST(IFNULL(SUM((kolicina_izlaz - kolicina_ulaz) * cena), 0) AS DECIMAL(18,4)) AS vrednost,
+                 CAST(IFNULL(SUM(kolicina_izlaz - kolicina_ulaz), 0) AS DECIMAL(18,4)) AS kolicina
+          FROM rt_ZalihaStavkaDok WHERE fk_preduzece = SifraPreduzeca AND (fk_dokument = DokumentID OR fk_artikal = ArtikalID)) z
+    CROSS JOIN (SELECT 216 AS fk_st_43 UNION ALL SELECT 219 UNION ALL SELECT 288) e;
 END//
 
 -- A document's number and date (the partner's credit check).

@@ -27,6 +27,7 @@ namespace SqlServerStandIn
         const string Operand = @"(?:\u0001\d+\u0002|[\w@.\[\]]+(?:\s*\((?>[^()]+|\((?<d>)|\)(?<-d>))*(?(d)(?!))\))?)";
         static readonly Regex PlusChain = new Regex(Operand + @"(?:\s*\+\s*" + Operand + ")+", IC);
         static readonly Regex Token = new Regex(@"[();]|\w+", IC);
+        static readonly string[] SetOperators = { "UNION", "ALL", "EXCEPT", "INTERSECT" };
         static readonly Regex TableFunction = new Regex(@"^\s*SELECT\s+\*\s+FROM\s+((?:\[?\w+\]?\.)?\[?(\w+)\]?)\s*\((.*)\)\s*;?\s*$", IC | RegexOptions.Singleline);
 
         /// <summary>Rewrites a batch or sp_executesql text. isProcedure says whether a name is a MariaDB procedure.</summary>
@@ -83,7 +84,7 @@ namespace SqlServerStandIn
                 else if (w == ";" && depth == 0) inSelect = false;
                 else if (w == "SELECT" && depth == 0)
                 {
-                    if (inSelect && Array.IndexOf(new[] { "UNION", "ALL", "EXCEPT", "INTERSECT" }, previous) < 0)
+                    if (inSelect && Array.IndexOf(SetOperators, previous) < 0)
                         sb.Insert(t.Index + inserted++, ";");
                     inSelect = true;
                 }

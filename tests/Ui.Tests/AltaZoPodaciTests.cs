@@ -111,7 +111,8 @@ namespace Ui.Tests
 
             // Kupac Prvi (2): limit 500,000, debt 100,000; the dialog shows them and the check passes.
             string prikaz = null;
-            Dijalozi.Odgovori<EpPrikazBonitet>(f => { prikaz = f.Controls.OfType<Label>().First().Text; ((Button)f.AcceptButton).PerformClick(); });
+            Action<EpPrikazBonitet> procitajIPotvrdi = f => { prikaz = f.Controls.OfType<Label>().First().Text; ((Button)f.AcceptButton).PerformClick(); };
+            Dijalozi.Odgovori(procitajIPotvrdi);
             bool webGreska = false;
             string porukaGreske = null;
             Assert.True(bonitet.GetPartnerPodaciBonitetProsiren(2, false, ref webGreska, ref porukaGreske));
@@ -130,7 +131,7 @@ namespace Ui.Tests
             // order 4 of 840 is then over the credit and refused by the check's message. Release the hold.
             Assert.True(bonitet.RezervacijaSredstava(2, 2, 1, 1100, new DateTime(2026, 12, 1), 1100, 399500m, ref porukaGreske));
             Assert.Equal(399500m, Convert.ToDecimal(epDataObjects.VratiPodatakExecuteText("SELECT iznos FROM pb_RezervacijaSredstava WHERE fk_dokument = 1100")));
-            Dijalozi.Odgovori<EpPrikazBonitet>(f => { prikaz = f.Controls.OfType<Label>().First().Text; ((Button)f.AcceptButton).PerformClick(); });
+            Dijalozi.Odgovori(procitajIPotvrdi);
             Dijalozi.Odgovori<PorukaDlg>(f => { poruka = f.Poruka; f.Close(); });
             Assert.False(bonitet.GetPartnerPodaciBonitetProsiren(2, 4, false, ref webGreska, ref porukaGreske));
             Assert.Contains(string.Format("{0:N2}", -340m), prikaz);
