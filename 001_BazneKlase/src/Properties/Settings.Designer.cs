@@ -15,7 +15,7 @@ namespace BazneKlase.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=devsrv.example;Initial Catalog=Galromex;User ID=sa;Password=password")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=devsrv.example;Initial Catalog=Galromex;Integrated Security=True")]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.ConnectionString)]
         public string GalromexConnectionString {
             get {
@@ -45,8 +45,7 @@ namespace BazneKlase.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=devsrv.example;Initial Catalog=Galromex_B2B;Persist Security Info=True;User ID=" +
-            "sa;Password=password")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=devsrv.example;Initial Catalog=Galromex_B2B;Integrated Security=True")]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.ConnectionString)]
         public string Galromex_B2BConnectionString {
             get {
@@ -56,8 +55,7 @@ namespace BazneKlase.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=devsrv.example\\RAZVOJ;Initial Catalog=ASP-ALBEVIK;Persist Security Info=True;" +
-            "User ID=sa;Password=password")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=devsrv.example\\RAZVOJ;Initial Catalog=ASP-ALBEVIK;Integrated Security=True")]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.ConnectionString)]
         public string ASP_ALBEVIKConnectionString {
             get {
@@ -67,8 +65,7 @@ namespace BazneKlase.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=devsrv.example\\RAZVOJ;Initial Catalog=Galromex_Pos;User ID=sa;Password=passwo" +
-            "rd")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=devsrv.example\\RAZVOJ;Initial Catalog=Galromex_Pos;Integrated Security=True")]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.ConnectionString)]
         public string Galromex_PosConnectionString {
             get {
@@ -78,8 +75,7 @@ namespace BazneKlase.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=devsrv.example\\RAZVOJ;Initial Catalog=Galromex;Persist Security Info=True;User" +
-            " ID=sa;Password=password")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=devsrv.example\\RAZVOJ;Initial Catalog=Galromex;Integrated Security=True")]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.ConnectionString)]
         public string GalromexConnectionString1 {
             get {
@@ -100,8 +96,7 @@ namespace BazneKlase.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=devsrv2013.example\\;Initial Catalog=Galromex;Persist Security Info=True;User " +
-            "ID=sa;Password=password")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=devsrv2013.example\\;Initial Catalog=Galromex;Integrated Security=True")]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.ConnectionString)]
         public string GalromexConnectionString2 {
             get {
@@ -111,7 +106,7 @@ namespace BazneKlase.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=devsrv2013.example;Initial Catalog=Galromex;User ID=sa;Password=password")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=devsrv2013.example;Initial Catalog=Galromex;Integrated Security=True")]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.ConnectionString)]
         public string GalromexConnectionString3 {
             get {
@@ -121,7 +116,7 @@ namespace BazneKlase.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=devsrv2013.example\\;Initial Catalog=Galromex_Pos;User ID=sa;Password=password")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=devsrv2013.example\\;Initial Catalog=Galromex_Pos;Integrated Security=True")]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.ConnectionString)]
         public string Galromex_PosConnectionString1 {
             get {
