@@ -227,8 +227,12 @@ namespace BazneKlase
                 }
             }
         }
+        private readonly List<ContextMenuStrip> mergedStrips = new List<ContextMenuStrip>();
         private ContextMenuStrip GetMergedMenu(ContextMenuStrip parent, ContextMenuStrip child, DataGridView dgv)
         {
+            if (mergedStrips.Contains(parent))
+                return parent;
+            mergedStrips.Add(parent);
             // A fresh holder is needed because Merge moves items out of the source strip. Merging
             // from this instance would empty it for the other grids.
             BibliotekaKlasa.ZenlaRix_ContextStripMenuBase merged = new BibliotekaKlasa.ZenlaRix_ContextStripMenuBase();
@@ -697,12 +701,13 @@ namespace BazneKlase
                         }
                         catch
                         { }
-                        // With MultiSelect false, SelectAll selects nothing. The grid is always
-                        // left with MultiSelect false afterwards, whatever it was before.
+                        // With MultiSelect false, SelectAll selects nothing. The grid's own
+                        // MultiSelect setting is restored afterwards.
+                        bool oldMultiSelect = DGV_OWNER.MultiSelect;
                         DGV_OWNER.MultiSelect = true;
                         DGV_OWNER.SelectAll();
                         Clipboard.SetDataObject(DGV_OWNER.GetClipboardContent());
-                        DGV_OWNER.MultiSelect = false;
+                        DGV_OWNER.MultiSelect = oldMultiSelect;
                         // vrati markirani element na kome je dugme miša kliknuto tako da ostane markiran
                         try
                         {
