@@ -281,7 +281,7 @@ namespace BibliotekaKlasa
                 string dateStringValue = "";
                 // Time columns get a computed string column named "ZenlaRix_ISO_" plus the property
                 // name, created once per table, so that they can be filtered as text. For a column
-                // "Start" this adds "ZenlaRix_ISO_Start" with the expression Convert(Start,
+                // "Start" this adds "ZenlaRix_ISO_Start" with the expression Convert([Start],
                 // 'System.String').
                 if (currentDataType == EpDataTypes.Time)
                 {
@@ -289,10 +289,9 @@ namespace BibliotekaKlasa
                     dateStringValue = "ZenlaRix_ISO_" + col.DataPropertyName;
                     if (!dt.Columns.Contains(dateStringValue))
                     {
-                        // The expression is built from the raw property name, so a name that the
-                        // DataColumn expression syntax does not accept makes Add throw here,
-                        // outside the try block.
-                        dt.Columns.Add(dateStringValue, typeof(string), $"Convert({col.DataPropertyName}, 'System.String')");
+                        // The property name is enclosed in brackets and escaped, so names with
+                        // spaces or symbols still form a valid DataColumn expression.
+                        dt.Columns.Add(dateStringValue, typeof(string), $"Convert([{col.DataPropertyName.Replace("\\", "\\\\").Replace("]", "\\]")}], 'System.String')");
                     }
                 }
 
@@ -436,9 +435,11 @@ namespace BibliotekaKlasa
             // header, 18 pixels above the bottom edge.
             Rectangle iconRect = new Rectangle(e.CellBounds.Left + 4, e.CellBounds.Top + 4, 10, 10);
 
-            // The icon is drawn over the header without e.Handled being set, so the default header
-            // painting is not suppressed.
+            // The header is painted first and the icon drawn over it; e.Handled is then set so the
+            // default header painting does not cover the icon.
+            e.Paint(e.CellBounds, DataGridViewPaintParts.All);
             e.Graphics.DrawImage(_filterImage, new Rectangle(e.CellBounds.Left, e.CellBounds.Bottom - 18, 14, 14));
+            e.Handled = true;
         }
 
         private void OnDataSourceChanged(object sender, EventArgs e)
