@@ -332,6 +332,10 @@ namespace AltaZo.AlbevikControls.PosToolBar
                             // cannot be dropped back into its own list.
                             AllowDrop = lbTrashBag.AllowDrop = false;
                             lbTrashBag.DoDragDrop(tbb, DragDropEffects.All);
+                            if (btnPushOpen.ImageIndex == 5)
+                            {
+                                AllowDrop = lbTrashBag.AllowDrop = true;
+                            }
                             // DoDragDrop blocks until the drag ends, so this runs after the drop
                             // has finished.
                             TOOL_BAR_CONTROL.AllowDrop = true;
