@@ -80,11 +80,14 @@ namespace AltaZo.Base
 					Graphics g = pevent.Graphics;
 					// Centres the image with integer halves. For example, a 30x20 button and a
 					// 10x10 image give a top-left corner of (10, 5).
-					int YY = Convert.ToInt32(Math.Abs(this.Height / 2)) - Convert.ToInt32(Math.Abs(xImages.Images[pImageIndex].Height / 2));
-					int XX = Convert.ToInt32(Math.Abs(this.Width / 2)) - Convert.ToInt32(Math.Abs(xImages.Images[pImageIndex].Width / 2));
-					Size size = new Size(XX, YY);
-					Point pp = new Point(size);
-					g.DrawImage(xImages.Images[pImageIndex], pp);
+					using (Image img = xImages.Images[pImageIndex])
+					{
+						int YY = Convert.ToInt32(Math.Abs(this.Height / 2)) - Convert.ToInt32(Math.Abs(img.Height / 2));
+						int XX = Convert.ToInt32(Math.Abs(this.Width / 2)) - Convert.ToInt32(Math.Abs(img.Width / 2));
+						Size size = new Size(XX, YY);
+						Point pp = new Point(size);
+						g.DrawImage(img, pp);
+					}
 				}
 			}
 			catch{}
