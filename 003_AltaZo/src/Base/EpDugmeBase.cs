@@ -520,6 +520,7 @@ namespace AltaZo.Base
         //  @revision date('12/10/2009 14:27:35') package('AltaZo') entity('EpDugmeBase') member('OnMouseEnter') action('OVERRIDE') affects('EpDugmeBase .MouseEnter') use architecture
         protected override void OnMouseEnter(EventArgs eventargs)
         {
+            base.OnMouseEnter(eventargs);
             // Under WindowsXpWindows2000 without custom painting, hover is shown by switching
             // FlatStyle and colours; elsewhere only the state changes and the control repaints.
             if(AppSettingsHelper.ApplicationVisualStyle == EpColorStyle.WindowsXpWindows2000)
@@ -564,6 +565,7 @@ namespace AltaZo.Base
         //  @revision date('12/10/2009 14:27:35') package('AltaZo') entity('EpDugmeBase') member('OnMouseLeave') action('OVERRIDE') affects('EpDugmeBase .MouseLeave') use architecture
         protected override void OnMouseLeave(EventArgs eventargs)
         {
+            base.OnMouseLeave(eventargs);
 
             // A focused button keeps its Hover state after the mouse leaves, matching OnGotFocus,
             // so the focus stays visible.
@@ -772,6 +774,7 @@ namespace AltaZo.Base
             //79 = Zabranjeno je menjati
             //1017 = "Korisnik"+":
             //1488 = "Naziv menija za izmenu"+": 
+            bool klik = false;
             try
             {
                 // A null FindForm result or a form that is not a BaznaForma throws here; the catch
@@ -788,20 +791,22 @@ namespace AltaZo.Base
                     }
                     else
                     {
-                        base.OnClick(e);
+                        klik = true;
                     }
                 }
                 else
                 {
-                    base.OnClick(e);
+                    klik = true;
                 }
             }
             catch
             {
                 // Any exception in this block, including one from showing the message, ends in a
                 // normal click.
-                base.OnClick(e);
+                klik = true;
             }
+            if (klik)
+                base.OnClick(e);
             
 
         }
