@@ -169,11 +169,12 @@ namespace AltaZo.Controls
             {
                 return dt;
             }
-            // Items are appended, never cleared, so setting the table twice duplicates entries;
+            // Items are rebuilt from the table on every set;
             // KolonaPrikaz must be set before this.
             set
             {
                 dt = value;
+                this.Items.Clear();
 
                 if (value != null)
                 {
