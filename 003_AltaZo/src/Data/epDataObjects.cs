@@ -1925,7 +1925,7 @@ namespace AltaZo.Data
                 { 
                     foreach (string s in columnNames) 
                     { 
-                        dr[s] = drv[s]; 
+                        if (newTable.Columns[s].Expression.Length == 0) dr[s] = drv[s]; 
                     } 
                 } 
                 catch 
