@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Windows.Forms;
 
 namespace AltaZo.Init
@@ -10,11 +11,12 @@ namespace AltaZo.Init
     public class DataGridCheckBoxOneTimer
     {
         /// <summary>
-        /// The grid and column are held in static fields, so a later SetOneTimer call redirects
-        /// both handlers of every hooked grid to the newest grid.
+        /// The column of each hooked grid is kept per grid; the handlers load the grid and column
+        /// of the sender into the static fields on every event.
         /// </summary>
         static DataGrid _datagrid;
         static int _KojaKolona;
+        static Hashtable _kolone = new Hashtable();
 
         public DataGridCheckBoxOneTimer()
         {
@@ -25,6 +27,7 @@ namespace AltaZo.Init
         {
             _datagrid = xDataGrid;
             _KojaKolona = xKojaKolona;
+            _kolone[xDataGrid] = xKojaKolona;
 
             // Each call adds another pair of handlers; calling twice for one grid toggles the cell
             // twice per click, leaving it unchanged.
@@ -42,6 +45,8 @@ namespace AltaZo.Init
         /// </summary>
         private static void dataGrid_MouseUp(object sender, MouseEventArgs e)
         {
+            _datagrid = (DataGrid)sender;
+            _KojaKolona = (int)_kolone[sender];
             DataGrid.HitTestInfo myHitTest = _datagrid.HitTest(e.X, e.Y);
             try
             {
@@ -60,6 +65,8 @@ namespace AltaZo.Init
 
         private static void dataGrid_MouseDown(object sender, MouseEventArgs e)
         {
+            _datagrid = (DataGrid)sender;
+            _KojaKolona = (int)_kolone[sender];
             DataGrid.HitTestInfo myHitTest = _datagrid.HitTest(e.X, e.Y);
             try
             {
