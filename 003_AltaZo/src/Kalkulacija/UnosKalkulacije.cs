@@ -812,12 +812,15 @@ namespace AltaZo.Kalkulacija
                 {
                     Albeno.Windows.Controls.GalromexDialogs.PorukaDlg.PrikaziGresku(eLFE.Message);
                 }
-                // This needs a parent form and at least one control in the panel; with an empty
-                // field set, Controls[0] throws here.
-                this.FindForm().ActiveControl = this.gbKalkulacija.Controls[inShiftFokus];
-                // SelectNextControl moves forward from the first input field, so the caret lands
-                // on the control after it in tab order, not on the field itself.
-                this.gbKalkulacija.SelectNextControl(this.gbKalkulacija.Controls[inShiftFokus], true, true, true, true);
+                // This needs a parent form; focus is set only when the panel has fields, because
+                // Controls[0] would throw on an empty panel.
+                if (this.gbKalkulacija.Controls.Count > 0)
+                {
+                    this.FindForm().ActiveControl = this.gbKalkulacija.Controls[inShiftFokus];
+                    // SelectNextControl moves forward from the first input field, so the caret lands
+                    // on the control after it in tab order, not on the field itself.
+                    this.gbKalkulacija.SelectNextControl(this.gbKalkulacija.Controls[inShiftFokus], true, true, true, true);
+                }
                 this.BringToFront();
                 this.Dock = DockStyle.Fill;
                 this.Visible = true;
