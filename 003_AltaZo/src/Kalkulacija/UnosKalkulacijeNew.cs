@@ -444,9 +444,12 @@ namespace AltaZo.Kalkulacija
                     }
 
                     // If no element is marked for entry, id stays 0 and focus goes to the first
-                    // control. An empty panel would make this index fail.
-                    this.FindForm().ActiveControl = gbKalkulacija.Controls[id];
-                    gbKalkulacija.SelectNextControl(gbKalkulacija.Controls[id], true, true, true, true);
+                    // control. An empty panel sets no focus.
+                    if (gbKalkulacija.Controls.Count > 0)
+                    {
+                        this.FindForm().ActiveControl = gbKalkulacija.Controls[id];
+                        gbKalkulacija.SelectNextControl(gbKalkulacija.Controls[id], true, true, true, true);
+                    }
 
                     this.BringToFront();
                     this.Dock = DockStyle.Fill;
