@@ -92,15 +92,18 @@ namespace AltaZo.Kalkulacija
                     // into gbKalkulacija.Controls. This works because fields are added to the
                     // panel in the same order as the elements. If no element is entered,
                     // poSelektovaj stays 0 and the first field is used.
-                    this.FindForm().ActiveControl = gbKalkulacija.Controls[poSelektovaj];
-                    // SelectNextControl starts from the chosen field and moves forward to the next
-                    // tab stop after it, searching nested controls and wrapping to the start.
-                    gbKalkulacija.SelectNextControl(
-                     gbKalkulacija.Controls[poSelektovaj],
-                     true/* true forward; false backward*/,
-                     true,/*tabStop */
-                     true, /*nested*/
-                     true);/*wrapped*/
+                    if (gbKalkulacija.Controls.Count > 0)
+                    {
+                        this.FindForm().ActiveControl = gbKalkulacija.Controls[poSelektovaj];
+                        // SelectNextControl starts from the chosen field and moves forward to the next
+                        // tab stop after it, searching nested controls and wrapping to the start.
+                        gbKalkulacija.SelectNextControl(
+                         gbKalkulacija.Controls[poSelektovaj],
+                         true/* true forward; false backward*/,
+                         true,/*tabStop */
+                         true, /*nested*/
+                         true);/*wrapped*/
+                    }
 
                     this.BringToFront();
                     // Docking to Fill happens after the fields exist, so layout runs once the
