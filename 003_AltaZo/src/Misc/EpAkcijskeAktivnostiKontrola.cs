@@ -321,7 +321,7 @@ namespace AltaZo.Misc
 					tbBroj.Text = value.ToString();
 					// The text is set before the combo index. If the lookup throws, the catch
 					// clears the text.
-					this.cbBrojAktivnosti.SelectedIndex = AspExt.AspToInt32(this.htAktivnosti[this.tbBroj.Text]);
+					if(this.htAktivnosti[this.tbBroj.Text] != null) this.cbBrojAktivnosti.SelectedIndex = AspExt.AspToInt32(this.htAktivnosti[this.tbBroj.Text]);
 				}
 				catch
 				{
@@ -336,7 +336,7 @@ namespace AltaZo.Misc
 			{
 				try
 				{
-					if(tbBroj.Text == "") return 0;
+					if(tbBroj.Text == "" || this.htAktivnosti[this.tbBroj.Text] == null) return 0;
 					// The number typed in the text box is looked up in htAktivnosti to find the
 					// row, then that row's id is read.
 					return AspExt.AspToInt32(this.Aktivnosti.Rows[AspExt.AspToInt32(this.htAktivnosti[this.tbBroj.Text])]["id"]);
