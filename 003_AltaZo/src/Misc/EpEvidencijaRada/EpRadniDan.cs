@@ -101,10 +101,9 @@ namespace AltaZo.Misc.EpEvidencijaRada
                 catch
                 {
                     // Fallback uses the enum name of the weekday, so the day appears in English
-                    // regardless of culture. Culture is still read here, so a null culture makes
-                    // this throw out of the RadniDan setter.
+                    // regardless of culture. A null culture uses the current culture's casing here.
                     xxNaziv1 = RadniDan.ToShortDateString() + " ," +
-                        Culture.TextInfo.ToTitleCase(
+                        (Culture ?? CultureInfo.CurrentCulture).TextInfo.ToTitleCase(
                          RadniDan.DayOfWeek.ToString());
                 }
                 Text = xxNaziv1;
