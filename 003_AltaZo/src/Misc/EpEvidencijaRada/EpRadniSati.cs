@@ -323,8 +323,8 @@ namespace AltaZo.Misc.EpEvidencijaRada
         }
 
         /// <summary>
-        /// Clears the grid before a redraw. Only the child controls are removed from the container.
-        /// Their mouse handlers still point at this control.
+        /// Clears the grid before a redraw. The child controls are removed from the container and
+        /// disposed, together with the fonts the shift combos were given.
         /// </summary>
         private void RemoveControls()
         {
@@ -334,7 +334,18 @@ namespace AltaZo.Misc.EpEvidencijaRada
                 {
                     if (this.ContSati.Controls.Count > 0)
                     {
+                        Control[] stari = new Control[this.ContSati.Controls.Count];
+                        this.ContSati.Controls.CopyTo(stari, 0);
                         this.ContSati.Controls.Clear();
+                        foreach (Control c in stari)
+                        {
+                            Font f = (c is EpComboSmena) ? c.Font : null;
+                            c.Dispose();
+                            if (f != null)
+                            {
+                                f.Dispose();
+                            }
+                        }
                     }
                 }
                 catch (Exception eee)
