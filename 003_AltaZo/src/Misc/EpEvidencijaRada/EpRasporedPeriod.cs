@@ -462,7 +462,20 @@ namespace AltaZo.Misc.EpEvidencijaRada
 				}
 				catch
 				{
+					// A failed load leaves no period data and an empty grid.
+					NeradniDaniPeriod=null;
+					ClearDatumi();
 				}
+		}
+		private void ClearDatumi()
+		{
+			for(int i=this.panDatumi.Controls.Count-1;i>=0;i--)
+			{
+				System.Windows.Forms.Control c=this.panDatumi.Controls[i];
+				System.Drawing.Font f=c.Font;
+				c.Dispose();
+				f.Dispose();
+			}
 		}
 		private void SetNeradniDani()
 		{
@@ -472,7 +485,7 @@ namespace AltaZo.Misc.EpEvidencijaRada
 			// Removes the previous period's labels so that repeated calls do not stack cells on
 			// top of each other.
 			if(this.panDatumi.Controls.Count>0)
-				this.panDatumi.Controls.Clear();
+				ClearDatumi();
 
 			int xTop=0, xLeft=0, xColumnInRow=0, xMonth=0;
 			bool firstRow=true;
