@@ -66,8 +66,8 @@ namespace AltaZo.Misc.EpEvidencijaRada
 
                 MinutiRadnogSata.PrikaziMinute(mojSat);
 
-                // DialogResult is set to OK before the dialog is shown, so closing with Ok returns
-                // OK; only the Izlaz button, which is also the CancelButton, sets Cancel.
+                // ShowDialog clears the DialogResult set here, so the Ok button sets OK again before
+                // closing; only the Izlaz button, which is also the CancelButton, sets Cancel.
                 this.DialogResult = DialogResult.OK;
 
 
@@ -417,6 +417,7 @@ namespace AltaZo.Misc.EpEvidencijaRada
                         RadniSatIzmena.EpKolekcijaMinuta.Clear();
                     }
                 }
+                this.DialogResult = DialogResult.OK;
                 Close();
             }
             catch (Exception ex)
