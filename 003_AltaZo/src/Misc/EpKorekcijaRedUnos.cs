@@ -707,7 +707,7 @@ namespace AltaZo.Misc
                 {
                     rb = (System.Windows.Forms.RadioButton)sender;
                 }
-                if (rb != null)
+                if (rb != null && rb.Checked)
                 {
                     // The kind is chosen by control name, so renaming a radio button in the
                     // designer silently breaks this mapping.
@@ -790,8 +790,8 @@ namespace AltaZo.Misc
                 this.korBFC.Visible = false;
                 this.korBFC.Enabled = false;
                 // Unchecking the kind button raises rbKorekcijaAll_CheckedChanged. That handler
-                // can set the kind again before the Nista assigned above is final, but the later
-                // lines that hide the panel still leave it hidden.
+                // only hides the panels for an unchecked button, so the Nista assigned above
+                // stays and the panel stays hidden.
                 this.rbKorBFC.Checked = false;
                 this.rbIznosBFC.Checked = false;
                 this.rbProcenatBFC.Checked = false;
