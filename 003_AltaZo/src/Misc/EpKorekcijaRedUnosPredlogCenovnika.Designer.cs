@@ -713,7 +713,7 @@ namespace AltaZo.Misc
                 {
                     rbThis = (RadioButton)sender;
                 }
-                if (rbThis != null)
+                if (rbThis != null && rbThis.Checked)
                 {
                     switch (rbThis.Name)
                     {
