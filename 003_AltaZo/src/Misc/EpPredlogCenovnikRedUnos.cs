@@ -1748,7 +1748,7 @@ namespace AltaZo.Misc
                                 CurrRow["ProcMarze"] = ec.Convert2Decimal(tbPrcMarUpis.Value.ToString());
                                 CurrRow["ProdajnaCenaBezPDV"] = ec.Convert2Decimal(tbPcUpis.Value.ToString());
                                 CurrRow["ProdajnaCenaPDV"] = ec.Convert2Decimal(tbPcPdvUpis.Value.ToString());
-                                if (SetCboTBR != null)
+                                if (SetCboTBR != null && cboPredTBR.SelectedIndex >= 0)
                                 {
                                     // Tax columns are written only when a rate list is loaded. The
                                     // combo items were added in SetCboTBR order, so SelectedIndex
@@ -1992,7 +1992,7 @@ namespace AltaZo.Misc
             get
             {
                 int temp = EpKalkElementi.Fk_PoreskaStopa;
-                if (SetCboTBR != null)
+                if (SetCboTBR != null && cboPredTBR.SelectedIndex >= 0)
                 {
                     temp = SetCboTBR[cboPredTBR.SelectedIndex].Fk_Podatak;
                 }
@@ -2004,7 +2004,7 @@ namespace AltaZo.Misc
             get
             {
                 int temp = EpKalkElementi.Sifra_PoreskaStopa;
-                if (SetCboTBR != null)
+                if (SetCboTBR != null && cboPredTBR.SelectedIndex >= 0)
                 {
                     temp = SetCboTBR[cboPredTBR.SelectedIndex].Sifra_Podatak;
                 }
@@ -2016,7 +2016,7 @@ namespace AltaZo.Misc
             get
             {
                 string temp = EpKalkElementi.Naziv_PoreskaStopa;
-                if (SetCboTBR != null)
+                if (SetCboTBR != null && cboPredTBR.SelectedIndex >= 0)
                 {
                     temp = SetCboTBR[cboPredTBR.SelectedIndex].Naziv_Podatak;
                 }
@@ -2028,7 +2028,7 @@ namespace AltaZo.Misc
             get
             {
                 decimal temp = EpKalkElementi.ProcenatPoreskaStopa;
-                if (SetCboTBR != null)
+                if (SetCboTBR != null && cboPredTBR.SelectedIndex >= 0)
                 {
                     temp = ec.Convert2Decimal(SetCboTBR[cboPredTBR.SelectedIndex].DodatniPodatak1);
                 }
@@ -2177,7 +2177,7 @@ namespace AltaZo.Misc
                     decPcUpis = ec.Convert2Decimal(tbPcUpis.Value.ToString());
                     decPcPdvUpis = ec.Convert2Decimal(tbPcPdvUpis.Value.ToString());
                     // 18.10.2012.
-                    if (SetCboTBR != null)
+                    if (SetCboTBR != null && this.cboPredTBR.SelectedIndex >= 0)
                     {
                         // With a rate list loaded, the rate comes from the combo's current
                         // selection, so it follows a rate that was picked but not yet saved.
@@ -2237,7 +2237,7 @@ namespace AltaZo.Misc
                                 }
                                 // The margin follows the entered selling price: PC 130 over TNC
                                 // 100 gives 30. PC with tax then adds the rate on top.
-                                decPrcMarUpis = decKonstanta * (decPcUpis - decTncUpis) / decTncUpis;                                    
+                                if (decTncUpis != 0.00000M) decPrcMarUpis = decKonstanta * (decPcUpis - decTncUpis) / decTncUpis;                                    
                                 decPcPdvUpis = decPcUpis + decPcUpis * decStopa / decKonstanta;
                                 break;
                             case "tbPcPdvUpis":
@@ -2246,7 +2246,7 @@ namespace AltaZo.Misc
                                 // Example: 144 at rate 20 gives 144 − 24 = 120, and with TNC 100
                                 // the margin is 20. TNC is left as it is.
                                 decPcUpis = decPcPdvUpis - decPcPdvUpis * (decStopa / (decKonstanta + decStopa));
-                                decPrcMarUpis = (decPcUpis - decTncUpis) * decKonstanta / decTncUpis;
+                                if (decTncUpis != 0.00000M) decPrcMarUpis = (decPcUpis - decTncUpis) * decKonstanta / decTncUpis;
                                 break;
                             default:
                                 break;
