@@ -181,6 +181,7 @@ namespace AltaZo.Misc.Kalendar
 		{
 			if( disposing )
 			{
+				Application.RemoveMessageFilter(this);
 				if(components != null)
 				{
 					components.Dispose();
@@ -874,9 +875,8 @@ namespace AltaZo.Misc.Kalendar
 		{
 			if (!this.DesignMode)
 			{
-				// Cleared on every mouse-up, so a left-click leaves no day selected and later
-				// edits of the description fail until a day is right-clicked again.
-				selektovaniDan = null;
+				// A left-click keeps the day shown in the details panel selected for later
+				// edits of the description; a right-click selects the clicked day.
 
 				if (e.Button == System.Windows.Forms.MouseButtons.Right)
 				{
