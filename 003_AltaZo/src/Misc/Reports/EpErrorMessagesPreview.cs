@@ -337,8 +337,8 @@ namespace AltaZo.Misc.Reports
 
       /// <summary>
       /// Builds and runs a report of all rows of the first table, headed with the active company's
-      /// name, address and city. Every exception is swallowed, so a failed print gives no message
-      /// and the caller closes the form anyway.
+      /// name, address and city. Any exception is shown to the user in a message box before the
+      /// caller closes the form.
       /// </summary>
       private void PrintReport()
       {
@@ -372,7 +372,7 @@ namespace AltaZo.Misc.Reports
             prn.ZaglavljeDetaljnogReda.Add(zagl);
             
             // Unlike Napunigreske, this loop has no null or table checks; with no data set or no
-            // tables it throws and the catch below hides it.
+            // tables it throws and the catch below reports it.
             foreach ( DataRow dr in dsErrors.Tables[0].Rows)
             {
                EpDetaljniRed det = new EpDetaljniRed();
@@ -388,7 +388,11 @@ namespace AltaZo.Misc.Reports
                prn.DetaljniRedovi.Add(det);
             }
             prn.ReportExecute();
-         }catch{}
+         }
+         catch ( Exception ex )
+         {
+            PorukaDlg.PrikaziGresku(ex.Message);
+         }
       }
       #endregion ========== << Štampa >> =====================================
 
