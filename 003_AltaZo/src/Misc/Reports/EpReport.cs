@@ -202,6 +202,7 @@ namespace AltaZo.Misc.Reports
             if (DetaliRows.Count == 0)
             {
                 MessageBox.Show("Nema podataka za štampu !!!");
+                this.ReportSummary.Clear();
                 return;
             }
             else
