@@ -125,7 +125,7 @@ namespace Albeno.Tests
             System.Data.DataTable red = AltaZo.Data.epDataObjects.VratiTableExecuteText_Kolone("SELECT CenaBezPDV, PDV, CenaSaPDV, FkSt138 FROM galromex.dbo.fa_FakturisanjeUsluge WHERE Fk_Faktura = " + faktura);
             Assert.Equal(1170m, Convert.ToDecimal(red.Rows[0]["CenaBezPDV"]));
             Assert.Equal(234m, Convert.ToDecimal(red.Rows[0]["PDV"]));
-            Assert.Equal(4212m, Convert.ToDecimal(red.Rows[0]["CenaSaPDV"]));
+            Assert.Equal(1404m, Convert.ToDecimal(red.Rows[0]["CenaSaPDV"]));
             Assert.Equal(595, Convert.ToInt32(red.Rows[0]["FkSt138"]));
 
             usluga.Usluga = new Albeno.PoslovneKlase.PoslovniPartner { Sifra = 99999 };

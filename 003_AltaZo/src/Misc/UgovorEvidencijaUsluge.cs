@@ -46,7 +46,7 @@ namespace AltaZo.Misc
                     {"@CenaBezPDV", this.Cena_Bez_PDV_Kurs},
                     {"@StopaPDV", Poreska_Stopa},
                     {"@PDV", Iznos_PDV},
-                    {"@CenaSaPDV", Vrednost},
+                    {"@CenaSaPDV", Cena_Sa_PDV},
                     {"@Opis", Opis},
                     {"@FkSt138",  FkSt138},
                     {"@CenaSaPDVCenovnik",  Cena_Bez_PDV_Cenovnik},
