@@ -86,8 +86,7 @@ namespace AltaZo.Racun
             {
                 xRowVisible = value;
                 // The 26 pixels added are for the header row, so 10 visible rows give a height of
-                // 10 * 26 + 26 = 286. The field starts at 5 even though the designer default says
-                // 10.
+                // 10 * 26 + 26 = 286. The field starts at 10, matching the designer default.
                 this.Height = value * 26 + 26;
                 // Keeps the down button pinned 3 pixels above the new bottom edge.
                 EpDole.Top = this.Height - 3 - EpDole.Height;
@@ -98,7 +97,7 @@ namespace AltaZo.Racun
 
         EpStavkeRacuna colStavke = new EpStavkeRacuna();
         private System.ComponentModel.Container components = null;
-        private int xRowVisible = 5;
+        private int xRowVisible = 10;
 
         public EpPanelStavke()
         {
