@@ -248,7 +248,7 @@ namespace AltaZo.Util
                     }
 
                     string cellText = GetMaskedValueString(GetColumnValueAtRow(Source, RowNum)); 
-                    TextRenderer.DrawText(g, cellText, cellFont, Bounds, m_ForeColor, gridControlAlignment | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+                    TextRenderer.DrawText(g, cellText, cellFont, Bounds, foreBrush.Color, gridControlAlignment | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
 
                     cellFont.Dispose();
                     break;
