@@ -327,10 +327,15 @@ namespace AltaZo.Util.ObdaNia
                 // file is opened here.
                 mPath = Path.GetFullPath(ifileName);
                 this.fileName = Path.GetFileName(ifileName);
-                // The whole content is held in memory, and Length must fit in an int.
-                byte[] buffer = new byte[stream.Length];
-                stream.Read(buffer, 0, (int)stream.Length);
-                this.bytes = Convert.ToBase64String(buffer);
+                // The whole content, from the current position to the end, is held in memory.
+                using (MemoryStream ms = new MemoryStream())
+                {
+                    byte[] chunk = new byte[8192];
+                    int read;
+                    while ((read = stream.Read(chunk, 0, chunk.Length)) > 0)
+                        ms.Write(chunk, 0, read);
+                    this.bytes = Convert.ToBase64String(ms.ToArray());
+                }
             }
 
             /// <summary>
