@@ -136,8 +136,6 @@ namespace AltaZo.Util.ObdaNia
                     System.Web.Mail.MailAttachment ma1 = new System.Web.Mail.MailAttachment(m_emailinfo.Attachments[i].ToString(), System.Web.Mail.MailEncoding.Base64);
                     message.Attachments.Add(ma1);
                 }
-				message.BodyFormat = System.Web.Mail.MailFormat.Html;
-				message.Priority = System.Web.Mail.MailPriority.High;
 				// SmtpServer is static and shared by all senders in the process. The user name and
 				// password are stored but not passed on here.
 				System.Web.Mail.SmtpMail.SmtpServer = m_server;
