@@ -72,10 +72,10 @@ namespace AltaZo.Util
                     if ((kursorPozicija - kursorPozicija_dohvataDuzine) > kolikoDecimalnihMesta)
                         return false;
 
-                    // When all decimal places are already filled, the key overwrites the character
-                    // after the cursor instead. The method then writes the text itself and returns
-                    // false, so the key isn't inserted a second time.
-                    if ((izvorniUnos_dohvataDuzine - kursorPozicija_dohvataDuzine) > kolikoDecimalnihMesta)
+                    // When all decimal places are already filled, a digit typed with no selection
+                    // overwrites the character after the cursor instead. The method then writes the
+                    // text itself and returns false, so the key isn't inserted a second time.
+                    if (txt.SelectionLength == 0 && Char.IsDigit(pStaSamStisnuo) && (izvorniUnos_dohvataDuzine - kursorPozicija_dohvataDuzine) > kolikoDecimalnihMesta)
                     {
                         string txtRev = textUnosa.Remove(kursorPozicija, 1);
                         txtRev = txtRev.Insert(kursorPozicija, pStaSamStisnuo.ToString());
@@ -189,7 +189,7 @@ namespace AltaZo.Util
                     if ((kursorPozicija - kursorPozicija_dohvataDuzine) > kolikoDecimalnihMesta)
                         return false;
 
-                    if ((izvorniUnos_dohvataDuzine - kursorPozicija_dohvataDuzine) > kolikoDecimalnihMesta)
+                    if (txt.SelectionLength == 0 && Char.IsDigit(pStaSamStisnuo) && (izvorniUnos_dohvataDuzine - kursorPozicija_dohvataDuzine) > kolikoDecimalnihMesta)
                     {
                         string txtRev = textUnosa.Remove(kursorPozicija, 1);
                         txtRev = txtRev.Insert(kursorPozicija, pStaSamStisnuo.ToString());
