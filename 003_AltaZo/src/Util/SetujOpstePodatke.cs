@@ -20,7 +20,7 @@ namespace AltaZo.Util
         /// </summary>
         private string KojaTabela = string.Empty;
         //sp name
-        private string KojaSp = "sp_VratiRSKips";
+        private string KojaSp = "sp_VratiRS";
 
         //Bitne promenljive lokalne
         private int FkSt195 = 1062;
