@@ -72,6 +72,8 @@ namespace BrideVan
             }
             catch (Exception ex)
             {
+                client.Abort();
+                client = new albenowebselectSoapClient(binding, client.Endpoint.Address);
                 return new DataSetErrorInfo(ex.Message);
             }
         }
