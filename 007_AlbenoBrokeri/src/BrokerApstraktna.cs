@@ -255,7 +255,9 @@ namespace Albeno.Brokeri
             {
                 string bazaTabela = NazivTabele;
                 string qryVratiPoziciteID = string.Format("SELECT * FROM {0} WHERE {1} ", bazaTabela, uslov);
-                DataSet ds = SqlHelper.ExecuteDataset(BrokerOpsta.konekcija, CommandType.Text, qryVratiPoziciteID);
+                DataSet ds = trans != null
+                    ? SqlHelper.ExecuteDataset(trans, CommandType.Text, qryVratiPoziciteID)
+                    : SqlHelper.ExecuteDataset(BrokerOpsta.konekcija, CommandType.Text, qryVratiPoziciteID);
                 if (ds != null)
                     objekti = LoadFoundedData(ds);
 
