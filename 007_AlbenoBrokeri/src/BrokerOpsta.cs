@@ -526,7 +526,9 @@ namespace Albeno.Brokeri
             // when there is none.
             string pom = "SELECT TOP 1 verzijaBaze FROM Galromex_Sys.dbo.Verzija WHERE Neaktivnost = 0 ORDER BY PK_ID DESC";
             
-            DataSet ds = SqlHelper.ExecuteDataset(transakcija, CommandType.Text, pom);
+            DataSet ds = transakcija != null
+                ? SqlHelper.ExecuteDataset(transakcija, CommandType.Text, pom)
+                : SqlHelper.ExecuteDataset(konekcija, CommandType.Text, pom);
 
             DataTable d = ds.Tables[0];
             if(d.Rows.Count > 0 )
@@ -563,7 +565,9 @@ namespace Albeno.Brokeri
             // Only prms[0] is used, as the surname. It is passed through ParametarFactory rather
             // than concatenated into SQL.
             IDbDataParameter[] prmsGet = ParametarFactory.KreirajGetNosiocKarticePoPrezimenu(this, prms[0].ToString());
-            DataSet ds = SqlHelper.ExecuteDataset(transakcija, "sp_GetNosiocKarticePoPrezimenu", prmsGet);
+            DataSet ds = transakcija != null
+                ? SqlHelper.ExecuteDataset(transakcija, "sp_GetNosiocKarticePoPrezimenu", prmsGet)
+                : SqlHelper.ExecuteDataset(konekcija, "sp_GetNosiocKarticePoPrezimenu", prmsGet);
             return ds;
         }
 
@@ -798,10 +802,12 @@ namespace Albeno.Brokeri
 
                 if (tipPovratneVrednosti == TipPovratneVrednostiFunkcije.String)
                 {
-                    // Runs on the connection even when a transaction is open. If several rows come
+                    // Runs inside the open transaction, if any. If several rows come
                     // back, the first column of the last row is returned, and null if there are
                     // none.
-                    using (SqlDataReader idr = SqlHelper.ExecuteReader(konekcija, CommandType.Text, strQ.ToString(), prms))
+                    using (SqlDataReader idr = transakcija != null
+                        ? SqlHelper.ExecuteReader(transakcija, CommandType.Text, strQ.ToString(), prms)
+                        : SqlHelper.ExecuteReader(konekcija, CommandType.Text, strQ.ToString(), prms))
                     {
                         object povratnaVrednost = null;
                         while (idr.Read())
@@ -811,7 +817,9 @@ namespace Albeno.Brokeri
                         return povratnaVrednost;
                     }
                 }
-                return SqlHelper.ExecuteDataset(konekcija, CommandType.Text, strQ.ToString(), prms);
+                return transakcija != null
+                    ? SqlHelper.ExecuteDataset(transakcija, CommandType.Text, strQ.ToString(), prms)
+                    : SqlHelper.ExecuteDataset(konekcija, CommandType.Text, strQ.ToString(), prms);
             }
             catch (Exception)
             {
@@ -846,7 +854,9 @@ namespace Albeno.Brokeri
 
                 if (tipPovratneVrednosti == TipPovratneVrednostiFunkcije.String)
                 {
-                    using (SqlDataReader idr = SqlHelper.ExecuteReader(konekcija, CommandType.Text, strQ.ToString()))
+                    using (SqlDataReader idr = transakcija != null
+                        ? SqlHelper.ExecuteReader(transakcija, CommandType.Text, strQ.ToString())
+                        : SqlHelper.ExecuteReader(konekcija, CommandType.Text, strQ.ToString()))
                     {
                         object povratnaVrednost = null;
                         while (idr.Read())
@@ -856,8 +866,9 @@ namespace Albeno.Brokeri
                         return povratnaVrednost;
                     }
                 }
-                // Runs on the connection even when a transaction is open.
-                return SqlHelper.ExecuteDataset(konekcija, strQ.ToString());
+                return transakcija != null
+                    ? SqlHelper.ExecuteDataset(transakcija, CommandType.Text, strQ.ToString())
+                    : SqlHelper.ExecuteDataset(konekcija, strQ.ToString());
             }
             catch (Exception)
             {

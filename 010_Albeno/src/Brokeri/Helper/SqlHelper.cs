@@ -153,6 +153,15 @@ namespace Albeno.Brokeri.Helper
         {
             return KreirajKomandu(konekcija, null, tipKomande, tekstKomande, parametri).ExecuteReader();
         }
+        public static SqlDataReader ExecuteReader(SqlTransaction transakcija, CommandType tipKomande, string tekstKomande)
+        {
+            return ExecuteReader(transakcija, tipKomande, tekstKomande, (SqlParameter[])null);
+        }
+        public static SqlDataReader ExecuteReader(SqlTransaction transakcija, CommandType tipKomande, string tekstKomande, params SqlParameter[] parametri)
+        {
+            Proveri(transakcija);
+            return KreirajKomandu(transakcija.Connection, transakcija, tipKomande, tekstKomande, parametri).ExecuteReader();
+        }
 
         #endregion
     }
