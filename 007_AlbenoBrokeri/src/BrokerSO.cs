@@ -218,7 +218,7 @@ namespace Albeno.Brokeri
               
                 if (((IVrednosniObjekat)dObjekat).Id == -1)
                 {
-                    br.GetNovaSifra((dObjekat as IDocument).VrstaDokumenta,
+                    dObjekat.Sifra = br.GetNovaSifra((dObjekat as IDocument).VrstaDokumenta,
 					AktivanKorisnik.GetAktivniKorisnik.Radnik.OrgJedinica);
                     br.Insert(dObjekat);
                 }
