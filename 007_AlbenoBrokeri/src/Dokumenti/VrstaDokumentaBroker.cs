@@ -107,9 +107,10 @@ namespace Albeno.Brokeri.Dokumenti
             {
                 string upit = QueryHelper.KreirajGetVrstaDokumentaPoDokumentID(dokumentID);
                 DataRow drVrstaDokumenta = BrokerOpsta.GetPrvuVrstu(this.IzvrsiOpstiUpit(upit).Tables[0]);
+                // If the query returns no row, drVrstaDokumenta is null and null is returned.
+                if (drVrstaDokumenta == null)
+                    return null;
                 IDomenskiObjekat vd = this.CreateDomainObject();
-                // If the query returns no row, drVrstaDokumenta is null and this call fails with
-                // an exception rather than returning null.
                 this.UcitajVrstuUObjekatKonkretna(drVrstaDokumenta, ref vd);
                 if (!drVrstaDokumenta.IsNull("idvrstedokumenta"))
                     ((IVrednosniObjekat)vd).Id = Convert.ToInt64(drVrstaDokumenta["idvrstedokumenta"]);
