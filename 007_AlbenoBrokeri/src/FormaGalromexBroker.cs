@@ -94,8 +94,7 @@ namespace Albeno.Brokeri
 
         /// <summary>
         /// Reads every Forma row with no filter. Any exception is written to debug output and
-        /// swallowed. A failed query therefore returns an empty or partly filled collection instead
-        /// of throwing.
+        /// rethrown to the caller.
         /// </summary>
         public object UcitajSvePodatke(IBroker br, params object[] prms)
         {
@@ -123,6 +122,7 @@ namespace Albeno.Brokeri
             catch (Exception ex)
             {
                 Debug.WriteLine(ex.Message);
+                throw;
             }
             return forme;
         }
