@@ -160,6 +160,9 @@ namespace Albeno.Brokeri
 
                 KorisnikAplikacije ka = UcitajPodatkeZaKorisnika(korisnickoIme, korisnickaSifra);
                 
+                if (ka == null)
+                    return null;
+
                 IzvrsiSPInicijalniPodaciLogon(korisnickoIme, korisnickaSifra, ka);
 
                 return ka;
@@ -555,6 +558,9 @@ namespace Albeno.Brokeri
 
                 KorisnikAplikacije ka = UcitajPodatkeZaKorisnika(korisnickoIme, korisnickaSifra);
 
+
+                if (ka == null)
+                    return null;
 
                 UcitajPodatkeIzDataSet(dsInitPodaci, ka);
 
