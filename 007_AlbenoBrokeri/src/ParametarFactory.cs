@@ -603,9 +603,9 @@ namespace Albeno.Brokeri
                sb.Append(stavka.Kolicina);
                if (stavkeCount > i + 1) //nije poslednja iterirana stavka u nizu
                {
-                   // The separator depends only on the next line. A cancelled line between two
-                   // live ones leaves them with no separator.
-                   if (!fakt.Stavke[i + 1].JeStornirana) //ako je sledeća storn poslednjoj stavi nemoj da dodaješ
+                   // The separator is written when any later line is not cancelled, so cancelled
+                   // lines between two live ones do not join their records.
+                   if (ImaNestorniranuStavkuPosle(fakt, i)) //ako su sve sledeće stornirane nemoj da dodaješ
                        if (i + 1 != stavkeCount)//dodaj ogroničavač da se ne bi desilo da se na kraju nalazi ogr.
                            sb.Append("~#");
                }
@@ -613,6 +613,14 @@ namespace Albeno.Brokeri
                 i++;
             }
             return sb.ToString();
+        }
+
+        private static bool ImaNestorniranuStavkuPosle(IzlaznaFaktura fakt, int i)
+        {
+            for (int j = i + 1; j < fakt.Stavke.Count; j++)
+                if (!fakt.Stavke[j].JeStornirana)
+                    return true;
+            return false;
         }
 
 
