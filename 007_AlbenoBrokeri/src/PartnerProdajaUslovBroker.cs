@@ -50,7 +50,7 @@ namespace Albeno.Brokeri
                     upp.DaniFiksneValutacije = valutacija.DaniFiksneValutacije;
                 }
                 if (!dr.IsNull("ProcenatPopustaDokument"))
-                    upp.ProcenatPopusta = (decimal) Convert.ToInt16(dr["ProcenatPopustaDokument"]);
+                    upp.ProcenatPopusta = Convert.ToDecimal(dr["ProcenatPopustaDokument"]);
                 if (!dr.IsNull("datum_od"))
                     valutacija.DatumOd = Convert.ToDateTime(dr["datum_od"]);
                 if (!dr.IsNull("zabranaProdaje"))
