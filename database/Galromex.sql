@@ -324,7 +324,8 @@ BEGIN
 
     -- conditions by goods group and by article belong to the article tables (none here yet)
     SELECT CAST(NULL AS SIGNED) AS daniDodatneValutacije, CAST(NULL AS SIGNED) AS daniFiksneValutacije,
-           CAST(NULL AS DATETIME) AS datumOD, CAST(NULL AS CHAR(200)) AS nazivRG, CAST(NULL AS SIGNED) AS fk_RobnaGrupa
+           CAST(NULL AS DATETIME) AS datumOD, CAST(NULL AS CHAR(200)) AS nazivRG, CAST(NULL AS SIGNED) AS fk_RobnaGrupa,
+           CAST(NULL AS DECIMAL(9,2)) AS procenatPopusta
     FROM DUAL WHERE 1 = 0;
     SELECT CAST(NULL AS SIGNED) AS daniDodatneValutacije, CAST(NULL AS SIGNED) AS daniFiksneValutacije,
            CAST(NULL AS DATETIME) AS datumOD, CAST(NULL AS CHAR(200)) AS nazivRG, CAST(NULL AS SIGNED) AS fk_RobnaGrupa,

@@ -750,6 +750,8 @@ namespace Albeno.Brokeri
 
                                     upArtikal.Valutacija = v;
                                     upArtikal.RobnaGrupa = rg;
+                                    if (!row.IsNull("procenatPopusta"))
+                                        upArtikal.ProcenatPopusta = Convert.ToDecimal(row["procenatPopusta"]);
 
 
                                     // Group terms are appended to the partner's existing
