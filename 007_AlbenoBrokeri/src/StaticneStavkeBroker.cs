@@ -77,9 +77,8 @@ namespace Albeno.Brokeri {
                 ss.Parametar4 = dr[PARAMETAR_STAVKE4].ToString();
                 // Convert.ToInt32 throws on DBNull, so both flag columns must always have a value.
                 ss.ObavezanPodatak = Convert.ToInt32(dr[OBAVEZAN_PODATAK]);
-                // The forbid-change column is copied as is into DozvoljenaIzmena with no
-                // inversion.
-                ss.DozvoljenaIzmena = Convert.ToInt32(dr[ZABRANA_MENJANJA]);
+                // The forbid-change column is inverted into DozvoljenaIzmena.
+                ss.DozvoljenaIzmena = Convert.ToInt32(dr[ZABRANA_MENJANJA]) == 0 ? 1 : 0;
             }
             catch (Exception) {
                 throw;
