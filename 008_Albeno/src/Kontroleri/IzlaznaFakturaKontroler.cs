@@ -610,9 +610,8 @@ namespace Albeno.Kontroleri
         {
             tekucaStavka = tekucaIzlaznaFaktura.NadjiStavkuPoSifArtikla(sifraArtikla, kolicina) as StavkaDokumenta;
             OnStavkaDokumentaChanged(tekucaStavka);
-            // Throws when no item matches the code and quantity, because Artikal is read from a
-            // null item.
-            OnArtikalChanged(tekucaStavka.Artikal as Artikal);
+            // When no item matches the code and quantity, listeners receive a null article.
+            OnArtikalChanged(tekucaStavka != null ? tekucaStavka.Artikal as Artikal : null);
         }
         /// <summary>
         /// Mora da se proveri da li je ubačen artikal isti kao i tekući (radi grupnog kozpoldinga
