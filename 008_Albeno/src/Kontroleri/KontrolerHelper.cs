@@ -138,6 +138,7 @@ namespace Albeno.Kontroleri
         /// <returns> validnost korisnika</returns>
         public bool ValidirajKorisnikaAplikacije()
         {
+            jeKorisnikValidan = false;
             VPLogon logonForm = new VPLogon(new VPLogon.LogonMetodaHandler(this.OnUserLoging));
             logonForm.StartPosition = FormStartPosition.CenterScreen;
             logonForm.ShowDialog();
@@ -154,6 +155,7 @@ namespace Albeno.Kontroleri
         {
             try
             {
+                jeKorisnikValidan = false;
                 string korisnickoIme = arg.KorisnickoIme;
                 string korisnickaSifra = arg.KorisnickaSifra;
                 tekuciKorisnik = JeKorisnikAplikacijeValidan(korisnickoIme, korisnickaSifra);
