@@ -35,9 +35,10 @@ namespace Albeno.Tests
             Baza.Prijavi("admin", "admin");
             IzlaznaFakturaKontroler k = new IzlaznaFakturaKontroler();
             Assert.Equal(0, k.KreirajNovuIzlaznuFakturu());
+            // A line goes in before the customer is chosen, with no credit to check yet.
+            Assert.True(k.UbaciStavku(EanCokolade, 6));
             k.SetKupcaNaFakturi(PartnerPretraga.NadjiPoID(2));
 
-            Assert.True(k.UbaciStavku(EanCokolade, 6));
             k.NadjiArtikalPoID(102);
             Assert.True(k.UbaciStavku(3m));
             Assert.True(k.NadjiGotovProizvodPoStarojSifri("CK-100"));

@@ -164,11 +164,11 @@ namespace Albeno.SistemskeOperacije {
                 // The credit check adds the new line's sales value to the document's current total
                 // with tax and compares it with the partner's rating plus credit limit; with a
                 // total of 900, a line worth 200, a rating of 500 and a limit of 500, 1100 exceeds
-                // 1000 and the line is refused. Dokument.Partner is dereferenced here even though
-                // the analytics step above tolerates a null partner.
+                // 1000 and the line is refused. Without a partner the check is skipped, as in
+                // the analytics step above.
                 decimal ukupnoVrednostRobe = dokument.VrednostSaPorezom + novaStavka.ProdajnaVrednost;
-                decimal boniteta = dokument.Partner.Bonitet + dokument.Partner.IznosKreditnogLimita;
-                if (ukupnoVrednostRobe > boniteta)
+                decimal boniteta = dokument.Partner == null ? 0 : dokument.Partner.Bonitet + dokument.Partner.IznosKreditnogLimita;
+                if (dokument.Partner != null && ukupnoVrednostRobe > boniteta)
                 {
                     return LastError.SetLastError(BrojeviGresaka.PartnerJePrekoracioBonitet);
                 }
