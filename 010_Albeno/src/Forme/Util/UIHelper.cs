@@ -267,7 +267,7 @@ namespace Albeno.Forme.Util
                     throw new ArgumentException("Naziv tabele ne postoji u TableStyle-u prosleđenog DataGrid-a", "nazivTabeleUTableStyle");
 
            
-                int colNum = ((DataTable)grid.DataSource).Columns.Count;
+                int colNum = grid.TableStyles[nazivTabeleUTableStyle].GridColumnStyles.Count;
                 // Usable width is the client width minus a vertical scroll bar and 4 border
                 // pixels, whether or not the bar is shown; for example 500 - 17 - 4 = 479.
                 int dataGridWidth =  grid.ClientSize.Width - SystemInformation.VerticalScrollBarWidth -4;//uzmimao 2 piksela ivice
@@ -279,9 +279,8 @@ namespace Albeno.Forme.Util
                 for (int i = 0; i < colNum - 1; i++)
                 {
                    AutoSizeCol(i, grid, nazivTabeleUTableStyle);
-                   // The column indexes of the bound table are taken to be the same as those of
-                   // the style, so the style needs exactly one column per table column in the same
-                   // order.
+                   // The column indexes are those of the style, so columns the style hides are
+                   // not sized.
                    tableWidth += grid.TableStyles[nazivTabeleUTableStyle].GridColumnStyles[i].Width;
                 }
                 #endregion
@@ -325,9 +324,8 @@ namespace Albeno.Forme.Util
             StringFormat f = new StringFormat(StringFormat.GenericTypographic);
 
             SizeF size;
-            // This value is overwritten in the loop and never read, but GetCellBounds(0, 0) still
-            // throws on an empty grid.
-            int rightMargin = dataGrid1.GetCellBounds(0, 0).X;
+            // This value is overwritten in the loop and never read; an empty grid starts it at 0.
+            int rightMargin = numRows > 0 ? dataGrid1.GetCellBounds(0, 0).X : 0;
 
             for (int i = 0; i < numRows; i++)
             {
