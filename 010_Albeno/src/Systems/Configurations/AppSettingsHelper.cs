@@ -205,7 +205,7 @@ namespace Albeno.Systems.Configurations
                 //znaci connection string bih trebalo svesti na sledeci;
                 //NazivServera\\Instanca(ako postoji);Initial_Catalog=NazivBaze;
 
-                string[] del = KonekcioniStringSaUserIDIPassword.Split(';');
+                string[] del = conStr.Split(';');
                 for (int i = 0; i < del.Length; i++)
                 {
                     if (del[i].IndexOf("Initial Catalog") != -1)
