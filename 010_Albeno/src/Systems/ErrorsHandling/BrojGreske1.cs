@@ -96,6 +96,7 @@ namespace Albeno.Systems.ErrorsHandling
 			case 0:
 				result = true;
 				break;
+			case 22:
 			case 100:
 			case 111:
 			case 112:
@@ -109,7 +110,7 @@ namespace Albeno.Systems.ErrorsHandling
 			case 203:
 				result = false;
 				break;
-			// Any code not listed above throws ArgumentException, including 22, so callers should
+			// Any code not listed above throws ArgumentException, so callers should
 			// pass only the codes in these cases.
 			default:
 				throw new ArgumentException("Vrednost ne postoji.");
