@@ -107,9 +107,11 @@ namespace ZaldaNor
                 return;
             }
 
-            // Convert.ToDecimal parses with the current culture and throws FormatException on text
-            // that is not a number.
-            decimal totals = System.Convert.ToDecimal(tbTotal.Text);
+            // decimal.TryParse parses with the current culture; text that is not a number counts
+            // as zero and is refused below.
+            decimal totals;
+            if (!decimal.TryParse(tbTotal.Text, out totals))
+                totals = 0;
             if (totals <= 0)
             {
                 MessageBox.Show("iznos vrste plaćanja mora biti veći od nule");

@@ -157,6 +157,9 @@ namespace ZaldaNor.Tests
                 client.InsertReceiptItem(new ReceiptItem("Hleb beli", "kom", "8600001", "Ђ", 89.90m, 2) { Count = 1 });
                 Answer(("ItemPayment", f =>
                 {
+                    // An empty amount is refused with a message, as one of zero is.
+                    Find<Control>(f, "tbTotal").Text = "";
+                    Click(f, "btnAdd");
                     Find<Control>(f, "tbTotal").Text = "100";
                     Click(f, "btnAdd");
                     rows = Find<DataGridView>(f, "dataGridViewPayment").Rows.Count;
@@ -165,6 +168,7 @@ namespace ZaldaNor.Tests
                     result = f.DialogResult;
                     f.Close();
                 }),
+                ("MessageBoxForm", f => f.Close()),
                 ("MessageBoxForm", f => f.Close()),
                 ("MessageBoxForm", f => f.Close()));
                 Click(client, "btnPayment");
