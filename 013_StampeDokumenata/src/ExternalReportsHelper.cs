@@ -319,7 +319,7 @@ namespace StampeDokumenata
                         // The type name is built as module + ".RptForme.Reports." + name, so the
                         // report class has to sit in that namespace under the same name as the
                         // file without ".rpt".
-                        rpt = (ReportDocument)assembly.CreateInstance(ProjekatAlternativa + ".RptForme.Reports." + name);
+                        rpt = (ReportDocument)Activator.CreateInstance(assembly.GetType(ProjekatAlternativa + ".RptForme.Reports." + name, true));
                     }
                     catch (Exception q)
                     {
