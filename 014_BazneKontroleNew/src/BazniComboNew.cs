@@ -195,7 +195,7 @@ namespace BazneKontroleNew
 			{
 				if (this.fEmpty)
 				{
-					this.fObelezen = true;
+					if (this.fObelezen) {mojaForma.pKolikoObaveznihPoljaUneto--; this.fObelezen = false;}
 					mojaForma.pKolikoObaveznihPoljaUneto--;
 					string msg = BazneFunkcije.dajTextPoruke("14");
 					throw new Exception(msg);
