@@ -250,7 +250,6 @@ namespace BazneKontroleNew
                 {
                     if (fEmpty)
                     {
-                        fObelezen = true;
                         // The counter is lowered and then the exception is thrown. OnValidating
                         // catches it and raises the counter back.
                         mojaForma.pKolikoObaveznihPoljaUneto -= 1;
@@ -495,9 +494,13 @@ namespace BazneKontroleNew
                                         {
                                             // Removes the character at index 2 and converts the
                                             // rest to Int16, e.g. "12x34" becomes "1234" and then
-                                            // 1234. Shorter or non-numeric text throws here,
-                                            // before the try below.
-                                            vrednost = System.Convert.ToInt16(vrednost.Remove(2, 1)).ToString();
+                                            // 1234. Shorter or non-numeric text is passed on as
+                                            // typed.
+                                            short broj;
+                                            if (vrednost.Length > 2 && Int16.TryParse(vrednost.Remove(2, 1), out broj))
+                                            {
+                                                vrednost = broj.ToString();
+                                            }
                                         }
                                         try
                                         {
