@@ -56,13 +56,19 @@ namespace BazneKontroleNew
         }
         #endregion
        /// <summary>
-       /// Replaces default wheel scrolling because base is never called. Each wheel event sends one
+       /// Replaces default wheel scrolling while the list is focused. Each wheel event sends one
        /// arrow key, so the selection moves one item per event. A Delta of zero counts as down.
+       /// When the list is not focused, base handles the wheel.
        /// </summary>
        protected override void OnMouseWheel(System.Windows.Forms.MouseEventArgs e)
        {
            // SendKeys posts to whichever control has focus, so this only moves this list while it
            // is focused.
+           if (!this.Focused)
+           {
+               base.OnMouseWheel(e);
+               return;
+           }
            if (e.Delta > 0)
                SendKeys.Send("{UP}");
            else
