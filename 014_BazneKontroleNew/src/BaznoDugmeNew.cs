@@ -295,6 +295,7 @@ namespace BazneKontroleNew {
 			}
 			catch
 			{}
+			bool podignut = false;
 			try
 			{
 				// Ids 17 to 20 are blocked for users with the read-write restriction; a message
@@ -308,10 +309,10 @@ namespace BazneKontroleNew {
 					BazneKlase.EpUtil.EpMessageBox.Show(cap, mojaporuka);
 				}
 				else
-				{base.OnClick (e);}
+				{podignut = true; base.OnClick (e);}
 			}
 			catch 
-			{base.OnClick(e);}
+			{if (podignut) throw; base.OnClick(e);}
 		}
 
 		protected override void OnVisibleChanged(EventArgs e)
