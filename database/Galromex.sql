@@ -1010,7 +1010,7 @@ INSERT INTO s_EksterniFajl (pk_id, Putanja, NazivFajla, DatumPoslednjeIzmeneFajl
     (1, 'ExternalReports\\', 'rOtpremnica.rpt', '2026-01-15 10:00:00', CONCAT(X'D0CF11E0A1B11AE1', 'rOtpremnica'));
 
 -- =====================================================================================================
--- ERP business jobs E8-E15: articles, prices, stock, outgoing documents and their lines, ShowRoom
+-- ERP business data: articles, prices, stock, outgoing documents and their lines, ShowRoom
 -- status and print locations, customer balance, lookups, line calculation.
 -- =====================================================================================================
 
@@ -1881,7 +1881,7 @@ BEGIN
     WHERE r.sifra = SifraRadnika AND k.datum_od <= Datum AND (k.datum_do IS NULL OR k.datum_do >= Datum);
 END//
 
--- sp_VratiStaticneStavkeJezik (the items of a static table) stands in the a11d section below.
+-- sp_VratiStaticneStavkeJezik (the items of a static table) stands with the AltaZo data lookups below.
 
 -- Every printer with its print location.
 CREATE OR REPLACE PROCEDURE sp_GetSveLokacijeStampe()
@@ -1973,7 +1973,7 @@ END//
 
 DELIMITER ;
 
--- ==== a11u: AltaZo authorization dialog (EpAuthorization) ====
+-- ==== AltaZo authorization dialog (EpAuthorization) ====
 -- Right 1101 (Galromex_Sys.PravaPristupa): approving a sale over the partner's credit limit; prodavac holds it.
 INSERT IGNORE INTO s_KorisnikPravo (pk_id, fk_KorisnikApl, fk_pravo) VALUES (1101, 2, 1101);
 
@@ -1996,8 +1996,8 @@ END//
 
 DELIMITER ;
 
--- ==== a11d: AltaZo data jobs (A2 org-unit block, product-group tree; A3 linked units; A5 static items;
--- ==== A11 users' rights for the credit check; A12 lookups by code) ====
+-- ==== AltaZo data lookups (org-unit block, product-group tree; linked units; static items;
+-- ==== users' rights for the credit check; lookups by code) ====
 USE Galromex;
 
 -- Periods in which an org unit is blocked, for goods (DaliRobno 1) or other (0) documents.
@@ -2075,7 +2075,7 @@ BEGIN
     WHERE (IFNULL(Id, 0) <> 0 AND p.pk_id = Id) OR (IFNULL(Id, 0) = 0 AND CAST(p.sifra AS CHAR) = TRIM(sifra_nvar));
 END//
 
--- sp_VratiRSKips (a record of a table by its code) stands in the i13b section below.
+-- sp_VratiRSKips (a record of a table by its code) stands with the requisition and place-of-supply lookups below.
 
 CREATE OR REPLACE PROCEDURE sp_VratiRS(IN Sifra_Preduzeca INT, IN jezik_id INT, IN Kor_Id INT, IN sifra_nvar VARCHAR(50),
     IN KojaTabela VARCHAR(100), IN FkStSt INT, IN Fk_St_195 INT)
@@ -2121,7 +2121,7 @@ INSERT IGNORE INTO s_EksterniFajl (pk_id, Putanja, NazivFajla, DatumPoslednjeIzm
 INSERT IGNORE INTO wms_PrometArtikla (pk_id, fk_preduzece, fk_orgJed, fk_poslovnaGodina, fk_artikal, datum, ulaz, izlaz) VALUES
     (1100, 1, 1, 1, 1, '2026-01-05', 20, 0);
 
--- ==== i14: 003 Misc (work-hours plan, non-working days, quick menu) ====
+-- ==== 003 Misc (work-hours plan, non-working days, quick menu) ====
 
 -- Work types of the work-hours grid (EpVrsteRada); Boja is a packed ARGB colour.
 CREATE TABLE IF NOT EXISTS hr_VrstaRada (
@@ -2297,7 +2297,7 @@ INSERT INTO s_KorisnikAplBrziMeniStavka (Fk_KorisnikApl, ObjectName, Forma_ID, F
 SELECT 1, 'bmiPregledLoga', 1, 'epKontroleNew', 'ZenlaRix_LogFilePreview', 'Pregled loga', 0, 0, NULL FROM DUAL
 WHERE NOT EXISTS (SELECT 1 FROM s_KorisnikAplBrziMeniStavka WHERE Fk_KorisnikApl = 1);
 
--- ==== i12: AltaZo price calculation (Kalkulacija): elements, tax-rate lookup, saved calculations ====
+-- ==== AltaZo price calculation (Kalkulacija): elements, tax-rate lookup, saved calculations ====
 -- The calculation elements of a document kind: r_VrstaDokumentKalElement gets the entry rules and the
 -- formula of each element (EpJava evaluates Formula / If_* as JScript over the elements' short names).
 ALTER TABLE r_VrstaDokumentKalElement ADD COLUMN IF NOT EXISTS Redni_Broj_KalEle SMALLINT NOT NULL DEFAULT 0;
@@ -2397,7 +2397,7 @@ INSERT IGNORE INTO r_VrstaDokumentKalElement (pk_id, fk_VrstaDokument, fk_st_43,
     (1207, 1200, 1207, 1, 8, 0, 0, 0, '', '', '', '', '', 'VPC * (1 + PS / 100) + KOR', ''),
     (1208, 1200, 1208, 0, 7, 0, 0, 0, 'VPC', '>', '100', '0.5', '0', '', '');
 
--- ==== i13: 003 Misc (default screen parameters, stock-take block, discount policy, print models, currency) ====
+-- ==== 003 Misc (default screen parameters, stock-take block, discount policy, print models, currency) ====
 -- Saved default values of a form's screen per business year (sp_VratiFormaUserInterfaceDefaultParametri):
 -- one row per form and year, a column per value the form's reader (DefaultUserInterface_<form>) takes.
 CREATE TABLE IF NOT EXISTS s_FormaUserInterfaceDefaultParametri (
@@ -2577,7 +2577,7 @@ UPDATE s_PreduzeceParam SET Fk_DefValuta = 941 WHERE fk_preduzece = 1 AND Fk_Def
 INSERT IGNORE INTO s_KursnaLista (pk_id, fk_preduzece, Fk_Valuta, Datum, KupovniKurs, SrednjiKurs, ProdajniKurs) VALUES
     (13001, 1, 978, '2026-01-01', 116.8, 117.15, 117.5), (13002, 1, 978, '2026-06-01', 116.9, 117.2, 117.55);
 
--- ==== i13: 003 Misc (contracts: invoice to lease-contract link, invoiced services; POPDV analytic lines) ====
+-- ==== 003 Misc (contracts: invoice to lease-contract link, invoiced services; POPDV analytic lines) ====
 -- Invoices linked to a lease contract (UgovorEvidencija.InsertFakturaUgovorZakupacVeza).
 CREATE TABLE IF NOT EXISTS fa_FakturaUgovorZakupacVeza (
     Pk_Id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -2658,7 +2658,7 @@ END//
 
 DELIMITER ;
 
--- ==== i13: 003 Misc (promotional campaigns for the campaign picker EpAkcijskeAktivnostiKontrola) ====
+-- ==== 003 Misc (promotional campaigns for the campaign picker EpAkcijskeAktivnostiKontrola) ====
 CREATE TABLE IF NOT EXISTS m_AkcijskaAktivnost (
     pk_id INT NOT NULL PRIMARY KEY,
     fk_preduzece INT NOT NULL,
@@ -2711,7 +2711,7 @@ INSERT IGNORE INTO s_StaticneStavke (pk_id, fk_stat_tab, Naziv_stavke, Opis_stav
     (1061, 195, 'Artikal', 'Šifra artikla'), (1062, 195, 'PoslovniPartner', 'Šifra poslovnog partnera'),
     (1063, 195, 'RobnaGrupa', 'Šifra robne grupe');
 
--- ==== i13b: 003 Misc (requisition checker's name; document-kind settings sp_PageVrstaDokument1; place of supply) ====
+-- ==== 003 Misc (requisition checker's name; document-kind settings sp_PageVrstaDokument1; place of supply) ====
 -- A document's second part (rt_Dokument_2 here is also the header other jobs use): the document it belongs to
 -- (rt_Dokument), its stock holder (kind Fk_St_28_1, 139 = org unit, and id) and its linked document.
 ALTER TABLE rt_Dokument_2 ADD COLUMN IF NOT EXISTS Fk_Dokument BIGINT NULL, ADD COLUMN IF NOT EXISTS Fk_St_28_1 INT NULL,
@@ -2835,7 +2835,7 @@ BEGIN
      WHERE kp.fk_KorisnikApl = kor_id AND kp.def = 1;
 END//
 
--- a11d's lookup by code (SetujOpstePodatke) word for word, with places (m_mesto) added.
+-- The AltaZo lookup by code (SetujOpstePodatke) word for word, with places (m_mesto) added.
 CREATE OR REPLACE PROCEDURE sp_VratiRSKips(IN Sifra_Preduzeca INT, IN jezik_id INT, IN Kor_Id INT, IN sifra_nvar VARCHAR(50),
     IN KojaTabela VARCHAR(100), IN FkStSt INT, IN Fk_St_195 INT)
 BEGIN
@@ -2864,7 +2864,7 @@ END//
 
 DELIMITER ;
 
--- ==== a17: tasks of a worker and deleting their documents (003 BibliotekaKlasa ListViewDodatniTaskovi) ====
+-- ==== tasks of a worker and deleting their documents (003 BibliotekaKlasa ListViewDodatniTaskovi) ====
 -- Static tables: 420 task status (Parametar_Stavke its order), 421 module, 422, 423, 431 kind of document.
 INSERT IGNORE INTO s_StaticneStavke (pk_id, fk_stat_tab, Naziv_stavke, Opis_stavke, Parametar_Stavke) VALUES
     (2244, 420, 'Otvoren', 'Task je otvoren', '1'), (2245, 420, 'U radu', 'Task je u radu', '2'),

@@ -3,7 +3,7 @@
 CREATE DATABASE IF NOT EXISTS Galromex_MM CHARACTER SET utf8mb4;
 USE Galromex_MM;
 
--- ==== a11x: Excel documents of cases and tasks (003 Util/EpExcelClient) ====
+-- ==== Excel documents of cases and tasks (003 Util/EpExcelClient) ====
 -- A document kept with a case (FK_PRIJAVA) or a task (Fk_Task); Fk_St_431 is its type (2334 Excel, 2335 Word).
 CREATE TABLE IF NOT EXISTS PrijavaTaskDokument (
     pk_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -36,7 +36,7 @@ END//
 
 DELIMITER ;
 
--- ==== a17: tasks of workers and their documents (003 BibliotekaKlasa ListViewDodatniTaskovi) ====
+-- ==== tasks of workers and their documents (003 BibliotekaKlasa ListViewDodatniTaskovi) ====
 -- A case (prijava) reported by a partner; its tasks are worked on by workers (Galromex.m_Radnik).
 CREATE TABLE IF NOT EXISTS Prijava (
     pk_id INT NOT NULL PRIMARY KEY,

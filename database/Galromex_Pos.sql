@@ -1,7 +1,7 @@
 -- Galromex_Pos: the retail (POS) database in MariaDB's dialect, for the SQL Server stand-in (stubs/SqlServer).
 -- Loaded by stubs/SqlServer/start.sh into a fresh MariaDB (lower_case_table_names=1, sql_mode=MSSQL).
 
--- ==== a11d: org units' configuration items (A3: links to remote units' stock) ====
+-- ==== org units' configuration items (links to remote units' stock) ====
 CREATE DATABASE IF NOT EXISTS Galromex_Pos CHARACTER SET utf8mb4;
 USE Galromex_Pos;
 

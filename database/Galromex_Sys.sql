@@ -113,26 +113,26 @@ END//
 
 DELIMITER ;
 
--- ==== a11u: AltaZo authorization dialog (EpAuthorization): names of the rights ====
+-- ==== AltaZo authorization dialog (EpAuthorization): names of the rights ====
 CREATE TABLE IF NOT EXISTS PravaPristupa (
     pk_id INT NOT NULL PRIMARY KEY,
     NazivPrava VARCHAR(200) NOT NULL
 );
 INSERT IGNORE INTO PravaPristupa (pk_id, NazivPrava) VALUES (1101, 'Odobrenje prekoračenja kreditnog limita');
 
--- ==== a11d: captions and messages of the AltaZo data jobs (A2 blocked org unit, A12 lookup without a table) ====
+-- ==== captions and messages of the AltaZo data lookups (blocked org unit, lookup without a table) ====
 USE Galromex_Sys;
 INSERT IGNORE INTO Leksema (pk_id, fk_jezik, naziv) VALUES (142, 1, 'Organizaciona jedinica'), (2822, 1, 'blokirana za rad');
 INSERT IGNORE INTO Poruka (pk_id, fk_jezik, poruka) VALUES (409, 1, 'Nije zadata tabela za pretragu po šifri');
 
--- ==== i12: AltaZo price calculation: message and captions ====
+-- ==== AltaZo price calculation: message and captions ====
 INSERT IGNORE INTO Poruka (pk_id, fk_jezik, poruka) VALUES (4158, 1, 'Niste uneli obavezna polja');
 INSERT IGNORE INTO Leksema (pk_id, fk_jezik, naziv) VALUES (9153, 1, 'Cenovnik'), (21, 1, 'Poništi'), (22, 1, 'Sačuvaj');
 
--- ==== i13: 003 Misc (messages of the contract jobs and the campaign picker) ====
+-- ==== 003 Misc (messages of the contract jobs and the campaign picker) ====
 INSERT IGNORE INTO Poruka (pk_id, fk_jezik, poruka) VALUES
     (13001, 1, 'Usluga nije pronađena u šifarniku'), (65, 1, 'Traženi podatak ne postoji');
 
--- ==== a17: task documents (ListViewDodatniTaskovi): asking before deleting ====
+-- ==== task documents (ListViewDodatniTaskovi): asking before deleting ====
 INSERT IGNORE INTO Poruka (pk_id, fk_jezik, poruka) VALUES
     (5713, 1, 'Obrisati dokument{0}taska{1}od{2}?'), (5714, 1, 'Obrisati sve dokumente{0}taska{1}od{2}?');

@@ -59,7 +59,7 @@ namespace Ui.Tests
             Assert.True(InitFactory.KreirajKontroler().UcitajInicijalnePodatkeAplikacije("admin", "admin"));
             Upit("DELETE FROM Galromex_MM.dbo.PrijavaTaskDokument WHERE Fk_Task = " + Task);
             // the document icons are the installation's ..\Bmp pictures
-            string koren = Path.Combine(Path.GetTempPath(), "albeno-a17");
+            string koren = Path.Combine(Path.GetTempPath(), "albeno-taskovi");
             Directory.CreateDirectory(Path.Combine(koren, "Bmp"));
             Directory.CreateDirectory(Path.Combine(koren, "Rad"));
             using (Bitmap slika = new Bitmap(32, 32)) slika.Save(Path.Combine(koren, "Bmp", "EpWord.png"), ImageFormat.Png);
