@@ -8,7 +8,7 @@ using Xunit;
 namespace Albeno.Tests
 {
     /// <summary>
-    /// The database jobs of the files directly in 003 Misc (A21, A24-A26): default screen parameters, the
+    /// The database jobs of the files directly in 003 Misc: default screen parameters, the
     /// stock-take check and discount policy chosen by configuration, a requisition's checker, print models,
     /// currency, document-kind settings, place of supply, import files.
     /// </summary>
@@ -16,7 +16,7 @@ namespace Albeno.Tests
     public class AltaZoMiscTests
     {
         [Fact]
-        public void A21_podrazumevani_parametri_ekrana_iz_baze_a_bez_njih_rezervne_vrednosti()
+        public void Podrazumevani_parametri_ekrana_iz_baze_a_bez_njih_rezervne_vrednosti()
         {
             Baza.Prijavi("admin", "admin");
 
@@ -35,7 +35,7 @@ namespace Albeno.Tests
         }
 
         [Fact]
-        public void A24_plan_popisa_i_rabatna_politika_po_konfiguraciji()
+        public void Plan_popisa_i_rabatna_politika_po_konfiguraciji()
         {
             Baza.Prijavi("admin", "admin");
 
@@ -70,7 +70,7 @@ namespace Albeno.Tests
         }
 
         [Fact]
-        public void A25_modeli_stampe_forme_izveštaj_iz_baze_i_kurs_valute()
+        public void Modeli_stampe_forme_izveštaj_iz_baze_i_kurs_valute()
         {
             Baza.Prijavi("admin", "admin");
 
@@ -87,7 +87,7 @@ namespace Albeno.Tests
         }
 
         [Fact]
-        public void A25_podesavanja_vrste_dokumenta_i_mesto_prometa_dobara()
+        public void Podesavanja_vrste_dokumenta_i_mesto_prometa_dobara()
         {
             Baza.Prijavi("admin", "admin");
 
@@ -107,7 +107,7 @@ namespace Albeno.Tests
         }
 
         [Fact]
-        public void A25_ugovor_veza_fakture_i_usluga_fakture_upisuju_se_a_nepoznata_usluga_vraca_poruku()
+        public void Ugovor_veza_fakture_i_usluga_fakture_upisuju_se_a_nepoznata_usluga_vraca_poruku()
         {
             Baza.Prijavi("admin", "admin");
             long faktura = DateTime.Now.Ticks % 1000000000;
@@ -137,7 +137,7 @@ namespace Albeno.Tests
         }
 
         [Fact]
-        public void A26_uvoz_fajla_barkod_kolicina_priprema_foldere_i_arhivira_fajl()
+        public void Uvoz_fajla_barkod_kolicina_priprema_foldere_i_arhivira_fajl()
         {
             IExternalFileConfigurationParser podesavanje = new ExternalFileConfigurationParser7128("txt;0,1");
             Assert.True(podesavanje.ImaSetovanje);

@@ -7,14 +7,14 @@ using Xunit;
 namespace Albeno.Tests
 {
     /// <summary>
-    /// 003 AltaZo data jobs against the database: stock at a linked remote unit (A3) and the items of a
-    /// static table (A5).
+    /// 003 AltaZo data jobs against the database: stock at a linked remote unit and the items of a
+    /// static table.
     /// </summary>
     [Collection("Baza")]
     public class AltaZoPodaciTests
     {
         [Fact]
-        public void A3_StanjeUPovezanojUdaljenojJedinici()
+        public void StanjeUPovezanojUdaljenojJedinici()
         {
             Baza.Prijavi("admin", "admin");
 
@@ -36,7 +36,7 @@ namespace Albeno.Tests
         }
 
         [Fact]
-        public void A5_StavkeStatickeTabele()
+        public void StavkeStatickeTabele()
         {
             Baza.Prijavi("admin", "admin");
 

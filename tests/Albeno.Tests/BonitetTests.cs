@@ -10,7 +10,7 @@ namespace Albeno.Tests
 {
     /// <summary>
     /// A customer's balance summed from its locked documents, its open ShowRoom orders and the
-    /// credit-limit check (E12).
+    /// credit-limit check.
     /// </summary>
     [Collection("Baza")]
     public class BonitetTests

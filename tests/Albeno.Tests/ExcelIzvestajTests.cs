@@ -14,7 +14,7 @@ using Excel = Microsoft.Office.Interop.Excel;
 namespace Albeno.Tests
 {
     /// <summary>
-    /// Excel reports from templates and the Excel document kept in the database (A9), through the Office
+    /// Excel reports from templates and the Excel document kept in the database, through the Office
     /// stand-in: showing Excel writes a new workbook to the temporary folder as &lt;template&gt;1.xlsx.
     /// </summary>
     [Collection("Baza")]

@@ -8,7 +8,7 @@ using Xunit;
 namespace Albeno.Tests
 {
     /// <summary>
-    /// The form catalogue and opening a form from its library by name (E4).
+    /// The form catalogue and opening a form from its library by name.
     /// </summary>
     [Collection("Baza")]
     public class FormeTests

@@ -9,7 +9,7 @@ namespace Albeno.Tests
 {
     /// <summary>
     /// Entering an outgoing invoice: lines by EAN, id, old code and article code, a line edited and one reversed,
-    /// the invoice saved and read back (E8).
+    /// the invoice saved and read back.
     /// </summary>
     [Collection("Baza")]
     public class IzlaznaFakturaTests

@@ -9,7 +9,7 @@ using Xunit;
 namespace Albeno.Tests
 {
     /// <summary>
-    /// A line's calculation from its document kind's calculation elements (E14).
+    /// A line's calculation from its document kind's calculation elements.
     /// </summary>
     [Collection("Baza")]
     public class KalkulacijaTests

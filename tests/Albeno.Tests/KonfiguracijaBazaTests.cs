@@ -7,7 +7,7 @@ using Xunit;
 namespace Albeno.Tests
 {
     /// <summary>
-    /// Static configuration items (E7), the database version and the business-year check (E16).
+    /// Static configuration items, the database version and the business-year check.
     /// </summary>
     [Collection("Baza")]
     public class KonfiguracijaBazaTests

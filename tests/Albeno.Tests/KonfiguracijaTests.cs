@@ -9,7 +9,7 @@ namespace Albeno.Tests
 {
     /// <summary>
     /// Connection strings, the other config values and the folders under the
-    /// program's start folder (E5).
+    /// program's start folder.
     /// </summary>
     public class KonfiguracijaTests
     {

@@ -14,7 +14,7 @@ namespace Albeno.Tests
 {
     /// <summary>
     /// Invoicing (locking) a saved document, refusing to lock or delete it again, reversing it, and
-    /// deleting an open document (E11).
+    /// deleting an open document.
     /// </summary>
     [Collection("Baza")]
     public class ObradaDokumentaTests

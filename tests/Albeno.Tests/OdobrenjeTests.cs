@@ -7,7 +7,7 @@ using Xunit;
 namespace Albeno.Tests
 {
     /// <summary>
-    /// Logging who approved a protected right for whom (E15).
+    /// Logging who approved a protected right for whom.
     /// </summary>
     [Collection("Baza")]
     public class OdobrenjeTests

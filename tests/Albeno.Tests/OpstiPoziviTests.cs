@@ -9,7 +9,7 @@ using Xunit;
 namespace Albeno.Tests
 {
     /// <summary>
-    /// Any procedure, function or SQL text run through the generic system operation (E6).
+    /// Any procedure, function or SQL text run through the generic system operation.
     /// </summary>
     [Collection("Baza")]
     public class OpstiPoziviTests

@@ -13,7 +13,7 @@ namespace Albeno.Tests
 {
     /// <summary>
     /// Lookups: partner by id, tax number, name, card and code; account; worker; attendance card;
-    /// message text; static items; the user's org units; printers (E13).
+    /// message text; static items; the user's org units; printers.
     /// </summary>
     [Collection("Baza")]
     public class PretragaTests

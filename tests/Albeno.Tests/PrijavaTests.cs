@@ -7,7 +7,7 @@ using Xunit;
 namespace Albeno.Tests
 {
     /// <summary>
-    /// Logon check and session start against the database (E1, E2).
+    /// Logon check and session start against the database.
     /// </summary>
     [Collection("Baza")]
     public class PrijavaTests

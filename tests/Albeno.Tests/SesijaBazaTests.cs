@@ -7,7 +7,7 @@ using Xunit;
 namespace Albeno.Tests
 {
     /// <summary>
-    /// Switching the session's company, year, subsystem, org unit and language, and logging off (E3).
+    /// Switching the session's company, year, subsystem, org unit and language, and logging off.
     /// </summary>
     [Collection("Baza")]
     public class SesijaBazaTests

@@ -8,7 +8,7 @@ namespace Albeno.Tests
 {
     /// <summary>
     /// ShowRoom: orders to print, their print locations and printers, the loading order of one
-    /// location, and marking the lines (E9).
+    /// location, and marking the lines.
     /// </summary>
     [Collection("Baza")]
     public class ShowRoomTests

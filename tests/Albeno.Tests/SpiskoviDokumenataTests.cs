@@ -9,7 +9,7 @@ namespace Albeno.Tests
 {
     /// <summary>
     /// The user's documents of today and a document's lines for the grids, with the documents'
-    /// table style (E10).
+    /// table style.
     /// </summary>
     [Collection("Baza")]
     public class SpiskoviDokumenataTests

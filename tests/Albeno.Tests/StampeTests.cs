@@ -11,8 +11,8 @@ using Xunit;
 namespace Albeno.Tests
 {
     /// <summary>
-    /// Printing goods documents through report templates (S3) and templates refreshed from the
-    /// database (S4): the seed's delivery note VP 15 and its template rOtpremnica.rpt in the database.
+    /// Printing goods documents through report templates and templates refreshed from the
+    /// database: the seed's delivery note VP 15 and its template rOtpremnica.rpt in the database.
     /// </summary>
     [Collection("Baza")]
     public class StampeTests

@@ -21,9 +21,9 @@ public class BrideVanTests
         return zahtev;
     }
 
-    // S2: a procedure of a remote database through the web-select service; its error comes back in Error.
+    // A procedure of a remote database through the web-select service; its error comes back in Error.
     [Fact]
-    public void S2_ProceduraKrozWebSelect()
+    public void ProceduraKrozWebSelect()
     {
         var result = new Result("127.0.0.1", 20);
         DataSetErrorInfo stanje = result.Get(Zahtev(2));

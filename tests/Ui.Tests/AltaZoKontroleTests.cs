@@ -20,7 +20,7 @@ using Xunit;
 
 namespace Ui.Tests
 {
-    /// <summary>A4, A6, A7, A8, A10: AltaZo's buttons, authorization dialog, invoice-lines panel, report and mail.</summary>
+    /// <summary>AltaZo's buttons, authorization dialog, invoice-lines panel, report and mail.</summary>
     public class AltaZoKontroleTests
     {
         /// <summary>A line whose click and keys the test gives (they are protected in EpStavka).</summary>
@@ -37,7 +37,7 @@ namespace Ui.Tests
         }
 
         [Fact]
-        public void A4_buttons_refuse_edit_on_a_restricted_form_and_the_scroll_button_paints_its_arrow()
+        public void Buttons_refuse_edit_on_a_restricted_form_and_the_scroll_button_paints_its_arrow()
         {
             Sesija();
             BaznaForma forma = new BaznaForma { Text = "Cenovnik", DaLiUserImaRWOgranicenje = true };
@@ -69,7 +69,7 @@ namespace Ui.Tests
         }
 
         [Fact]
-        public void A6_authorization_gives_the_approver_for_the_right_and_refuses_a_wrong_password()
+        public void Authorization_gives_the_approver_for_the_right_and_refuses_a_wrong_password()
         {
             Sesija();
             string poruka = null;
@@ -103,7 +103,7 @@ namespace Ui.Tests
         }
 
         [Fact]
-        public void A7_panel_adds_lines_moves_the_selection_and_deletes_only_a_deletable_line()
+        public void Panel_adds_lines_moves_the_selection_and_deletes_only_a_deletable_line()
         {
             BaznaForma forma = new BaznaForma();
             EpPanelStavke panel = new EpPanelStavke();
@@ -134,7 +134,7 @@ namespace Ui.Tests
         }
 
         [Fact]
-        public void A8_report_prints_title_header_rows_sums_and_pages()
+        public void Report_prints_title_header_rows_sums_and_pages()
         {
             EpPrintDocReport rpt = new EpPrintDocReport { Title = "Spisak gresaka uvoza", NazivFirme = "Galromex", AdresaFirme = "Glavna 1", MestoFirme = "Beograd" };
             EpRedZaglavlja zaglavlje = new EpRedZaglavlja(Color.LightSteelBlue);
@@ -180,7 +180,7 @@ namespace Ui.Tests
         }
 
         [Fact]
-        public void A10_mail_with_attachment_reaches_the_server_without_exposing_bcc()
+        public void Mail_with_attachment_reaches_the_server_without_exposing_bcc()
         {
             PokretanjeBaze.Pokreni();
             string prilog = Path.Combine(Path.GetTempPath(), "racun-" + Guid.NewGuid().ToString("N") + ".txt");

@@ -21,7 +21,7 @@ using Xunit;
 namespace Ui.Tests
 {
     /// <summary>
-    /// The controls and dialogs of the files directly in 003 Misc hosted on a BaznaForma (A21-A24).
+    /// The controls and dialogs of the files directly in 003 Misc hosted on a BaznaForma.
     /// </summary>
     public class AltaZoMiscKontroleTests
     {
@@ -51,7 +51,7 @@ namespace Ui.Tests
         }
 
         [Fact]
-        public void A21_izbor_boje_brojac_teksta_i_ravni_check_box()
+        public void Izbor_boje_brojac_teksta_i_ravni_check_box()
         {
             EpColorPicker boja = new EpColorPicker();
             EpCounterUnetogTeksta brojac = new EpCounterUnetogTeksta { Location = new Point(0, 40) };
@@ -75,7 +75,7 @@ namespace Ui.Tests
         }
 
         [Fact]
-        public void A21_izbor_akcijske_aktivnosti_po_id_i_nepoznat_broj_se_odbija()
+        public void Izbor_akcijske_aktivnosti_po_id_i_nepoznat_broj_se_odbija()
         {
             Sesija();
             EpAkcijskeAktivnostiKontrola akcija = new EpAkcijskeAktivnostiKontrola { Size = new Size(400, 30) };
@@ -98,7 +98,7 @@ namespace Ui.Tests
         }
 
         [Fact]
-        public void A22_min_max_kolicine_artikla_iz_baze_upisuju_se_u_red_a_cena_nula_se_odbija()
+        public void Min_max_kolicine_artikla_iz_baze_upisuju_se_u_red_a_cena_nula_se_odbija()
         {
             Sesija();
             DataTable artikli = epDataObjects.VratiTableExecuteText_Kolone("SELECT a.pk_id AS Fk_Artikal, a.sifra AS Sifra_Artikal, a.naziv AS Naziv_Artikal, a.JME_skr AS JME, 0.0 AS MinZalihe, 0.0 AS MaxZalihe, 0.0 AS OptZalihe, 1 AS ZaUpis FROM galromex.dbo.m_Artikal a WHERE a.pk_id = 1");
@@ -133,7 +133,7 @@ namespace Ui.Tests
         }
 
         [Fact]
-        public void A23_detalji_korisnika_sa_i_bez_zakljucavanja()
+        public void Detalji_korisnika_sa_i_bez_zakljucavanja()
         {
             Sesija();
             EpUserDetails detalji = new EpUserDetails();
@@ -148,7 +148,7 @@ namespace Ui.Tests
         }
 
         [Fact]
-        public void A23_xml_procedure_snima_se_u_fajl_izabran_u_dijalogu()
+        public void Xml_procedure_snima_se_u_fajl_izabran_u_dijalogu()
         {
             Sesija();
             string xml = Path.Combine(Path.GetTempPath(), "i13b_" + Guid.NewGuid().ToString("N") + ".xml");
@@ -170,7 +170,7 @@ namespace Ui.Tests
         }
 
         [Fact]
-        public void A24_dokument_na_dan_planiranog_popisa_se_blokira_porukom()
+        public void Dokument_na_dan_planiranog_popisa_se_blokira_porukom()
         {
             Sesija();
             BaznaForma forma = Ekran();

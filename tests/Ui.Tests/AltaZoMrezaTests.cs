@@ -9,11 +9,11 @@ using Xunit;
 
 namespace Ui.Tests
 {
-    /// <summary>A13: AltaZo's grid column style, row locating, the "Divcha" tab style and the safe conversions.</summary>
+    /// <summary>AltaZo's grid column style, row locating, the "Divcha" tab style and the safe conversions.</summary>
     public class AltaZoMrezaTests
     {
         [Fact]
-        public void A13_grid_column_paints_its_colour_rows_are_located_and_tabs_get_cut_corners()
+        public void Grid_column_paints_its_colour_rows_are_located_and_tabs_get_cut_corners()
         {
             DataTable dt = new DataTable("Artikal");
             dt.Columns.Add("Id", typeof(long));

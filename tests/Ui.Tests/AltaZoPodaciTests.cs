@@ -19,8 +19,8 @@ using Xunit;
 namespace Ui.Tests
 {
     /// <summary>
-    /// 003 AltaZo data jobs that show dialogs, against the database: the SQL helper library (A1), the
-    /// blocked org unit and the product-group tree (A2) and the lookup by code (A12).
+    /// 003 AltaZo data jobs that show dialogs, against the database: the SQL helper library, the
+    /// blocked org unit and the product-group tree and the lookup by code.
     /// </summary>
     public class AltaZoPodaciTests
     {
@@ -31,7 +31,7 @@ namespace Ui.Tests
         }
 
         [Fact]
-        public void A1_SqlPomocnaBibliotekaTabeleVrednostiGreskeIIzvoz()
+        public void SqlPomocnaBibliotekaTabeleVrednostiGreskeIIzvoz()
         {
             Prijavi();
 
@@ -73,7 +73,7 @@ namespace Ui.Tests
         }
 
         [Fact]
-        public void A2_BlokiranaOrgJedinicaIDrvoRobnihGrupa()
+        public void BlokiranaOrgJedinicaIDrvoRobnihGrupa()
         {
             Prijavi();
 
@@ -95,7 +95,7 @@ namespace Ui.Tests
         }
 
         [Fact]
-        public void A11_BonitetPartneraRezervacijaIOslobadjanje()
+        public void BonitetPartneraRezervacijaIOslobadjanje()
         {
             Prijavi();
             BaznaForma forma = new BaznaForma();
@@ -142,7 +142,7 @@ namespace Ui.Tests
         }
 
         [Fact]
-        public void A12_PodaciPoSifri()
+        public void PodaciPoSifri()
         {
             Prijavi();
 

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Ui.Tests
 {
-    /// <summary>003 Misc/EpBrziMeni: the user's quick menu (A20), saved through SqlBulkCopy.</summary>
+    /// <summary>003 Misc/EpBrziMeni: the user's quick menu, saved through SqlBulkCopy.</summary>
     public class BrziMeniTests
     {
         static object Skalar(string sql)
@@ -50,7 +50,7 @@ namespace Ui.Tests
         const string StavkeAdmina = "FROM s_KorisnikAplBrziMeniStavka WHERE Fk_KorisnikApl = 1";
 
         [Fact]
-        public void A20_quick_menu_loaded_an_item_added_and_deleted_saved_and_read_back()
+        public void Quick_menu_loaded_an_item_added_and_deleted_saved_and_read_back()
         {
             PokretanjeBaze.Pokreni();
             Assert.True(InitFactory.KreirajKontroler().UcitajInicijalnePodatkeAplikacije("admin", "admin"));

@@ -38,7 +38,7 @@ namespace Ui.Tests
         }
 
         [Fact]
-        public void U3_header_right_click_opens_the_filter_popup_and_filters_the_grid()
+        public void Header_right_click_opens_the_filter_popup_and_filters_the_grid()
         {
             // FormFactory loads epKontroleNew.dll from the program's start folder, which under the test runner is the
             // runner's own folder.
@@ -92,7 +92,7 @@ namespace Ui.Tests
         }
 
         [Fact]
-        public void U2_context_menu_copies_a_row_and_exports_the_grid_to_csv()
+        public void Context_menu_copies_a_row_and_exports_the_grid_to_csv()
         {
             PokretanjeBaze.Pokreni();
             Assert.True(InitFactory.KreirajKontroler().UcitajInicijalnePodatkeAplikacije("admin", "admin"));

@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Ui.Tests
 {
-    /// <summary>A14: price calculation entry on a BaznaForma, fed by sp_VratiKalkulativneElemente (kind 1200).</summary>
+    /// <summary>Price calculation entry on a BaznaForma, fed by sp_VratiKalkulativneElemente (kind 1200).</summary>
     public class KalkulacijaTests
     {
         const int Artikal = 1;
@@ -56,7 +56,7 @@ namespace Ui.Tests
         }
 
         [Fact]
-        public void A14_calculation_computes_from_entered_values_refuses_an_empty_required_field_and_is_saved()
+        public void Calculation_computes_from_entered_values_refuses_an_empty_required_field_and_is_saved()
         {
             PokretanjeBaze.Pokreni();
             Assert.True(InitFactory.KreirajKontroler().UcitajInicijalnePodatkeAplikacije("admin", "admin"));

@@ -14,7 +14,7 @@ namespace Ui.Tests
     public class KontroleTests
     {
         [Fact]
-        public void U5_locked_tab_page_keeps_the_selection_in_the_theme()
+        public void Locked_tab_page_keeps_the_selection_in_the_theme()
         {
             BaznaForma forma = new BaznaForma();
             Albeno.Controls.EpTabControl tab = new Albeno.Controls.EpTabControl { Dock = DockStyle.Fill };
@@ -38,7 +38,7 @@ namespace Ui.Tests
         }
 
         [Fact]
-        public void U6_edit_box_and_check_box_write_the_form_commands()
+        public void Edit_box_and_check_box_write_the_form_commands()
         {
             DataSet ds = new DataSet();
             DataTable dt = ds.Tables.Add("Artikal");
@@ -76,7 +76,7 @@ namespace Ui.Tests
         }
 
         [Fact]
-        public void U7_serial_lot_is_filled_from_its_row()
+        public void Serial_lot_is_filled_from_its_row()
         {
             DataTable dt = new DataTable();
             dt.Columns.Add("Id", typeof(int));

@@ -9,7 +9,7 @@ namespace Ui.Tests
     public class LogTests
     {
         [Fact]
-        public void U4_log_helper_opens_the_activity_log_from_its_procedure()
+        public void Log_helper_opens_the_activity_log_from_its_procedure()
         {
             PokretanjeBaze.Pokreni();
             // FormFactory loads epKontroleNew.dll from the program's start folder, which under the test runner is the

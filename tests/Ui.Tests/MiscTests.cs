@@ -17,7 +17,7 @@ using Xunit;
 
 namespace Ui.Tests
 {
-    /// <summary>003 Misc subfolders: work-hours grid (A18), non-working-days calendar (A19), quick menu (A20), report (A8).</summary>
+    /// <summary>003 Misc subfolders: work-hours grid, non-working-days calendar, quick menu, report.</summary>
     public class MiscTests
     {
         static void Prijava()
@@ -49,7 +49,7 @@ namespace Ui.Tests
         }
 
         [Fact]
-        public void A18_work_hours_marked_saved_and_loaded_back()
+        public void Work_hours_marked_saved_and_loaded_back()
         {
             Prijava();
             Skalar("DELETE FROM hr_PlanRadaRaspored WHERE fk_PlanRada = 901");
@@ -96,7 +96,7 @@ namespace Ui.Tests
         }
 
         [Fact]
-        public void A19_non_working_days_loaded_marked_saved_and_read_back()
+        public void Non_working_days_loaded_marked_saved_and_read_back()
         {
             Prijava();
             Skalar("DELETE d, k FROM hr_KalendarNeradnihDana k LEFT JOIN hr_KalendarNeradnihDanaDetalji d ON d.fk_KalendarNeradnihDana = k.pk_id WHERE k.Datum = '2026-01-07'");
@@ -175,7 +175,7 @@ namespace Ui.Tests
         }
 
         [Fact]
-        public void A8_report_formula_column_reads_a_decimal_point_in_any_culture()
+        public void Report_formula_column_reads_a_decimal_point_in_any_culture()
         {
             System.Globalization.CultureInfo stara = System.Threading.Thread.CurrentThread.CurrentCulture;
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
@@ -214,7 +214,7 @@ namespace Ui.Tests
         }
 
         [Fact]
-        public void A8_import_errors_list_previewed_through_the_print_document_report()
+        public void Import_errors_list_previewed_through_the_print_document_report()
         {
             Prijava();
             Stampac();

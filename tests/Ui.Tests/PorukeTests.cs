@@ -9,7 +9,7 @@ namespace Ui.Tests
     public class PorukeTests
     {
         [Fact]
-        public void U1_EpMessageBox_shows_caption_and_text_and_returns_the_choice()
+        public void EpMessageBox_shows_caption_and_text_and_returns_the_choice()
         {
             string naslov = null, tekst = null;
             Dijalozi.Odgovori<EpMessage>(f =>
@@ -27,7 +27,7 @@ namespace Ui.Tests
         }
 
         [Fact]
-        public void U1_PorukaDlg_asks_with_the_callers_captions_and_shows_an_exception_with_its_causes()
+        public void PorukaDlg_asks_with_the_callers_captions_and_shows_an_exception_with_its_causes()
         {
             string da = null, ne = null;
             Dijalozi.Odgovori<PorukaDlg>(f =>

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Ui.Tests
 {
-    /// <summary>A15: POS bars (layer paging, radio actions) and rearranging buttons; A16: search dialog, list sorting, dates.</summary>
+    /// <summary>POS bars (layer paging, radio actions) and rearranging buttons; the search dialog, list sorting, dates.</summary>
     public class PosTrakeTests
     {
         static EpPosToolBarButton Dugme(string tekst, int sloj, int kolona)
@@ -27,7 +27,7 @@ namespace Ui.Tests
         }
 
         [Fact]
-        public void A15_pos_bar_pages_its_layers_checks_one_action_and_buttons_go_to_the_trash_bag_and_back()
+        public void Pos_bar_pages_its_layers_checks_one_action_and_buttons_go_to_the_trash_bag_and_back()
         {
             BaznaForma forma = new BaznaForma { Width = 700, Height = 500 };
             ZenlaRix_KasaPosActionsBar traka = new ZenlaRix_KasaPosActionsBar { Dock = DockStyle.Top };
@@ -79,7 +79,7 @@ namespace Ui.Tests
         }
 
         [Fact]
-        public void A16_search_dialog_sorts_a_list_and_formats_dates_by_language()
+        public void Search_dialog_sorts_a_list_and_formats_dates_by_language()
         {
             frmDijalogPretrage dlg = new frmDijalogPretrage("Pretraga", "Tekst", "", "OK", "Otkazi");
             dlg.Show();

@@ -18,7 +18,7 @@ using Word = Microsoft.Office.Interop.Word;
 
 namespace Ui.Tests
 {
-    /// <summary>A17: the task list of a worker (sp_VratiTaskoveRadnika) with the Word documents of a task (Galromex_MM).</summary>
+    /// <summary>The task list of a worker (sp_VratiTaskoveRadnika) with the Word documents of a task (Galromex_MM).</summary>
     public class TaskoviTests
     {
         const int Task = 17002;
@@ -53,7 +53,7 @@ namespace Ui.Tests
         }
 
         [Fact]
-        public void A17_task_list_attaches_a_Word_document_saves_it_when_Word_closes_it_and_reads_it_back()
+        public void Task_list_attaches_a_Word_document_saves_it_when_Word_closes_it_and_reads_it_back()
         {
             PokretanjeBaze.Pokreni();
             Assert.True(InitFactory.KreirajKontroler().UcitajInicijalnePodatkeAplikacije("admin", "admin"));

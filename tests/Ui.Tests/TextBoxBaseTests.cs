@@ -41,7 +41,7 @@ namespace Ui.Tests
         }
 
         [Fact]
-        public void A13_masked_text_box_takes_keys_by_its_mask_writes_the_insert_command_and_checks_required_and_date()
+        public void Masked_text_box_takes_keys_by_its_mask_writes_the_insert_command_and_checks_required_and_date()
         {
             PokretanjeBaze.Pokreni();
             Assert.True(InitFactory.KreirajKontroler().UcitajInicijalnePodatkeAplikacije("admin", "admin"));

@@ -10,7 +10,7 @@ using static ZaldaNor.Tests.Dialogs;
 
 namespace ZaldaNor.Tests
 {
-    /// <summary>Jobs Z1–Z5 of the cash-register client, through its own forms as the main window opens them.</summary>
+    /// <summary>The jobs of the cash-register client, through its own forms as the main window opens them.</summary>
     public class JobTests
     {
         static Host HostWithItems(string dir)
@@ -22,7 +22,7 @@ namespace ZaldaNor.Tests
         }
 
         [Fact]
-        public void Z1_SearchAndPickItemOntoReceipt()
+        public void SearchAndPickItemOntoReceipt()
         {
             int rowsFound = -1;
             using (Esir2Client client = new Esir2Client(HostWithItems(TempFolder())))
@@ -44,7 +44,7 @@ namespace ZaldaNor.Tests
         }
 
         [Fact]
-        public void Z2_AddEditDeleteItem()
+        public void AddEditDeleteItem()
         {
             Host host = new Host(Path.Combine(TempFolder(), "items.db"));
             DataTable added = null, edited = null, deleted = null;
@@ -85,7 +85,7 @@ namespace ZaldaNor.Tests
         }
 
         [Fact]
-        public void Z3_ExportAndImportItems()
+        public void ExportAndImportItems()
         {
             string dir = TempFolder();
             string file = Path.Combine(dir, "items.txt");
@@ -113,7 +113,7 @@ namespace ZaldaNor.Tests
         }
 
         [Fact]
-        public void Z4_SplitPaymentAndFiscalize()
+        public void SplitPaymentAndFiscalize()
         {
             string lpfr = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "lpfr");
             if (Directory.Exists(lpfr))
@@ -146,7 +146,7 @@ namespace ZaldaNor.Tests
         }
 
         [Fact]
-        public void Z4_PaymentOverWhatIsLeftIsRefusedAndNothingFiscalizedUntilPaid()
+        public void PaymentOverWhatIsLeftIsRefusedAndNothingFiscalizedUntilPaid()
         {
             int rows = -1;
             string offered = null;
@@ -196,7 +196,7 @@ namespace ZaldaNor.Tests
         }
 
         [Fact]
-        public void Z5_InstallerMergesSettingsAndCleansUp()
+        public void InstallerMergesSettingsAndCleansUp()
         {
             string dir = TempFolder();
             string setup = Path.Combine(dir, "Albeno.Pos.ESIRAgent.setup");
