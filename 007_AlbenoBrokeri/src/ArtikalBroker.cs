@@ -536,8 +536,8 @@ namespace Albeno.Brokeri
         }
         /// <summary>
         /// The result is an Artikal only when the EAN row exists and its FK_St_22 value equals 104.
-        /// Every other case returns null. Price and quantity are read as text from parametri[1] and
-        /// [2], so at least three arguments are needed.
+        /// Every other case returns null. parametri holds the scanned EAN, its search form (which
+        /// finds the row) and the EAN expression, so at least three arguments are needed.
         /// </summary>
         public object NadjiArtikalPoEanEx(IBroker br, params object[] parametri)
         {
@@ -546,8 +546,7 @@ namespace Albeno.Brokeri
                 bool proveraVpCene = true;
                 DataRow drArtikal = GetArtikalFromEan(parametri);
                 string ean = parametri[0].ToString();
-                string cena = parametri[1].ToString();
-                string kolicina = parametri[2].ToString();
+                string izrazZaEan = parametri[2].ToString();
                 if (parametri.Length > 3) proveraVpCene = Convert.ToBoolean(parametri[3]);
                 if (drArtikal != null)
                 {
@@ -573,7 +572,7 @@ namespace Albeno.Brokeri
                             }
                             // The EAN object is built from the scanned code and the quantity, so
                             // it reflects this particular scan rather than the stored barcode.
-                            art.EanKod = EANKod.KreirajEan(ean, kolicina, art);
+                            art.EanKod = EANKod.KreirajEan(ean, izrazZaEan, art);
                             return art;
                         }
                     }
