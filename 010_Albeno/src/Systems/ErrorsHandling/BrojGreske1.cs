@@ -2,8 +2,7 @@ using System;
 namespace Albeno.Systems.ErrorsHandling
 {
 	/// <summary>
-	/// Result codes. 0 means success. Each constant's value is repeated as a literal in both
-	/// switches below, so changing a value means editing all three places.
+	/// Result codes. 0 means success. Both switches below use these constants.
 	/// </summary>
 	public sealed class BrojGreske1
 	{
@@ -42,40 +41,40 @@ namespace Albeno.Systems.ErrorsHandling
 			string result;
 			switch (errorNum)
 			{
-			case 0:
+			case S_USPESNO_IZVRSENA_OPERACIJA:
 				result = "Podaci uspesno snimljeni u bazu podataka";
 				break;
-			case 22:
+			case KOLICINA_NIJE_U_KOMERCIJALNOM_PAKOVANJU:
 				result = "Količina ne odgovara komercijalnom pakovanju";
 				break;
-			case 111:
+			case S_PODATAK_POSTOJI:
 				result = "Podatak postoji u bazi.";
 				break;
-			case 112:
+			case ER_DB_SNIMANJE_NIJE_USPESNO:
 				result = "Snimanje nije uspesno izvrseno.";
 				break;
-			case 113:
+			case ER_CONN_STRING_NOT_FOUND:
 				result = "Putanja za konekciju nije nadjena";
 				break;
-			case 114:
+			case ER_KORISNIK_ODUSTAO_OD_SNIMANJA:
 				result = "Korisnik odustao od snimanja podatka";
 				break;
-			case 120:
+			case ER_NOVA_FIRMA:
 				result = "Operacija nije moguce izvristi.\nKreirajte prvo novu firmu.";
 				break;
-			case 121:
+			case ER_DB_UCITAVANJE_PRM:
 				result = "Pogresno ucitavanje parametera stored procedure";
 				break;
-			case 200:
+			case ERR_KNJIZENJE_KOMPENZACIJA_STAVKE:
 				result = "Kompenzaciju je moguce izvrsiti samo za iste vrednosti robe";
 				break;
-			case 201:
+			case ERR_KNJIZENJE_NALOG_NIJE_U_RAVNOTEZI:
 				result = "Nalog nije u ravnotezi ";
 				break;
-			case 202:
+			case ERR_PP_NIJE_NADJEN:
 				result = "Poslovni partner nije pronadjen";
 				break;
-			case 203:
+			case ERR_RATE_NIJE_USPESNO_SNILJENO:
 				result = "Rate nisu uspesno snimljene";
 				break;
 			default:
@@ -93,21 +92,21 @@ namespace Albeno.Systems.ErrorsHandling
 			bool result;
 			switch (rez)
 			{
-			case 0:
+			case S_USPESNO_IZVRSENA_OPERACIJA:
 				result = true;
 				break;
-			case 22:
-			case 100:
-			case 111:
-			case 112:
-			case 113:
-			case 114:
-			case 120:
-			case 121:
-			case 200:
-			case 201:
-			case 202:
-			case 203:
+			case KOLICINA_NIJE_U_KOMERCIJALNOM_PAKOVANJU:
+			case ER_DB_CONNECTION_FAILED:
+			case S_PODATAK_POSTOJI:
+			case ER_DB_SNIMANJE_NIJE_USPESNO:
+			case ER_CONN_STRING_NOT_FOUND:
+			case ER_KORISNIK_ODUSTAO_OD_SNIMANJA:
+			case ER_NOVA_FIRMA:
+			case ER_DB_UCITAVANJE_PRM:
+			case ERR_KNJIZENJE_KOMPENZACIJA_STAVKE:
+			case ERR_KNJIZENJE_NALOG_NIJE_U_RAVNOTEZI:
+			case ERR_PP_NIJE_NADJEN:
+			case ERR_RATE_NIJE_USPESNO_SNILJENO:
 				result = false;
 				break;
 			// Any code not listed above throws ArgumentException, so callers should
