@@ -40,7 +40,7 @@ namespace Albeno.Brokeri
                 IValutacija valutacija = new Valutacija();
                 if (!dr.IsNull("DaniDodatneValutacije"))
                 {
-                    valutacija.DaniDodatneValutacije = (int)Convert.ToInt16(dr["DaniDodatneValutacije"]);
+                    valutacija.DaniDodatneValutacije = Convert.ToInt16(dr["DaniDodatneValutacije"]);
                     upp.DaniDodatneValutacije =
                             Convert.ToInt16(valutacija.DaniDodatneValutacije);
                 }

@@ -131,7 +131,7 @@ namespace Albeno.Brokeri
                 if (!dr.IsNull("d_ins"))
                     ucitanaValutacija.DatumInsert = Convert.ToDateTime(dr["d_ins"]);
                 if (!dr.IsNull("daniValutacije"))
-                    ucitanaValutacija.BrojDana = (int)Convert.ToInt16(dr["daniValutacije"]);
+                    ucitanaValutacija.BrojDana = Convert.ToInt16(dr["daniValutacije"]);
                 if (!dr.IsNull("datum_Od"))
                     ucitanaValutacija.DatumOd = Convert.ToDateTime(dr["datum_Od"]);
             }

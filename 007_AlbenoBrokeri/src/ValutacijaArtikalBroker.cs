@@ -110,7 +110,7 @@ namespace Albeno.Brokeri
             ucitanaValutacija.Id = Convert.ToInt64(dr["pk_id"]);
             ucitanaValutacija.DatumUpdate = Convert.ToDateTime(dr["d_upd"]);
             ucitanaValutacija.DatumInsert = Convert.ToDateTime(dr["d_ins"]);
-            ucitanaValutacija.BrojDana = (int)Convert.ToInt16(dr["daniValutacije"]);
+            ucitanaValutacija.BrojDana = Convert.ToInt16(dr["daniValutacije"]);
 
             ucitanaValutacija.DatumOd = Convert.ToDateTime(dr["datum_Od"]);
         }
