@@ -1,4 +1,4 @@
-// Stand-in for the Microsoft.JScript runtime (not in Mono): the members that 015_JScript calls.
+// Stand-in for the Microsoft.JScript runtime (not in Mono): the members that JScript calls.
 // Eval.JScriptEvaluate hands the source to Jint; the engine keeps the script object stack that the
 // compiled code pushes its stack frames on.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the albeno.web.select SOAP service (the server behind 005_BrideVan's proxy
+// Stand-in for the albeno.web.select SOAP service (the server behind BrideVan's proxy
 // AlbenoWebSelect/Reference.cs): Select runs the named stored procedure with the given parameters on the
 // database named by host, catalog, hostUser and hostPassword, through SqlClient, and answers with the
 // result sets as a DataSet, or with the error text in Error.

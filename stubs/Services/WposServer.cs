@@ -1,4 +1,4 @@
-// Stand-in for the albeno.wpos.server SOAP service (the partner credit server behind 003_AltaZo's proxy
+// Stand-in for the albeno.wpos.server SOAP service (the partner credit server behind AltaZo's proxy
 // AltaZo.WebReference1.Service): each operation runs a procedure of its database (WposConnectionString)
 // through SqlClient. Ticket/TicketV2: the partner's credit data (sp_VratiBonitetPartnera); Hold: reserves
 // an amount for a document (sp_RezervisiSredstvaPartnera); Reset: releases it (sp_OslobodiSredstvaPartnera);
