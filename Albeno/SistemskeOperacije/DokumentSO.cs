@@ -167,8 +167,7 @@ namespace Albeno.SistemskeOperacije {
                 // 1000 and the line is refused. Without a partner the check is skipped, as in
                 // the analytics step above.
                 decimal ukupnoVrednostRobe = dokument.VrednostSaPorezom + novaStavka.ProdajnaVrednost;
-                decimal boniteta = dokument.Partner == null ? 0 : dokument.Partner.Bonitet + dokument.Partner.IznosKreditnogLimita;
-                if (dokument.Partner != null && ukupnoVrednostRobe > boniteta)
+                if (dokument.Partner != null && ukupnoVrednostRobe > dokument.Partner.Bonitet + dokument.Partner.IznosKreditnogLimita)
                 {
                     return LastError.SetLastError(BrojeviGresaka.PartnerJePrekoracioBonitet);
                 }
