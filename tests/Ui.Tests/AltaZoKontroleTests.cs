@@ -195,15 +195,9 @@ namespace Ui.Tests
             slanje.Port = PokretanjeBaze.Podesavanje("Services", "SmtpPort");
             Assert.True(slanje.SendEmail(mail, 0));
 
-            // The client closes without waiting for the reply to the message's end, so the last
-            // message may be stored a moment after SendEmail returns.
-            string[] poruke;
-            for (int pokusaj = 0; ; pokusaj++, System.Threading.Thread.Sleep(100))
-            {
-                poruke = Directory.GetFiles(folder, "*.eml").Where(f => File.GetLastWriteTime(f) >= od)
-                    .Select(File.ReadAllText).Where(t => t.Contains("Subject: Racun 17")).ToArray();
-                if (poruke.Length >= 2 || pokusaj == 50) break;
-            }
+            // The sender waits for the server to accept each message, so both are stored when SendEmail returns.
+            string[] poruke = Directory.GetFiles(folder, "*.eml").Where(f => File.GetLastWriteTime(f) >= od)
+                .Select(File.ReadAllText).Where(t => t.Contains("Subject: Racun 17")).ToArray();
             Assert.Equal(2, poruke.Length);
             string kupcu = poruke.Single(t => t.Contains("Delivered-To: kupac@primer.rs"));
             Assert.DoesNotContain("arhiva@galromex.rs", kupcu);

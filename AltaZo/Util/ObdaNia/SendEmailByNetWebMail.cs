@@ -136,8 +136,14 @@ namespace AltaZo.Util.ObdaNia
                     System.Web.Mail.MailAttachment ma1 = new System.Web.Mail.MailAttachment(m_emailinfo.Attachments[i].ToString(), System.Web.Mail.MailEncoding.Base64);
                     message.Attachments.Add(ma1);
                 }
-				// SmtpServer is static and shared by all senders in the process. The user name and
-				// password are stored but not passed on here.
+				// With a user name set, the server is logged on to with the user name and password.
+				if(m_userName != "")
+				{
+					message.Fields["http://schemas.microsoft.com/cdo/configuration/smtpauthenticate"] = 1;
+					message.Fields["http://schemas.microsoft.com/cdo/configuration/sendusername"] = m_userName;
+					message.Fields["http://schemas.microsoft.com/cdo/configuration/sendpassword"] = m_password;
+				}
+				// SmtpServer is static and shared by all senders in the process.
 				System.Web.Mail.SmtpMail.SmtpServer = m_server;
 				System.Web.Mail.SmtpMail.Send(message);
 				return true;

@@ -160,9 +160,12 @@ namespace AltaZo.Util.ObdaNia
 
                 // The envelope names only ToPerson, so each call delivers to exactly one address,
                 // whatever the headers below list.
-                WriteString(client.GetStream(), "mail From: " + RemoveLineBreaks(emailinfo.From));
-                WriteString(client.GetStream(), "rcpt to: " + RemoveLineBreaks(emailinfo.ToPerson));
-                WriteString(client.GetStream(), "data");
+                // Each envelope reply is read before the next command, so the reply read after the
+                // end of the data is the one to the message itself.
+                Command(client.GetStream(), "mail From: " + RemoveLineBreaks(emailinfo.From), "250");
+                Command(client.GetStream(), "rcpt to: " + RemoveLineBreaks(emailinfo.ToPerson), "250");
+                if (!Command(client.GetStream(), "data", "354"))
+                    throw new Exception("ex");
 
                 WriteString(client.GetStream(), "Date: " + System.DateTime.Now);
                 WriteString(client.GetStream(), "From: " + RemoveLineBreaks(emailinfo.FromName) + "<" + RemoveLineBreaks(emailinfo.From) + ">");
@@ -275,9 +278,12 @@ namespace AltaZo.Util.ObdaNia
                 System.Threading.Thread.Sleep(100);
 
                 //发送邮件主题结束，发送点关闭连接，可以接受下一次数据
-                Command(client.GetStream(), ".", "250");
+                bool prihvaceno = Command(client.GetStream(), ".", "250");
 
                 client.Close();
+
+                if (!prihvaceno)
+                    throw new Exception("ex");
 
 
 
@@ -297,6 +303,7 @@ namespace AltaZo.Util.ObdaNia
                     message.Body = emailinfo.Body;
                     if (emailinfo.IsHtml)
                     {
+                        message.Body = emailinfo.HtmlBody;
                         message.BodyFormat = System.Web.Mail.MailFormat.Html;
                     }
                     else
@@ -351,10 +358,16 @@ namespace AltaZo.Util.ObdaNia
                     }
 
 
-                    message.BodyFormat = System.Web.Mail.MailFormat.Text;
-                    message.Priority = System.Web.Mail.MailPriority.High;
-                    // SmtpServer is static and shared by every sender in the process. Only the
-                    // server name is used here, not the port or the credentials.
+                    // With a user name set, the server is logged on to with the user name and
+                    // password, as on the TCP path.
+                    if (userName != "")
+                    {
+                        message.Fields["http://schemas.microsoft.com/cdo/configuration/smtpauthenticate"] = 1;
+                        message.Fields["http://schemas.microsoft.com/cdo/configuration/sendusername"] = userName;
+                        message.Fields["http://schemas.microsoft.com/cdo/configuration/sendpassword"] = password;
+                    }
+                    // SmtpServer is static and shared by every sender in the process. The port is
+                    // not used here.
                     System.Web.Mail.SmtpMail.SmtpServer = server;
                     System.Web.Mail.SmtpMail.Send(message);
                     return true;
