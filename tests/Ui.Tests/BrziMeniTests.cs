@@ -81,7 +81,22 @@ namespace Ui.Tests
             Assert.True(ucitan.BrziMeniItemRemove(filter));
             Sacuvaj(ucitan);
             Assert.Equal("Pregled loga", Skalar("SELECT GROUP_CONCAT(Icon_Text) " + StavkeAdmina));
-            Assert.Equal(new[] { "Pregled loga" }, Ikone(Meni(forma)).Select(i => i.EpLabelText).ToArray());
+            EpBMeni zasejan = Meni(forma);
+            Assert.Equal(new[] { "Pregled loga" }, Ikone(zasejan).Select(i => i.EpLabelText).ToArray());
+
+            // first start with no menu in the database: the menu is taken over there, and what is added then is saved there
+            Skalar("DELETE " + StavkeAdmina);
+            Skalar("DELETE FROM s_KorisnikAplBrziMeniDefault WHERE Fk_KorisnikApl = 1");
+            EpBMeni prvi = Meni(forma);
+            prvi.SacuvajBrziMeniItemUsera(new EpBMItem
+            {
+                Name = "bmiFilter", Forma_Id = 2, FormaNamespace = "epKontroleNew", Forma_Naziv = "ZenlaRix_DGV_Filter", EpLabelText = "Filter tabele"
+            });
+            prvi.Controls.Clear();
+            prvi.LoadBrziMeniItemsPostavka();
+            Sacuvaj(prvi);
+            Assert.Equal("Filter tabele", Skalar("SELECT GROUP_CONCAT(Icon_Text) " + StavkeAdmina));
+            Sacuvaj(zasejan);
             forma.Close();
         }
     }

@@ -39,8 +39,8 @@ namespace AltaZo.Misc.EpBrziMeni.Util
         /// <summary>
         /// Loads the menu for the active user, with the database taking priority. If the database
         /// returns nothing usable, the XML file is loaded and immediately saved to the database, so
-        /// the next start reads from the database. If anything throws, IZ_BAZE is set, so later
-        /// saves target the database and not the file.
+        /// the next start reads from the database. IZ_BAZE is then set, as it is if anything throws,
+        /// so later saves target the database and not the file.
         /// </summary>
         public void SetKolekcijaIkona()
         {
@@ -74,6 +74,7 @@ namespace AltaZo.Misc.EpBrziMeni.Util
                     xBrziMeniUsera.DatumPoslednjePostavke = System.DateTime.Now;
 
                     this.SaveXmlBrziMeniUserApl(xBrziMeniUsera);
+                    xBrziMeniUsera.IZ_BAZE = true;
                 }
             }
             catch
