@@ -49,21 +49,24 @@ namespace ZaldaNor
             if (this.DesignMode)
                 return;
             // The item changes only after both values are above zero; otherwise it stays as passed
-            // in.
-            if (decimal.Parse(tbCount.Text) <= 0)
+            // in. Text that is not a number counts as zero.
+            decimal count, price;
+            decimal.TryParse(tbCount.Text, out count);
+            decimal.TryParse(tbPrice.Text, out price);
+            if (count <= 0)
             {
                 MessageBox.Show("količina mora biti veća od nule");
                 return;
             }
-            else if (decimal.Parse(tbPrice.Text) <= 0)
+            else if (price <= 0)
             {
                 MessageBox.Show("cena mora biti veća od nule");
                 return;
             }
             else
             {
-                item.Count = decimal.Parse(tbCount.Text);
-                item.Price = decimal.Parse(tbPrice.Text);
+                item.Count = count;
+                item.Price = price;
                 this.Close();
                 return;
             }

@@ -478,10 +478,13 @@ namespace ZaldaNor
                                 label = fields[i];
                             }
                         }
-                        // Each row is inserted separately. Errors returned by InsertItem are
-                        // collected and shown together after the loop, and the other rows are
-                        // still inserted.
-                        Errors error = host.InsertItem(name.Trim(), measureUnit.Trim(), decimal.Parse(price), gtin.Trim(), label.Trim());
+                        // Each row is inserted separately. Errors returned by InsertItem, and rows
+                        // whose price is missing or not a number, are collected and shown together
+                        // after the loop, and the other rows are still inserted.
+                        decimal cena;
+                        Errors error = decimal.TryParse(price, out cena)
+                            ? host.InsertItem(name.Trim(), measureUnit.Trim(), cena, gtin.Trim(), label.Trim())
+                            : new Errors("unesite podatak: cenu (" + name.Trim() + ")");
                         if(error != null)
                         {
                             invalidResults += error.Message + Environment.NewLine;

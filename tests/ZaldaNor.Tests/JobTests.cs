@@ -35,7 +35,15 @@ namespace ZaldaNor.Tests
                     Click(f, "btnSelectCurrent");
                     f.Close();
                 }),
-                ("Item2Receipt", f => { Find<Control>(f, "tbCount").Text = "2"; Click(f, "btnSave"); }));
+                ("Item2Receipt", f =>
+                {
+                    // An empty count is refused with a message, as one of zero is.
+                    Find<Control>(f, "tbCount").Text = "";
+                    Click(f, "btnSave");
+                    Find<Control>(f, "tbCount").Text = "2";
+                    Click(f, "btnSave");
+                }),
+                ("MessageBoxForm", f => f.Close()));
                 Click(client, "btnItems");
 
                 Assert.Equal(1, rowsFound);
@@ -98,14 +106,19 @@ namespace ZaldaNor.Tests
                 Click(client, "btnItems");
             }
 
+            // A row with no price is listed in a message, and the other rows are imported.
+            File.AppendAllText(file, "Sok\tkom\t8600020\t\tЂ" + Environment.NewLine);
+            bool prijavljen = false;
             Host other = new Host(Path.Combine(TempFolder(), "items.db"));
             using (Esir2Client client = new Esir2Client(other))
             {
                 client.Show();
                 Answer(("ItemList", f => { Click(f, "btnImport"); f.Close(); }),
-                    ("DialogForm", f => ChooseFile(f, file)));
+                    ("DialogForm", f => ChooseFile(f, file)),
+                    ("MessageBoxForm", f => { prijavljen = true; f.Close(); }));
                 Click(client, "btnItems");
             }
+            Assert.True(prijavljen);
             DataTable imported = null;
             other.GetItems(null, ref imported);
             Assert.Equal(2, imported.Rows.Count);
