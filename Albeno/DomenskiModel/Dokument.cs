@@ -210,8 +210,8 @@ namespace Albeno.DomenskiModel
             // sorted list. Adding under a key already in use would make SortedList throw.
             stavkaInst.RedniBroj = redniBroj++;
             this.stavkeDokumenta.Add(stavkaInst.RedniBroj, stavka);
-            // The running total is changed only by adding or editing a line. Clearing all lines
-            // leaves it untouched, so it can drift from the real sum of the lines.
+            // The running total is changed by adding or editing a line, and clearing all lines
+            // sets it back to zero.
             prodajnaCena += stavkaInst.ProdajnaVrednost;
             
 
@@ -256,6 +256,7 @@ namespace Albeno.DomenskiModel
         {
             listaArtikalaNaRazmeravanje.Clear();
             stavkeDokumenta.Clear();
+            prodajnaCena = 0;
         }
         
 
@@ -568,9 +569,8 @@ namespace Albeno.DomenskiModel
                 if (value != null) value.Dokument = this;
 				if(this.partner!=null)
 				{
-					// This replacement reads value.Id, so setting null while a partner is set
-					// throws NullReferenceException.
-					if(this.partner.Id!=value.Id)
+					// Setting null clears the partner.
+					if(value==null || this.partner.Id!=value.Id)
 					{
 						this.partner=value;
 						this.OznaciMenjan();

@@ -389,14 +389,9 @@ namespace Albeno.SistemskeOperacije {
 
         public int UpisiValutacijeDokumenta(IzlaznaFaktura tekucaIzlaznaFaktura, bool proveriKreditniLimit)
         {
-            // When the credit-limit check is not requested the method returns 0 at once and does
-            // not save the payment terms at all.
-            if (!proveriKreditniLimit)
-            {
-                return 0;
-            }
-            // Payment terms are saved only when the partner is within its credit limit.
-            if (tekucaIzlaznaFaktura.Partner.JePresaoKreditniLimit())
+            // When the credit-limit check is requested, payment terms are saved only when the
+            // partner is within its credit limit.
+            if (proveriKreditniLimit && tekucaIzlaznaFaktura.Partner.JePresaoKreditniLimit())
             {
                 return LastError.SetLastError(BrojeviGresaka.PartnerJePrekoracioBonitet);
             }

@@ -45,6 +45,13 @@ namespace Albeno.Tests
             Assert.True(faktura.Stavke[2].JeStornirana);
             Assert.False(faktura.Stavke[1].JeStornirana);
             Assert.Equal((int)BrojeviGresaka.STAVKA_NEPOSTOJI_U_DOKUMENTU, faktura.StornirajStavku(99));
+
+            // Clearing the lines starts the total again, and the partner can be cleared.
+            faktura.ObrisiSveStavke();
+            faktura.UbaciStavku(Stavka(faktura, 3, 40, 1));
+            Assert.Equal(40, faktura.ProdajnaCena);
+            faktura.Partner = null;
+            Assert.Null(faktura.Partner);
         }
 
         [Fact]
