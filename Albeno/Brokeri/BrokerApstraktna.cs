@@ -187,7 +187,7 @@ namespace Albeno.Brokeri
 
                 if (dr.Table.Columns.Contains(D_UPD))
                 {
-                    if (!dr.IsNull(D_UPD)) o.DatumInsert = Convert.ToDateTime(dr[D_UPD]);
+                    if (!dr.IsNull(D_UPD)) o.DatumUpdate = Convert.ToDateTime(dr[D_UPD]);
                 }
 
 

@@ -57,8 +57,10 @@ namespace Albeno.Brokeri
                 }
                 string upit = string.Format("SELECT fk_Partner FROM [" + NazivBaze + "].dbo.s_PreduzeceParam WHERE fk_preduzece = {0}", Convert.ToInt32(dr["fk_preduzece"]));
                 DataSet ds = IzvrsiOpstiUpit(upit);
-                // When the company has no parameter row or no partner, PreduzeceID is left unset
-                // as well, because it is assigned only inside this branch.
+                // The company is set from the year's own row, whether or not it has a parameter
+                // row with a partner.
+                if (!dr.IsNull("fk_preduzece"))
+                    pg.PreduzeceID = Convert.ToInt64(dr["fk_preduzece"]);
                 if (ds.Tables[0].Rows.Count > 0)
                 {
                     DataRow drPreduzece = ds.Tables[0].Rows[0];
@@ -66,8 +68,6 @@ namespace Albeno.Brokeri
                     {
                         long fk_Partner = Convert.ToInt32(drPreduzece["fk_Partner"]);
                         pg.PoslovniPartner = (IPoslovniPartner)PoslovniPartnerBroker.Instance().NadjiPoID(fk_Partner);
-                        if (!dr.IsNull("fk_preduzece"))
-                            pg.PreduzeceID = Convert.ToInt64(dr["fk_preduzece"]);
                     }
                 }
             }

@@ -27,10 +27,8 @@ namespace Albeno.Systems
             // implicitly, so KupacDomaci (15) matches an argument of 15L.
             switch (idStaticneStavkeFkSt8)
             {
-                // KupacDomaci and Banke both yield Banka, so callers cannot tell these two source
-                // IDs apart from the result.
                 case StaticneStavke.KupacDomaci:
-                    result = VrstaPartnera.Banka;
+                    result = VrstaPartnera.Domaci;
                     break;
                 case StaticneStavke.KupacStrani:
                     result = VrstaPartnera.Strani;

@@ -24,6 +24,7 @@ namespace Albeno.Tests
             Baza.Prijavi("admin", "admin");
 
             Assert.Equal("Kupac Prvi d.o.o.", PartnerPretraga.NadjiPoID(2).Naziv.Originalni);
+            Assert.Equal(Albeno.Systems.Enums.VrstaPartnera.Domaci, PartnerPretraga.NadjiPoID(2).VrstaPartnera);
             Assert.Equal(2001, PartnerPretraga.NadjiPoPIB("102345678").Sifra);
             Assert.Null(PartnerPretraga.NadjiPoPIB("999999999"));
             Assert.Equal(2002, PartnerPretraga.NadjiPoNazivu("Kupac Drugi").Sifra);
