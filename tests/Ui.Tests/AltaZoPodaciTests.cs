@@ -92,6 +92,12 @@ namespace Ui.Tests
             // The text query is read once and kept.
             DataAccess upit = new DataAccess("SELECT sifra FROM m_OrgJedinica ORDER BY sifra");
             Assert.Same(upit.TabelaSqlUpita, upit.TabelaSqlUpita);
+
+            // A collection made with a query reads that query's rows; a failed load would come as an error dialog.
+            Timer greska = Dijalozi.Odgovori<PorukaDlg>(f => f.Close());
+            DataAccessCollection kolekcija = new DataAccessCollection("SELECT sifra FROM m_OrgJedinica ORDER BY sifra", 1) { KojaStaticnaStavka = 104 };
+            Assert.Equal("100", kolekcija.Podaci.Rows[0]["sifra"].ToString());
+            greska.Stop();
         }
 
         [Fact]

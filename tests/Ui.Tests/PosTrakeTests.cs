@@ -110,6 +110,10 @@ namespace Ui.Tests
             Assert.Equal(new[] { "Alfa", "Beta", "Gama" }, nazivi.Cast<string>().ToArray());
             Assert.True(sort.postaviSortiranje(1, ListViewSortiranje.VrstaSortiranja.SILAZNO));
             Assert.Equal(new[] { 3, 2, 1 }, brojevi.Cast<int>().ToArray());
+            // A header too short for an arrow keeps its text.
+            lv.Columns[1].Text = "#";
+            Assert.True(sort.postaviSortiranje(1, ListViewSortiranje.VrstaSortiranja.UZLAZNO));
+            Assert.Equal("#", lv.Columns[1].Text);
 
             PriborDatumVreme pdv = PriborDatumVreme.getPriborDatumVreme();
             DateTime d = new DateTime(2024, 7, 5, 0, 30, 0);

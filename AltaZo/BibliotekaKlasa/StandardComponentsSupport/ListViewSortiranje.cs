@@ -240,12 +240,12 @@ namespace BibliotekaKlasa.StandardComponentsSupport
 
         /// <summary>
         /// Replaces any existing arrow with the one for the chosen direction, for example "▲ Naziv"
-        /// with SILAZNO becomes "▼ Naziv". Returns "" for a header shorter than two characters or
-        /// for NEDEFINISANO.
+        /// with SILAZNO becomes "▼ Naziv". Returns the header unchanged when it is shorter than two
+        /// characters or for NEDEFINISANO.
         /// </summary>
         private string nadjiNoviNaslovKolone(string naslovKolone, VrstaSortiranja vrstaSortiranja)
         {
-            string noviNaslovKolone = "";
+            string noviNaslovKolone = naslovKolone;
 
             // Ukoliko nema bar 2 karaktera (dva prefiksa)
             if (naslovKolone.Length < duzinaPrefiksa)

@@ -120,7 +120,14 @@ namespace AltaZo.Data.Access
             // The index starts at -1, so the first code goes into slot 0.
             KojiPoRedu++;
             xKolekcijaFkSt[KojiPoRedu] = KojaStaticnaStavka;
-            datasetRobnaGrupaTreeview = epDataObjects.KreirajDatasetPodaci_Konekcija(SpZaDrvo, xParam, xBaza);
+            // A collection made with a query reads its rows with that query.
+            if (xSqlUpit != string.Empty)
+            {
+                datasetRobnaGrupaTreeview = new DataSet();
+                datasetRobnaGrupaTreeview.Tables.Add(epDataObjects.VratiTableExecuteText_Kolone(xSqlUpit));
+            }
+            else
+                datasetRobnaGrupaTreeview = epDataObjects.KreirajDatasetPodaci_Konekcija(SpZaDrvo, xParam, xBaza);
             // The table is named before Copy so the copy keeps the name used to look it up later.
             datasetRobnaGrupaTreeview.Tables[0].TableName = KojaStaticnaStavka.ToString();
             // A copy is used because a table that still belongs to one data set cannot be added to
