@@ -341,9 +341,8 @@ namespace RacunQRScraper
                 // Collapsed copy for substring searches; the untouched backup keeps line breaks,
                 // which the regex parsers and line indexing rely on.
                 tekstPrikazRacuna = Regex.Replace(tekstPrikazRacuna_Backup, @"\s+", " ");
-                // Splitting on Environment.NewLine means on Windows only CRLF breaks split; a page
-                // using bare LF yields a single line and index 2 below throws.
-                tekstPrikazRacuna_Lines = tekstPrikazRacuna_Backup.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+                // The page may break lines with CRLF or with a bare LF.
+                tekstPrikazRacuna_Lines = tekstPrikazRacuna_Backup.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
 
                 // Each indexed SelectNodes call throws when the span is absent, since SelectNodes
                 // returns null rather than an empty set; one missing field fails the whole import.

@@ -40,6 +40,8 @@ namespace StampeDokumenata
                         Opste.GalromexMsgBox(false, "Eksport uspešno završen");
                 }
             }
+            cr.Close();
+            cr.Dispose();
         }
 
         /// <summary>
@@ -75,6 +77,8 @@ namespace StampeDokumenata
             var ut = Convert.ToBase64String(Opste.EpS_ReadToEnd(ms));
             ms.Close();
             ms.Dispose();
+            cr.Close();
+            cr.Dispose();
             return ut;
         }
         public static void StampaDokumenta(ParametriZaStampu parametri, Opste.GetLexema getLexema, string AlternativniProjekat)
@@ -98,6 +102,8 @@ namespace StampeDokumenata
                 // chose in the dialog.
                 cr.PrintToPrinter((int)d.PrinterSettings.Copies, d.PrinterSettings.Collate, d.PrinterSettings.FromPage, d.PrinterSettings.ToPage);
             }
+            cr.Close();
+            cr.Dispose();
         }
 
         public static void PosaljiNaStampac(ParametriZaStampu parametri, Opste.GetLexema getLexema, string AlternativniProjekat, string PrinterName)
@@ -110,6 +116,8 @@ namespace StampeDokumenata
             // Passing 0 and 0 as page bounds asks Crystal Reports to print the whole report, with
             // no dialog shown.
             cr.PrintToPrinter((int)parametri.BrojKopija, parametri.Collated, 0, 0);
+            cr.Close();
+            cr.Dispose();
         }
         public static CrystalDecisions.CrystalReports.Engine.ReportDocument GenerisiReport_RobDok(ref System.Data.DataSet ds_rpt, ParametriZaStampu parametri, Opste.GetLexema getLexema, bool samoDS)
         {

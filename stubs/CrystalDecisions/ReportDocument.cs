@@ -37,6 +37,18 @@ namespace CrystalDecisions.CrystalReports.Engine
             podaci = dataSet;
         }
 
+        /// <summary>Lets go of the template and the data; the report is empty afterwards.</summary>
+        public void Close()
+        {
+            putanja = null;
+            podaci = null;
+        }
+
+        public void Dispose()
+        {
+            Close();
+        }
+
         public void ExportToDisk(ExportFormatType formatType, string fileName)
         {
             File.WriteAllText(fileName, Tekst(), Encoding.UTF8);
