@@ -192,6 +192,8 @@ namespace Ui.Tests
             EmailSender slanje = new EmailSender(EmailSender.SendClassType.SocketSend) { Server = "127.0.0.1", UserId = "prodaja", PassWord = "lozinka", Port = 1 };
 
             Assert.False(slanje.SendEmail(mail, 0));
+            // Through System.Web.Mail too, a server that cannot be reached (nothing listens on port 25) is reported.
+            Assert.False(new EmailSender { Server = "127.0.0.1" }.SendEmail(mail, 0));
             slanje.Port = PokretanjeBaze.Podesavanje("Services", "SmtpPort");
             Assert.True(slanje.SendEmail(mail, 0));
 

@@ -148,9 +148,9 @@ namespace AltaZo.Util.ObdaNia
         /// </summary>
         public bool SendEmail(int m_nacin)
         {
-            // Returns false for any failure thrown inside, including a null EmailMessage or a null
-            // To, CC or BCC. The parameter hides the public field of the same name and is passed
-            // on only on the SocketSend path.
+            // Returns false for any failure thrown or reported inside, including a null EmailMessage
+            // or a null To, CC or BCC. The parameter hides the public field of the same name and is
+            // passed on only on the SocketSend path.
             try
             {
                 switch (m_SendClassType)
@@ -175,7 +175,8 @@ namespace AltaZo.Util.ObdaNia
                                     // ToPerson on the shared EmailMessage is overwritten for each
                                     // recipient, so afterwards it holds the last address sent to.
                                     m_Emailinfo.ToPerson = strTo;
-                                    sm.SendMail(m_Emailinfo, m_nacin);
+                                    if (!sm.SendMail(m_Emailinfo, m_nacin))
+                                        return false;
                                 }
 
                             }
@@ -187,7 +188,8 @@ namespace AltaZo.Util.ObdaNia
                                 if (strTo.Trim() != "")
                                 {
                                     m_Emailinfo.ToPerson = strTo;
-                                    sm.SendMail(m_Emailinfo, m_nacin);
+                                    if (!sm.SendMail(m_Emailinfo, m_nacin))
+                                        return false;
                                 }
                             }
 
@@ -196,7 +198,8 @@ namespace AltaZo.Util.ObdaNia
                                 if (strTo.Trim() != "")
                                 {
                                     m_Emailinfo.ToPerson = strTo;
-                                    sm.SendMail(m_Emailinfo, m_nacin);
+                                    if (!sm.SendMail(m_Emailinfo, m_nacin))
+                                        return false;
                                 }
                             }
 
@@ -212,7 +215,8 @@ namespace AltaZo.Util.ObdaNia
 
                             // One call covers To, CC and BCC together, and recipients are not
                             // split on this path.
-                            sm.SendMail(m_Emailinfo);
+                            if (!sm.SendMail(m_Emailinfo))
+                                return false;
 
                             break;
                         }
