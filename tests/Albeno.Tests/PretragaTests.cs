@@ -1,9 +1,12 @@
 using System;
 using System.Collections;
+using System.Data.SqlClient;
+using Albeno.Brokeri;
 using Albeno.Init;
 using Albeno.Kontroleri;
 using Albeno.PoslovneKlase;
 using Albeno.SistemskeOperacije;
+using Albeno.Systems.Configurations;
 using Albeno.Systems.Constants;
 using Albeno.Systems.ErrorHandling;
 using Albeno.Systems.Exceptions;
@@ -39,6 +42,14 @@ namespace Albeno.Tests
 
             Assert.Equal(VrsteAnalitikeStaticnaStavka.Partner, KontrolerNadji.NadjiKontoPoBroju("2020").VrstaAnalitike);
             Assert.Equal("Marko", KontrolerNadji.NadjiPoSifriRadnika(2).Ime);
+            // A user changed after it was written keeps its insert date apart from its update date.
+            using (SqlConnection veza = new SqlConnection(AppSettingsHelper.FormirajKonekcioniStringZaBazu("Galromex")))
+            {
+                veza.Open();
+                new SqlCommand("UPDATE s_KorisnikApl SET D_Ins = '2026-01-05', D_Upd = '2026-02-03' WHERE pk_id = 2", veza).ExecuteNonQuery();
+            }
+            KorisnikAplikacije prodavac = (KorisnikAplikacije)KorisnikAplikacijeBroker.Instance().NadjiPoID(2);
+            Assert.Equal(new[] { new DateTime(2026, 1, 5), new DateTime(2026, 2, 3) }, new[] { prodavac.DatumInsert, prodavac.DatumUpdate });
             Assert.Equal("Marko Marković", KontrolerNadji.NadjiKarticuPoRegBroj("K-0002", new DateTime(2026, 3, 1)).ImeIPrezime);
             Assert.Equal("Obavezno polje nije uneto", KontrolerNadji.NadjiPorukuPoID(14).Naziv.Originalni);
             Assert.Equal(7, StaticnaStavkaPretraga.GetStaticneStavke(43).Count);
