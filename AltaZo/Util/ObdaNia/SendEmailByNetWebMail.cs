@@ -72,6 +72,18 @@ namespace AltaZo.Util.ObdaNia
 			}
 		}
 		/// <summary>
+		/// With a user name set, the message logs on to the server with the user name and password.
+		/// </summary>
+		internal static void Prijava(System.Web.Mail.MailMessage message, string userName, string password)
+		{
+			if(userName != "")
+			{
+				message.Fields["http://schemas.microsoft.com/cdo/configuration/smtpauthenticate"] = 1;
+				message.Fields["http://schemas.microsoft.com/cdo/configuration/sendusername"] = userName;
+				message.Fields["http://schemas.microsoft.com/cdo/configuration/sendpassword"] = password;
+			}
+		}
+		/// <summary>
 		/// 发送邮件
 		/// </summary>
 		/// <returns></returns>
@@ -136,13 +148,7 @@ namespace AltaZo.Util.ObdaNia
                     System.Web.Mail.MailAttachment ma1 = new System.Web.Mail.MailAttachment(m_emailinfo.Attachments[i].ToString(), System.Web.Mail.MailEncoding.Base64);
                     message.Attachments.Add(ma1);
                 }
-				// With a user name set, the server is logged on to with the user name and password.
-				if(m_userName != "")
-				{
-					message.Fields["http://schemas.microsoft.com/cdo/configuration/smtpauthenticate"] = 1;
-					message.Fields["http://schemas.microsoft.com/cdo/configuration/sendusername"] = m_userName;
-					message.Fields["http://schemas.microsoft.com/cdo/configuration/sendpassword"] = m_password;
-				}
+				Prijava(message, m_userName, m_password);
 				// SmtpServer is static and shared by all senders in the process.
 				System.Web.Mail.SmtpMail.SmtpServer = m_server;
 				System.Web.Mail.SmtpMail.Send(message);

@@ -358,14 +358,8 @@ namespace AltaZo.Util.ObdaNia
                     }
 
 
-                    // With a user name set, the server is logged on to with the user name and
-                    // password, as on the TCP path.
-                    if (userName != "")
-                    {
-                        message.Fields["http://schemas.microsoft.com/cdo/configuration/smtpauthenticate"] = 1;
-                        message.Fields["http://schemas.microsoft.com/cdo/configuration/sendusername"] = userName;
-                        message.Fields["http://schemas.microsoft.com/cdo/configuration/sendpassword"] = password;
-                    }
+                    // With a user name set, the server is logged on to, as on the TCP path.
+                    SendEmailByNetWebMail.Prijava(message, userName, password);
                     // SmtpServer is static and shared by every sender in the process. The port is
                     // not used here.
                     System.Web.Mail.SmtpMail.SmtpServer = server;
