@@ -321,6 +321,8 @@ namespace Albeno.DomenskiModel
             StavkaDokumenta stavka = NadjiStavkuPoID(stavkaID);
             if (stavka == null)
                 return LastError.SetLastError(BrojeviGresaka.StavkaZaStorniranjeNePostoji);
+            if (stavka.JeStornirana)
+                return LastError.SetLastError(BrojeviGresaka.ObjekatJeStornirani_NemoguceMenjatiAzurirati);
 
             // A cancel is not a removal. A copy with negated quantities is added as a new line, so
             // the line list keeps both, and the copy keeps the id of the original line.
@@ -365,6 +367,7 @@ namespace Albeno.DomenskiModel
             if (ukupnaKolicina >= kolicina)
             {
                 StavkaDokumenta stornoStavka = stavke[0].Clone() as StavkaDokumenta;
+                stornoStavka.KolicinaRezervisana = kolicina * -1;
                 stornoStavka.Kolicina = kolicina * -1;
                 // The line is flagged as cancelled before insertion, so OznaciStorniranuStavku
                 // returns early and no matching positive line is flagged.

@@ -407,9 +407,7 @@ namespace Albeno.Kontroleri
         {
             tekucaIzlaznaFaktura = nadjiOpsta.NadjiOtpremnicuRacun(idDokumenta);
             OnIzlaznaFakturaChanged();
-            // Always returns false, whether or not a document was found. Callers must check
-            // TekucaFaktura.
-            return false;
+            return tekucaIzlaznaFaktura != null;
         }
 
         public int StornirajStavkuShowRoom(long stavkaID)

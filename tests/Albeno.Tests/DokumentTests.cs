@@ -44,6 +44,8 @@ namespace Albeno.Tests
             Assert.True(faktura.Stavke[0].JeStornirana);
             Assert.True(faktura.Stavke[2].JeStornirana);
             Assert.False(faktura.Stavke[1].JeStornirana);
+            Assert.Equal((int)BrojeviGresaka.STAVKA_NIJE_MOGUCE_MENJATI_STORNIRANU_STAVKU, faktura.StornirajStavku(10));
+            Assert.Equal(50, faktura.VrednostSaPorezom);
             Assert.Equal((int)BrojeviGresaka.STAVKA_NEPOSTOJI_U_DOKUMENTU, faktura.StornirajStavku(99));
 
             // Clearing the lines starts the total again, and the partner can be cleared.

@@ -59,7 +59,9 @@ namespace Albeno.Tests
             Assert.Equal(0, k.IzmeniStavku(4m));
             Assert.Equal(0, k.NadjiArtikalPoEan(EanCokolade));
             Assert.Equal(0, k.StornirajStavkuPoEanArtikla(EanCokolade, 6));
+            Assert.Equal(-6m, k.TekucaFaktura.Stavke[4].KolicinaRezervisana);
             Assert.Equal(0, k.SnimiFakturu());
+            Assert.True(new IzlaznaFakturaKontroler().NadjiOtpremnicaRacunKupcuPoID(k.TekucaFaktura.Id));
 
             // Read back: 6 + 12 + 6 - 6 chocolates at 120 and 4 juices at 60.
             IzlaznaFakturaKontroler procitana = new IzlaznaFakturaKontroler();
