@@ -190,12 +190,14 @@ namespace StampeDokumenata
             /////////////////////////					
             try
             {
-                // Any exception from loading ends in a null report, even when BaciGresku is set,
-                // because this catch swallows it.
+                // An exception from loading reaches the caller when BaciGresku is set; otherwise
+                // the report is null.
                 ds_user = KreirajDatasetPodaciRobno(vrednost, parametri.xJeFaktura, parametri.connectionString, parametri.BaciGresku);
             }
             catch
             {
+                if (parametri.BaciGresku)
+                    throw;
                 return null;
             }
 

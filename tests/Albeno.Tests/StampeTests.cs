@@ -67,6 +67,11 @@ namespace Albeno.Tests
             Assert.Equal(new[] { "FK_Dokument", "SifraAlfa", "NazivDokumenta", "BrojDokumenta", "SifraOJ", "NazivOJ" }, vezani[0]);
             Assert.Equal("SR", Vrednost(vezani, 0, "SifraAlfa"));
             Directory.Delete(stampac, true);
+
+            // A load that fails reaches the caller when errors are to be thrown.
+            parametri.connectionString = new System.Data.SqlClient.SqlConnectionStringBuilder(Opste.GetGalromexConnectionString()) { InitialCatalog = "NemaTakveBaze" }.ConnectionString;
+            System.Data.DataSet ds = null;
+            Assert.ThrowsAny<Exception>(() => RobnaDokumenta.GenerisiReport_RobDok(ref ds, parametri, (id, jezik) => "L" + id, true));
         }
 
         [Fact]
