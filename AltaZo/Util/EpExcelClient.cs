@@ -86,8 +86,9 @@ namespace AltaZo.Util
             }
 
             /// <summary>
-            /// Stores the case, task and connection data that the save prompt in EpCloseDocument
-            /// later uses; errors are shown to the user instead of being thrown.
+            /// Opens a copy of the template and stores the case, task and connection data that the
+            /// save prompt in EpCloseDocument later uses; errors are shown to the user instead of
+            /// being thrown.
             /// </summary>
             public void EpOpenDocumentFromTemplate(string putanja, string nazivDokumenta, int FkPrijava, int FkTask, string opis, DateTime datum, string galromex_MM_ConnectionString, string insProcPrijava, string insProcTask)
             {
@@ -111,6 +112,7 @@ namespace AltaZo.Util
 
                     if (_oEpExcel != null)
                     {
+                        _oEpExcelWorkBook = oEpExcel.Workbooks.Add(_EpTemplateName);
                         oEpExcel.Visible = true;
                     }
                 }

@@ -146,6 +146,12 @@ namespace Albeno.Tests
             Excel._Worksheet otvoren = (Excel._Worksheet)excel.oEpExcelWorkBook.Sheets[1];
             Assert.Equal("Plan", ((Excel.Range)otvoren.Cells[1, 1]).Value);
             otvoren.Cells[1, 2] = 12;
+
+            // A new document opens as a copy of its template.
+            File.WriteAllBytes(Path.Combine(Path.GetTempPath(), "PlanSablon.xlsx"), dokument);
+            EpExcelClient.EpMSExcelObject izSablona = new EpExcelClient.EpMSExcelObject(null, null);
+            izSablona.EpOpenDocumentFromTemplate(Path.GetTempPath(), "PlanSablon.xlsx", 0, task, "Plan", new DateTime(2026, 3, 2), mm, "InsertPrijavaTaskDokument", "InsertPrijavaTaskDokument");
+            Assert.Equal("Plan", ((Excel.Range)((Excel._Worksheet)izSablona.oEpExcelWorkBook.Sheets[1]).Cells[1, 1]).Value);
             Assert.True(excel.EpSaveDocument2SqlDB(new DateTime(2026, 3, 3), "Plan sa satima "));
 
             using (SqlConnection veza = new SqlConnection(mm))
