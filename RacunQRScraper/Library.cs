@@ -362,6 +362,7 @@ namespace RacunQRScraper
                 requestedBy = htmlDoc.DocumentNode.SelectNodes("//span[@id=\"requestedByLabel\"]")[0].InnerText.Trim();
                 sdcDateTime = htmlDoc.DocumentNode.SelectNodes("//span[@id=\"sdcDateTimeLabel\"]")[0].InnerText.Trim();
                 sdcDateTimeDT = SSDateTimeToDT(sdcDateTime);
+                dateAndTimeOfIssue = sdcDateTimeDT.GetValueOrDefault();
                 invoiceCounterExtension = htmlDoc.DocumentNode.SelectNodes("//span[@id=\"invoiceCounterExtensionLabel\"]")[0].InnerText.Trim();
                 invoiceNumber = htmlDoc.DocumentNode.SelectNodes("//span[@id=\"invoiceNumberLabel\"]")[0].InnerText.Trim();
 

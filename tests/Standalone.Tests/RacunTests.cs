@@ -80,6 +80,7 @@ public class RacunTests
             Assert.Equal("Петар", r.Cashier);
             Assert.Equal("Продавница Тест", r.BusinessName);
             Assert.Equal(new DateTime(2026, 2, 1, 13, 5, 9), r.SdcDateTimeDT);
+            Assert.StartsWith("01.02.2026 13", r.DateAndTimeOfIssue);
             Assert.Equal(123, r.TotalCounter);
             Assert.Equal(new[] { "Хлеб", "Млеко" }, r.Items.Select(i => i.Name));
             Assert.Equal(1234.50m, r.Items[0].UnitPrice);
