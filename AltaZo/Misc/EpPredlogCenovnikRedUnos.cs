@@ -1795,8 +1795,9 @@ namespace AltaZo.Misc
                         ActiveControl.Focus();
                         ActiveControl.Select();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        PorukaDlg.PrikaziGresku(ex.Message);
                     }
                 }
             }

@@ -21,7 +21,7 @@ namespace AltaZo.Util.ObdaNia
         public string HtmlBody { get; set; } = string.Empty;
         public bool IsHtml { get; set; }
         public string MailEncoding { get; set; } = "8bit";
-        public string LanguageEncoding { get; set; } = "utf-8";
+        public string LanguageEncoding { get; set; } = "UTF-8";
         public int Priority { get; set; } = 3;
         public ArrayList Attachments { get; } = new ArrayList();
     }

@@ -109,7 +109,7 @@ namespace AltaZo.Util.ObdaNia
 
 				// Encoding names must match exactly. Any other name uses the system default ANSI
 				// code page.
-				switch(m_emailinfo.MailEncoding)
+				switch(m_emailinfo.LanguageEncoding)
 				{
 					case "GB2312":
 						message.BodyEncoding = System.Text.Encoding.GetEncoding("GB2312");

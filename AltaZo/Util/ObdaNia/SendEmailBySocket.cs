@@ -315,7 +315,7 @@ namespace AltaZo.Util.ObdaNia
 
                     // Names must match exactly, so "utf-8" in lower case falls back to the system
                     // default ANSI code page.
-                    switch (emailinfo.MailEncoding)
+                    switch (emailinfo.LanguageEncoding)
                     {
                         case "GB2312":
                             message.BodyEncoding = System.Text.Encoding.GetEncoding("GB2312");
